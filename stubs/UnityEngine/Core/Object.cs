@@ -10,6 +10,8 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject?.transform;
+        // Engine-side per-frame step for built-in components (audio, animation, navigation...); the frame loop calls it.
+        internal virtual void EngineTick(float dt) { }
     }
 
     public class Behaviour : Component
@@ -32,5 +34,26 @@ namespace UnityEngine
 
     public class RectTransform : Transform
     {
+    }
+
+    public class YieldInstruction
+    {
+    }
+
+    public class AsyncOperation : YieldInstruction
+    {
+        public bool isDone { get; private set; }
+        public float progress { get; set; }
+        public event System.Action<AsyncOperation> completed;
+        // Marks the operation done and raises completed (stand-in side).
+        internal void SetDone() { isDone = true; progress = 1f; completed?.Invoke(this); }
+    }
+
+    public abstract class CustomYieldInstruction : System.Collections.IEnumerator
+    {
+        public abstract bool keepWaiting { get; }
+        public object Current => null;
+        public bool MoveNext() => keepWaiting;
+        public void Reset() { }
     }
 }
