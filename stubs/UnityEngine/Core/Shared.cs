@@ -11,6 +11,7 @@ namespace UnityEngine
     public partial class Mesh : Object { }
     public partial class AudioClip : Object { }
     public partial class Camera : Behaviour { }
+    public partial class ScriptableObject : Object { }
 }
 
 namespace UnityEngine.EventSystems
@@ -22,5 +23,8 @@ namespace UnityEngine.UI
 {
     public partial class Graphic : UnityEngine.EventSystems.UIBehaviour { }
     public partial class MaskableGraphic : Graphic { }
-    public partial class Image : MaskableGraphic { }
+    public partial class Image : MaskableGraphic
+    {
+        public float fillAmount { get; set; } = 1f;
+    }
 }
