@@ -1,42 +1,162 @@
 // Stand-in for the Unity engine (UnityEngine.Object and the component model): written from src/'s calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
+    [Flags]
+    public enum HideFlags
+    {
+        None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8,
+        DontSaveInBuild = 16, DontUnloadUnusedAsset = 32, DontSave = 52, HideAndDontSave = 61
+    }
+
     public class Object
     {
-        public string name { get; set; }
+        string m_Name;
+        internal bool m_Destroyed;
+
+        public virtual string name { get => m_Name; set => m_Name = value; }
+        public HideFlags hideFlags { get; set; }
+
+        static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.m_Destroyed; }
+
+        public static bool operator ==(Object a, Object b)
+        {
+            bool an = IsNull(a), bn = IsNull(b);
+            return an || bn ? an && bn : ReferenceEquals(a, b);
+        }
+
+        public static bool operator !=(Object a, Object b) { return !(a == b); }
+        public static implicit operator bool(Object o) { return !IsNull(o); }
+        public override bool Equals(object other) { return other == null ? IsNull(this) : other is Object o && this == o; }
+        public override int GetHashCode() { return base.GetHashCode(); }
+        public override string ToString() { return name + " (" + GetType().FullName + ")"; }
+
+        public static void Destroy(Object obj) { if (obj) EngineLoop.QueueDestroy(obj); }
+        public static void DestroyImmediate(Object obj) { if (obj) EngineLoop.DestroyNow(obj); }
+
+        public static void DontDestroyOnLoad(Object target)
+        {
+            GameObject go = target as GameObject ?? (target as Component)?.gameObject;
+            if (go)
+            {
+                go.transform.root.gameObject.m_DontDestroy = true;
+            }
+        }
+
+        public static T Instantiate<T>(T original) where T : Object { return (T)Cloner.Clone(original, null); }
+        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Cloner.Clone(original, parent); }
+        public static Object Instantiate(Object original) { return Cloner.Clone(original, null); }
+
+        public static T FindObjectOfType<T>() where T : Object { return FindObjectOfType(typeof(T)) as T; }
+
+        public static Object FindObjectOfType(Type type)
+        {
+            foreach (GameObject go in EngineLoop.Objects)
+            {
+                if (!go.activeInHierarchy)
+                {
+                    continue;
+                }
+                if (type.IsInstanceOfType(go))
+                {
+                    return go;
+                }
+                foreach (Component c in go.m_Components)
+                {
+                    if (type.IsInstanceOfType(c))
+                    {
+                        return c;
+                    }
+                }
+            }
+            return null;
+        }
     }
 
     public class Component : Object
     {
+        internal bool m_Awoken, m_Started;
+
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject?.transform;
+        public override string name { get => gameObject?.name; set { if (gameObject != null) gameObject.name = value; } }
+
+        public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
+        public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
+        public Component GetComponent(string type) { return gameObject.GetComponent(type); }
+        public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
+        public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(false); }
+        public T[] GetComponentsInChildren<T>(bool includeInactive) { return gameObject.GetComponentsInChildren<T>(includeInactive); }
+
         // Engine-side per-frame step for built-in components (audio, animation, navigation...); the frame loop calls it.
         internal virtual void EngineTick(float dt) { }
     }
 
     public class Behaviour : Component
     {
-        public bool enabled { get; set; } = true;
+        bool m_Enabled = true;
+
+        public bool enabled
+        {
+            get => m_Enabled;
+            set
+            {
+                if (m_Enabled == value)
+                {
+                    return;
+                }
+                m_Enabled = value;
+                if (m_Awoken && !m_Destroyed && gameObject.activeInHierarchy)
+                {
+                    EngineLoop.Send(this, value ? "OnEnable" : "OnDisable");
+                }
+            }
+        }
+
+        internal void SetEnabledSilently(bool value) { m_Enabled = value; }
     }
 
     public class MonoBehaviour : Behaviour
     {
-    }
-
-    public class GameObject : Object
-    {
-        public Transform transform { get; internal set; }
-    }
-
-    public class Transform : Component
-    {
-    }
-
-    public class RectTransform : Transform
-    {
+        public Coroutine StartCoroutine(IEnumerator routine)
+        {
+            if (routine == null)
+            {
+                return null;
+            }
+            if (!gameObject.activeInHierarchy)
+            {
+                Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
+                return null;
+            }
+            return EngineLoop.StartCoroutine(this, routine);
+        }
     }
 
     public class YieldInstruction
+    {
+    }
+
+    public sealed class Coroutine : YieldInstruction
+    {
+        internal IEnumerator routine;
+        internal MonoBehaviour owner;
+        internal bool done, waitAtEof, waitedInEof;
+        internal object wait;
+        internal int yieldFrame;
+        internal float resumeTime;
+    }
+
+    public sealed class WaitForSeconds : YieldInstruction
+    {
+        internal float seconds;
+        public WaitForSeconds(float seconds) { this.seconds = seconds; }
+    }
+
+    public sealed class WaitForEndOfFrame : YieldInstruction
     {
     }
 
@@ -44,16 +164,55 @@ namespace UnityEngine
     {
         public bool isDone { get; private set; }
         public float progress { get; set; }
-        public event System.Action<AsyncOperation> completed;
+        public event Action<AsyncOperation> completed;
         // Marks the operation done and raises completed (stand-in side).
         internal void SetDone() { isDone = true; progress = 1f; completed?.Invoke(this); }
     }
 
-    public abstract class CustomYieldInstruction : System.Collections.IEnumerator
+    public abstract class CustomYieldInstruction : IEnumerator
     {
         public abstract bool keepWaiting { get; }
         public object Current => null;
         public bool MoveNext() => keepWaiting;
         public void Reset() { }
+    }
+
+    [AttributeUsage(AttributeTargets.Field)]
+    public sealed class SerializeField : Attribute { }
+
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = true)]
+    public sealed class RequireComponent : Attribute
+    {
+        public Type m_Type0, m_Type1, m_Type2;
+        public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
+        public RequireComponent(Type requiredComponent, Type requiredComponent2) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; }
+    }
+
+    public sealed class HideInInspector : Attribute { }
+    public sealed class ExecuteInEditMode : Attribute { }
+    public sealed class DisallowMultipleComponent : Attribute { }
+
+    public sealed class AddComponentMenu : Attribute
+    {
+        public AddComponentMenu(string menuName) { }
+    }
+
+    public class PropertyAttribute : Attribute { }
+
+    public sealed class RangeAttribute : PropertyAttribute
+    {
+        public readonly float min, max;
+        public RangeAttribute(float min, float max) { this.min = min; this.max = max; }
+    }
+
+    public class HeaderAttribute : PropertyAttribute
+    {
+        public readonly string header;
+        public HeaderAttribute(string header) { this.header = header; }
+    }
+
+    public class TextAreaAttribute : PropertyAttribute
+    {
+        public TextAreaAttribute(int minLines, int maxLines) { }
     }
 }
