@@ -81,7 +81,7 @@ namespace UnityEngine
         static float Deg(double r)
         {
             float d = (float)(r * 180.0 / Math.PI) % 360f;
-            return d < 0f ? d + 360f : d;
+            return d < 0f ? d + 360f : d + 0f;
         }
 
         public static Quaternion LookRotation(Vector3 forward, Vector3 up)
