@@ -50,7 +50,6 @@ public class MyUnity
 		sw.Write(json.ToString());
 		sw.Flush();
 		sw.Close();
-		m_sendThread.Abort();
 	}
 
 	public static void SetActive(GameObject go, bool value)

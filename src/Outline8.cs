@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using UnityEngine.UI;
-using UPairList = System.Collections.Generic.List<UnityEngine.UI.UIVertex>;
+using UPairList = System.Collections.Generic.List<UnityEngine.UIVertex>;
 
 
 public class Outline8 : ModifiedShadow

@@ -5,7 +5,7 @@ using UnityEngine;
 public class SpineController : MonoBehaviour
 {
     SkeletonGraphic skeletonGraphic;
-    AnimationState animationState;
+    Spine.AnimationState animationState;
 
     void Awake()
     {

@@ -79,7 +79,7 @@ namespace NetC
             return false;
         }
 
-        private void OnUpdate(object args, Timer.TimerHandler timer)
+        private void OnUpdate(object args, UnityBase.Timer.TimerHandler timer)
         {
             if (_socket != null)
             {

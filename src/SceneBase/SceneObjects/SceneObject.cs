@@ -227,7 +227,7 @@ namespace SceneBase.SceneObjects
         /// <summary>
         /// 获取渲染物体上绑定的某个unitycomponent的引用
         /// </summary>
-        public T GetUComp<T>() where T : Component
+        public T GetUComp<T>() where T : UnityEngine.Component
         {
             if (m_RenderObject == null)
             {
@@ -240,7 +240,7 @@ namespace SceneBase.SceneObjects
         /// <summary>
         /// 在渲染物体上添加一个unitycomponent
         /// </summary>
-        public T AddUComp<T>() where T : Component
+        public T AddUComp<T>() where T : UnityEngine.Component
         {
             if (m_RenderObject == null)
             {
@@ -253,7 +253,7 @@ namespace SceneBase.SceneObjects
         /// <summary>
         /// 如果有渲染物体上绑定的某unitycomponent的引用，返回引用，否则添加一个component
         /// </summary>
-        public T GetAddUComp<T>() where T : Component
+        public T GetAddUComp<T>() where T : UnityEngine.Component
         {
             T com = GetUComp<T>();
             if (com != null)
@@ -267,7 +267,7 @@ namespace SceneBase.SceneObjects
         /// <summary>
         /// 移除渲染物体上绑定的某unitycomponent
         /// </summary>
-        public void RemoveUComp<T>() where T : Component
+        public void RemoveUComp<T>() where T : UnityEngine.Component
         {
             T com = GetUComp<T>();
             if (com != null)
@@ -275,9 +275,9 @@ namespace SceneBase.SceneObjects
                 GameObject.Destroy(com);
             }
         }
-        public Component GetAddUComp(System.Type t)
+        public UnityEngine.Component GetAddUComp(System.Type t)
         {
-            Component com = GetUComp(t);
+            UnityEngine.Component com = GetUComp(t);
             if (com != null)
             {
                 return com;
@@ -288,7 +288,7 @@ namespace SceneBase.SceneObjects
         /// <summary>
         /// 在渲染物体上添加一个unitycomponent
         /// </summary>
-        public Component AddUComp(System.Type t)
+        public UnityEngine.Component AddUComp(System.Type t)
         {
             if (m_RenderObject == null)
             {
@@ -301,13 +301,13 @@ namespace SceneBase.SceneObjects
         /// <summary>
         /// 获取渲染物体上绑定的某unitycomponent的引用
         /// </summary>
-        public Component GetUComp(System.Type t)
+        public UnityEngine.Component GetUComp(System.Type t)
         {
             if (m_RenderObject == null)
             {
                 return null;
             }
-            Component com = m_RenderObject.GetComponent(t);
+            UnityEngine.Component com = m_RenderObject.GetComponent(t);
             // Extra string check for Unity's placeholder components whose ToString reads "null"
             // even though the reference is non-null.
             if (com == null || com.ToString() == "null")
@@ -323,7 +323,7 @@ namespace SceneBase.SceneObjects
         /// </summary>
         public void RemoveUComp(System.Type t)
         {
-            Component com = GetUComp(t);
+            UnityEngine.Component com = GetUComp(t);
             if (com == null)
             {
                 return;

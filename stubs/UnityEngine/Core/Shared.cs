@@ -28,3 +28,7 @@ namespace UnityEngine.UI
         public float fillAmount { get; set; } = 1f;
     }
 }
+
+namespace UnityEngine.Assertions
+{
+}
