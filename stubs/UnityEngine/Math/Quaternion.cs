@@ -81,7 +81,11 @@ namespace UnityEngine
             {
                 d += 360f;
             }
-            return d >= 360f ? d - 360f : d;
+            if (d >= 360f)
+            {
+                d -= 360f;
+            }
+            return d == 0f ? 0f : d;
         }
 
         public static Quaternion FromToRotation(Vector3 from, Vector3 to)
