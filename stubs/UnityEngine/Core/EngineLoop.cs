@@ -4,6 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 
 namespace UnityEngine
 {
@@ -53,6 +54,25 @@ namespace UnityEngine
         internal static int buildingAsset;
         static bool s_InEof;
 
+        // Like Unity's main-thread context: posted callbacks run at the start of the next frame.
+        sealed class LoopContext : SynchronizationContext
+        {
+            public override void Post(SendOrPostCallback d, object state) { RunNextFrame(() => d(state)); }
+            public override SynchronizationContext CreateCopy() { return this; }
+        }
+
+        static readonly LoopContext s_Context = new LoopContext();
+
+        static EngineLoop() { InstallContext(); }
+
+        static void InstallContext()
+        {
+            if (SynchronizationContext.Current == null)
+            {
+                SynchronizationContext.SetSynchronizationContext(s_Context);
+            }
+        }
+
         public static bool quitRequested { get; internal set; }
         internal static List<GameObject> Objects => new List<GameObject>(s_Objects);
         internal static void Register(GameObject go) { s_Objects.Add(go); }
@@ -68,6 +88,7 @@ namespace UnityEngine
 
         public static void Frame(float dt = 1f / 30f)
         {
+            InstallContext();
             Time.frameCount++;
             Time.deltaTime = dt;
             Time.unscaledDeltaTime = dt;

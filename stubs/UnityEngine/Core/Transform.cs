@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine (Transform, RectTransform): written from src/'s calls.
 using System.Collections.Generic;
-using M = UnityEngine.CoreMath;
 
 namespace UnityEngine
 {
@@ -9,8 +8,8 @@ namespace UnityEngine
         internal Transform m_Parent;
         internal List<Transform> m_Children = new List<Transform>();
         internal Vector3 m_LocalPosition;
-        internal Quaternion m_LocalRotation = M.Identity;
-        internal Vector3 m_LocalScale = new Vector3(1, 1, 1);
+        internal Quaternion m_LocalRotation = Quaternion.identity;
+        internal Vector3 m_LocalScale = Vector3.one;
 
         internal Transform() { }
 
@@ -20,8 +19,8 @@ namespace UnityEngine
         public Vector3 localPosition { get => GetLP(); set => SetLP(value); }
         public Quaternion localRotation { get => m_LocalRotation; set => m_LocalRotation = value; }
         public Vector3 localScale { get => m_LocalScale; set => m_LocalScale = value; }
-        public Vector3 localEulerAngles { get => M.ToEuler(m_LocalRotation); set => m_LocalRotation = M.Euler(value); }
-        public Vector3 eulerAngles { get => M.ToEuler(rotation); set => rotation = M.Euler(value); }
+        public Vector3 localEulerAngles { get => m_LocalRotation.eulerAngles; set => m_LocalRotation = Quaternion.Euler(value); }
+        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
 
         public Vector3 position
         {
@@ -31,28 +30,42 @@ namespace UnityEngine
 
         public Quaternion rotation
         {
-            get => m_Parent == null ? m_LocalRotation : M.Mul(m_Parent.rotation, m_LocalRotation);
-            set => m_LocalRotation = m_Parent == null ? value : M.Mul(M.Inv(m_Parent.rotation), value);
+            get => m_Parent == null ? m_LocalRotation : m_Parent.rotation * m_LocalRotation;
+            set => m_LocalRotation = m_Parent == null ? value : Quaternion.Inverse(m_Parent.rotation) * value;
         }
 
         public Vector3 forward
         {
-            get => M.Rot(rotation, new Vector3(0, 0, 1));
-            set => rotation = M.LookRotation(value, new Vector3(0, 1, 0));
+            get => rotation * Vector3.forward;
+            set => rotation = Quaternion.LookRotation(value);
         }
 
-        internal Vector3 LossyScale => m_Parent == null ? m_LocalScale : M.Mul(m_Parent.LossyScale, m_LocalScale);
+        public Matrix4x4 localToWorldMatrix
+        {
+            get
+            {
+                Matrix4x4 m = Matrix4x4.TRS(GetLP(), m_LocalRotation, m_LocalScale);
+                return m_Parent == null ? m : m_Parent.localToWorldMatrix * m;
+            }
+        }
+
+        static Vector3 Div(Vector3 a, Vector3 b)
+        {
+            return new Vector3(b.x == 0f ? 0f : a.x / b.x, b.y == 0f ? 0f : a.y / b.y, b.z == 0f ? 0f : a.z / b.z);
+        }
+
+        internal Vector3 LossyScale => m_Parent == null ? m_LocalScale : Vector3.Scale(m_Parent.LossyScale, m_LocalScale);
 
         internal Vector3 ToWorld(Vector3 p)
         {
-            Vector3 w = M.Add(GetLP(), M.Rot(m_LocalRotation, M.Mul(m_LocalScale, p)));
+            Vector3 w = GetLP() + m_LocalRotation * Vector3.Scale(m_LocalScale, p);
             return m_Parent == null ? w : m_Parent.ToWorld(w);
         }
 
         internal Vector3 ToLocal(Vector3 w)
         {
             Vector3 p = m_Parent == null ? w : m_Parent.ToLocal(w);
-            return M.Div(M.Rot(M.Inv(m_LocalRotation), M.Sub(p, GetLP())), m_LocalScale);
+            return Div(Quaternion.Inverse(m_LocalRotation) * (p - GetLP()), m_LocalScale);
         }
 
         public void SetPositionAndRotation(Vector3 position, Quaternion rotation)
@@ -63,7 +76,7 @@ namespace UnityEngine
 
         public void Rotate(Vector3 axis, float angle)
         {
-            m_LocalRotation = M.Mul(m_LocalRotation, M.AngleAxis(angle, axis));
+            m_LocalRotation = m_LocalRotation * Quaternion.AngleAxis(angle, axis);
         }
 
         public Transform root
@@ -107,7 +120,7 @@ namespace UnityEngine
             {
                 position = pos;
                 rotation = rot;
-                m_LocalScale = m_Parent == null ? scale : M.Div(scale, m_Parent.LossyScale);
+                m_LocalScale = m_Parent == null ? scale : Div(scale, m_Parent.LossyScale);
             }
             EngineLoop.ApplyActiveChanges(before);
         }
