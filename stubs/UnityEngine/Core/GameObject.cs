@@ -144,6 +144,31 @@ namespace UnityEngine
             return null;
         }
 
+        public T[] GetComponents<T>()
+        {
+            var list = new List<T>();
+            foreach (Component c in m_Components)
+            {
+                if (c is T x && !c.m_Destroyed)
+                {
+                    list.Add(x);
+                }
+            }
+            return list.ToArray();
+        }
+
+        public T GetComponentInParent<T>()
+        {
+            for (Transform t = transform; t != null; t = t.m_Parent)
+            {
+                if (t.gameObject.activeInHierarchy && t.gameObject.GetComponent<T>() is T found)
+                {
+                    return found;
+                }
+            }
+            return default;
+        }
+
         public T GetComponentInChildren<T>()
         {
             T[] all = GetComponentsInChildren<T>(false);
