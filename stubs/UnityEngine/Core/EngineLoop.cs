@@ -22,6 +22,8 @@ namespace UnityEngine
         public static Rect? safeArea;
         public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         public static bool isDebugBuild = true;
+        // Called by SceneManager.LoadSceneAsync with the scene name, after the old scene's objects are gone, to build the new one.
+        public static Action<string> onSceneLoad;
 
         static string FindSrc()
         {

@@ -203,7 +203,7 @@ namespace UnityEngine.SceneManagement
 {
     public static class SceneManager
     {
-        // Completes on the next frame: root objects not marked DontDestroyOnLoad are destroyed, then completed is raised.
+        // Completes on the next frame: root objects not marked DontDestroyOnLoad are destroyed, onSceneLoad runs, then completed is raised.
         public static AsyncOperation LoadSceneAsync(string sceneName)
         {
             var op = new AsyncOperation();
@@ -216,6 +216,7 @@ namespace UnityEngine.SceneManagement
                         EngineLoop.DestroyNow(go);
                     }
                 }
+                EngineSettings.onSceneLoad?.Invoke(sceneName);
                 op.SetDone();
             });
             return op;
