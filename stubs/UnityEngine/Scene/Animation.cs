@@ -1,0 +1,275 @@
+// Stand-in for the Unity engine (legacy Animation, Animator): written from src/'s calls. States advance in EngineTick.
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+    public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
+    public enum AnimationCullingType { AlwaysAnimate = 0, BasedOnRenderers = 1, BasedOnClipBounds = 2, BasedOnUserBounds = 3 }
+
+    // A handle that counts as null once the engine side is gone (for an AnimationState: removed from its Animation).
+    public class TrackedReference
+    {
+        internal virtual bool IsAlive => true;
+
+        public static bool operator ==(TrackedReference x, TrackedReference y)
+        {
+            bool xNull = (object)x == null || !x.IsAlive, yNull = (object)y == null || !y.IsAlive;
+            if (xNull || yNull)
+            {
+                return xNull && yNull;
+            }
+            return ReferenceEquals(x, y);
+        }
+
+        public static bool operator !=(TrackedReference x, TrackedReference y) => !(x == y);
+        public static implicit operator bool(TrackedReference r) => r != null;
+        public override bool Equals(object o) => ReferenceEquals(this, o);
+        public override int GetHashCode() => base.GetHashCode();
+    }
+
+    public class AnimationClip : Object
+    {
+        // Settable here so tests and placeholders can give a clip its length.
+        public float length { get; set; }
+        public float frameRate { get; set; } = 30f;
+        public WrapMode wrapMode { get; set; }
+        public bool legacy { get; set; } = true;
+    }
+
+    public class AnimationState : TrackedReference
+    {
+        internal Animation owner;
+        internal bool isQueuedClone;
+        internal bool waiting;
+
+        public AnimationClip clip { get; internal set; }
+        public string name { get; set; }
+        public bool enabled { get; set; }
+        public float time { get; set; }
+        public float speed { get; set; } = 1f;
+        public float weight { get; set; }
+        public WrapMode wrapMode { get; set; }
+        public float length => clip != null ? clip.length : 0f;
+
+        public float normalizedTime
+        {
+            get { return length > 0f ? time / length : 0f; }
+            set { time = value * length; }
+        }
+
+        internal override bool IsAlive => owner != null && owner.HasState(this);
+    }
+
+    public class Animation : Behaviour, IEnumerable
+    {
+        private readonly List<AnimationState> m_states = new List<AnimationState>();
+
+        public AnimationClip clip { get; set; }
+        public bool playAutomatically { get; set; } = true;
+        public WrapMode wrapMode { get; set; }
+        public AnimationCullingType cullingType { get; set; }
+
+        public bool isPlaying => m_states.Exists(s => s.enabled);
+
+        public AnimationState this[string name] => m_states.Find(s => !s.isQueuedClone && s.name == name);
+
+        internal bool HasState(AnimationState s) => m_states.Contains(s) && this != null;
+
+        public AnimationClip GetClip(string name)
+        {
+            AnimationState s = this[name];
+            return (object)s != null ? s.clip : null;
+        }
+
+        public int GetClipCount() => m_states.FindAll(s => !s.isQueuedClone).Count;
+
+        public void AddClip(AnimationClip clip, string newName)
+        {
+            m_states.RemoveAll(s => !s.isQueuedClone && s.name == newName);
+            m_states.Add(new AnimationState { owner = this, clip = clip, name = newName, wrapMode = clip != null ? clip.wrapMode : WrapMode.Default });
+        }
+
+        public void RemoveClip(AnimationClip clip)
+        {
+            m_states.RemoveAll(s => s.clip == clip);
+        }
+
+        public void RemoveClip(string clipName)
+        {
+            m_states.RemoveAll(s => s.name == clipName);
+        }
+
+        public bool IsPlaying(string name)
+        {
+            AnimationState s = this[name];
+            return (object)s != null && s.enabled;
+        }
+
+        // Plays the default clip.
+        public bool Play()
+        {
+            if (clip == null)
+            {
+                return false;
+            }
+            AnimationState s = m_states.Find(x => !x.isQueuedClone && x.clip == clip);
+            return (object)s != null && Start(s);
+        }
+
+        // Stops the others; a state already playing goes on without rewinding.
+        public bool Play(string animation)
+        {
+            AnimationState s = this[animation];
+            return (object)s != null && Start(s);
+        }
+
+        // The fade is taken as instant: the others stop at once.
+        public void CrossFade(string animation, float fadeLength = 0.3f)
+        {
+            AnimationState s = this[animation];
+            if ((object)s != null)
+            {
+                Start(s);
+            }
+        }
+
+        // Plays a copy of the state: at once (PlayNow) or once the other states have finished.
+        public AnimationState CrossFadeQueued(string animation, float fadeLength = 0.3f, QueueMode queue = QueueMode.CompleteOthers)
+        {
+            AnimationState s = this[animation];
+            if ((object)s == null)
+            {
+                return null;
+            }
+            var copy = new AnimationState
+            {
+                owner = this, clip = s.clip, name = s.name + " - Queued Clone", wrapMode = s.wrapMode, speed = s.speed,
+                isQueuedClone = true, waiting = true,
+            };
+            m_states.Add(copy);
+            if (queue == QueueMode.PlayNow)
+            {
+                Start(copy);
+            }
+            return copy;
+        }
+
+        public void Stop()
+        {
+            m_states.RemoveAll(s => s.isQueuedClone);
+            foreach (var s in m_states)
+            {
+                s.enabled = false;
+                s.time = 0f;
+            }
+        }
+
+        public void Stop(string name)
+        {
+            AnimationState s = this[name];
+            if ((object)s != null)
+            {
+                s.enabled = false;
+                s.time = 0f;
+            }
+        }
+
+        public IEnumerator GetEnumerator() => new List<AnimationState>(m_states).GetEnumerator();
+
+        private bool Start(AnimationState state)
+        {
+            foreach (var s in m_states.ToArray())
+            {
+                if (!ReferenceEquals(s, state) && s.enabled)
+                {
+                    Finish(s);
+                }
+            }
+            state.waiting = false;
+            state.enabled = true;
+            state.weight = 1f;
+            return true;
+        }
+
+        private void Finish(AnimationState s)
+        {
+            s.enabled = false;
+            s.time = 0f;
+            if (s.isQueuedClone)
+            {
+                m_states.Remove(s);
+            }
+        }
+
+        internal override void EngineTick(float dt)
+        {
+            if (!enabled)
+            {
+                return;
+            }
+            foreach (var s in m_states.ToArray())
+            {
+                if (!s.enabled)
+                {
+                    continue;
+                }
+                s.time += dt * s.speed;
+                float len = s.length;
+                WrapMode wm = s.wrapMode != WrapMode.Default ? s.wrapMode : wrapMode;
+                if (wm == WrapMode.Loop || wm == WrapMode.PingPong)
+                {
+                    if (len > 0f)
+                    {
+                        s.time = ((s.time % len) + len) % len;
+                    }
+                }
+                else if (wm == WrapMode.ClampForever)
+                {
+                    s.time = System.MathF.Min(System.MathF.Max(s.time, 0f), len);
+                }
+                else if ((s.speed >= 0f && s.time >= len) || (s.speed < 0f && s.time <= 0f))
+                {
+                    Finish(s);
+                }
+            }
+            if (!isPlaying)
+            {
+                AnimationState next = m_states.Find(s => s.waiting);
+                if ((object)next != null)
+                {
+                    Start(next);
+                }
+            }
+        }
+    }
+
+    public class Animator : Behaviour
+    {
+        // The last state asked for by Play, with its layer and normalized time.
+        public string lastPlayedState { get; private set; }
+        public int lastPlayedLayer { get; private set; }
+        public float lastPlayedNormalizedTime { get; private set; }
+        public float lookAtWeight { get; private set; }
+        public Vector3 lookAtPosition { get; private set; }
+        public float speed { get; set; } = 1f;
+
+        public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity)
+        {
+            lastPlayedState = stateName;
+            lastPlayedLayer = layer;
+            lastPlayedNormalizedTime = normalizedTime;
+        }
+
+        public void SetLookAtWeight(float weight, float bodyWeight = 0f, float headWeight = 1f, float eyesWeight = 0f, float clampWeight = 0.5f)
+        {
+            lookAtWeight = weight;
+        }
+
+        public void SetLookAtPosition(Vector3 lookAtPosition)
+        {
+            this.lookAtPosition = lookAtPosition;
+        }
+    }
+}
