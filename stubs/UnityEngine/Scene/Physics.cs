@@ -8,10 +8,22 @@ namespace UnityEngine
     public class Collider : Component
     {
         private static readonly List<Collider> s_all = new List<Collider>();
+        private static readonly HashSet<Collider> s_known = new HashSet<Collider>(ReferenceEqualityComparer.Instance);
 
         public Collider()
         {
-            s_all.Add(this);
+            Register();
+        }
+
+        // Also on each frame, so a copy made without the constructor is found too.
+        internal override void EngineTick(float dt) => Register();
+
+        private void Register()
+        {
+            if (s_known.Add(this))
+            {
+                s_all.Add(this);
+            }
         }
 
         public bool enabled { get; set; } = true;
@@ -20,7 +32,7 @@ namespace UnityEngine
         // Enabled colliders on active objects.
         internal static List<Collider> Live()
         {
-            s_all.RemoveAll(c => c == null);
+            s_all.RemoveAll(c => c == null && s_known.Remove(c));
             return s_all.FindAll(c => c.enabled && c.gameObject != null && c.gameObject.activeInHierarchy);
         }
 

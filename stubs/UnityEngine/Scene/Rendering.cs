@@ -17,6 +17,15 @@ namespace UnityEngine
             s_all.Add(this);
         }
 
+        // Also on each frame, so a copy made without the constructor is found too.
+        internal override void EngineTick(float dt)
+        {
+            if (!s_all.Exists(c => ReferenceEquals(c, this)))
+            {
+                s_all.Add(this);
+            }
+        }
+
         // The first enabled camera on an active object tagged "MainCamera".
         public static Camera main
         {
