@@ -1,0 +1,150 @@
+// The project's own framework (UnityBase object pools): written from src/'s calls.
+using System;
+using System.Collections.Generic;
+
+namespace UnityBase.ObjPool
+{
+    /// <summary>
+    /// ResetData runs when an object goes back to a pool; GiveUp when a full pool drops it.
+    /// </summary>
+    public interface IRecyclable
+    {
+        void ResetData();
+        void GiveUp();
+    }
+
+    /// <summary>
+    /// OnRecycleUse runs on every object a pool hands out, new or reused.
+    /// </summary>
+    public interface IRecycleUse
+    {
+        void OnRecycleUse();
+    }
+
+    public class RecyclableObj : IRecyclable
+    {
+        public virtual void ResetData()
+        {
+        }
+
+        public virtual void GiveUp()
+        {
+        }
+
+        public virtual void Dispose()
+        {
+        }
+    }
+
+    /// <summary>
+    /// Pool of one type. Objects are only created when asked for, never up front.
+    /// </summary>
+    public class ObjPool<T> where T : IRecyclable, new()
+    {
+        private Stack<T> m_free = new Stack<T>();
+        private int m_max;
+
+        public ObjPool(int max)
+        {
+            m_max = max;
+        }
+
+        public T GetObj()
+        {
+            T obj = m_free.Count > 0 ? m_free.Pop() : new T();
+            (obj as IRecycleUse)?.OnRecycleUse();
+            return obj;
+        }
+
+        public void RecycleObj(T obj)
+        {
+            if (obj == null)
+            {
+                return;
+            }
+            obj.ResetData();
+            if (m_free.Count < m_max)
+            {
+                m_free.Push(obj);
+            }
+            else
+            {
+                obj.GiveUp();
+            }
+        }
+    }
+
+    /// <summary>
+    /// Pool keyed by each object's own type, for a family of types sharing the base T.
+    /// </summary>
+    public class ObjTypePool<T> where T : class
+    {
+        private Dictionary<Type, Stack<T>> m_free = new Dictionary<Type, Stack<T>>();
+        private int m_maxPerType;
+
+        public ObjTypePool(int maxPerType = 128)
+        {
+            m_maxPerType = maxPerType;
+        }
+
+        public TT GetObj<TT>() where TT : T, new()
+        {
+            return (TT)GetObj(typeof(TT));
+        }
+
+        public T GetObj(Type type)
+        {
+            Stack<T> stack;
+            T obj = m_free.TryGetValue(type, out stack) && stack.Count > 0 ? stack.Pop() : (T)Activator.CreateInstance(type);
+            (obj as IRecycleUse)?.OnRecycleUse();
+            return obj;
+        }
+
+        public void RecycleObj(T obj)
+        {
+            if (obj == null)
+            {
+                return;
+            }
+            IRecyclable rec = obj as IRecyclable;
+            rec?.ResetData();
+            Stack<T> stack;
+            if (!m_free.TryGetValue(obj.GetType(), out stack))
+            {
+                stack = new Stack<T>();
+                m_free[obj.GetType()] = stack;
+            }
+            if (stack.Count < m_maxPerType)
+            {
+                stack.Push(obj);
+            }
+            else
+            {
+                rec?.GiveUp();
+            }
+        }
+    }
+
+    /// <summary>
+    /// A plain container that doubles as a pool: GetObj takes the last item, or a new one when
+    /// empty.
+    /// </summary>
+    public class ObjCon<T> : List<T> where T : new()
+    {
+        public T GetObj()
+        {
+            if (Count == 0)
+            {
+                return new T();
+            }
+            T obj = this[Count - 1];
+            RemoveAt(Count - 1);
+            return obj;
+        }
+
+        public void RecycleObj(T obj)
+        {
+            Add(obj);
+        }
+    }
+}

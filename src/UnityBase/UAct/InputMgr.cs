@@ -1,0 +1,131 @@
+// The project's own framework (UnityBase input): written from src/'s calls.
+using System.Collections.Generic;
+using UnityBase.Event;
+using UnityBase.Timer;
+using UnityEngine;
+
+namespace UnityBase.UAct
+{
+    /// <summary>
+    /// Raw event ids that the input sources report.
+    /// </summary>
+    public static class MouseType
+    {
+        public const int MouseDownLeftBtn = 101;
+        public const int MouseDownRightBtn = 102;
+        public const int MouseUpLeftBtn = 103;
+        public const int MouseUpRightBtn = 104;
+    }
+
+    /// <summary>
+    /// Event ids for clicks on the scene; the values match Game.UAct.GInputEvtType.
+    /// </summary>
+    public static class ActType
+    {
+        public const int Down = 1;
+        public const int Up = 2;
+        public const int ClickGround = 3;
+        public const int ClickSceneObj = 4;
+        public const int ClickUnknow = 5;
+    }
+
+    /// <summary>
+    /// Layers that scene clicks tell apart (Game.Util.GameLayer holds the same values).
+    /// </summary>
+    public static class GLayer
+    {
+        public const int Ground = 8;
+        public const int SceneObj = 11;
+    }
+
+    /// <summary>
+    /// Something polled once a frame that reports what it sees through InputMgr.EventClick.
+    /// </summary>
+    public interface IClickSource
+    {
+        void Poll(InputMgr mgr);
+    }
+
+    /// <summary>
+    /// Left and right mouse buttons (touches arrive as the left button), reported on press and
+    /// release with the pointer position as value.
+    /// </summary>
+    public class MouseInput : IClickSource
+    {
+        private static readonly int[] s_down = { MouseType.MouseDownLeftBtn, MouseType.MouseDownRightBtn };
+        private static readonly int[] s_up = { MouseType.MouseUpLeftBtn, MouseType.MouseUpRightBtn };
+        private bool[] m_pressed = new bool[2];
+
+        public void Poll(InputMgr mgr)
+        {
+            for (int i = 0; i < 2; i++)
+            {
+                bool pressed = Input.GetMouseButton(i);
+                if (pressed != m_pressed[i])
+                {
+                    m_pressed[i] = pressed;
+                    mgr.EventClick(this, pressed ? s_down[i] : s_up[i], mgr.mousePosition);
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// The back key (Escape; Android's back button).
+    /// </summary>
+    public class KeyInput : IClickSource
+    {
+        public const int BackKeyDown = 201;
+
+        public void Poll(InputMgr mgr)
+        {
+            if (Input.GetKeyDown(KeyCode.Escape))
+            {
+                mgr.EventClick(this, BackKeyDown, null);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Polls its input sources every frame (from Init on) and sends what they report as events
+    /// of m_clickEvt.
+    /// </summary>
+    public class InputMgr
+    {
+        public const int UpdatePriority = 100000;
+        public KeyInput keyInput;
+        protected EvtCtrl m_clickEvt = new EvtCtrl();
+        protected List<IClickSource> m_sources = new List<IClickSource>();
+
+        public Vector3 mousePosition
+        {
+            get { return Input.mousePosition; }
+        }
+
+        public virtual void Init()
+        {
+            m_sources.Clear();
+            UB.timerMgr.DoFrameLoop(1, OnUpdate, null, 0, true, false, UpdatePriority);
+        }
+
+        public T AddInputSource<T>() where T : IClickSource, new()
+        {
+            T source = new T();
+            m_sources.Add(source);
+            return source;
+        }
+
+        public virtual void EventClick(IClickSource source, int typeNum, object value = null)
+        {
+            m_clickEvt.Event(typeNum, value);
+        }
+
+        private void OnUpdate(object args, TimerHandler timer)
+        {
+            for (int i = 0; i < m_sources.Count; i++)
+            {
+                m_sources[i].Poll(this);
+            }
+        }
+    }
+}
