@@ -29,6 +29,8 @@ namespace UnityEngine.UI
     }
 }
 
+// A namespace that src imports and uses nothing of; a namespace needs a type to reach another assembly.
 namespace UnityEngine.Assertions
 {
+    public static class Assert { }
 }
