@@ -161,19 +161,12 @@ namespace UnityEngine.Networking
             {
                 m_Cts.CancelAfter(TimeSpan.FromSeconds(timeout));
             }
-            SynchronizationContext ctx = SynchronizationContext.Current;
+            // The operation completes on the frame loop's thread, as in Unity.
             Task.Run(() => RunAsync(m_Cts.Token)).ContinueWith(_ =>
             {
                 m_Done = true;
                 Thread.MemoryBarrier();
-                if (ctx != null)
-                {
-                    ctx.Post(s => m_Op.SetDone(), null);
-                }
-                else
-                {
-                    m_Op.SetDone();
-                }
+                EngineLoop.RunNextFrame(m_Op.SetDone);
             });
             return m_Op;
         }
