@@ -301,7 +301,7 @@ namespace LuaInterface
             return Check(L, i, t);
         }
 
-        public static object CheckObject<T>(IntPtr L, int i) where T : class
+        public static object CheckObject<T>(IntPtr L, int i)
         {
             return Check(L, i, typeof(T));
         }
@@ -316,7 +316,7 @@ namespace LuaInterface
             return (string[])Check(L, i, typeof(string[]));
         }
 
-        public static T[] CheckStructArray<T>(IntPtr L, int i) where T : struct
+        public static T[] CheckStructArray<T>(IntPtr L, int i)
         {
             return (T[])Check(L, i, typeof(T[]));
         }
