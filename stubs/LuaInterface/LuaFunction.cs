@@ -164,12 +164,7 @@ namespace LuaInterface
 
         internal static readonly Dictionary<Type, Func<LuaFunction, LuaTable, bool, Delegate>> creators = new Dictionary<Type, Func<LuaFunction, LuaTable, bool, Delegate>>();
 
-        public LuaDelegate(LuaFunction func)
-        {
-            this.func = func;
-        }
-
-        public LuaDelegate(LuaFunction func, LuaTable self)
+        public LuaDelegate(LuaFunction func, LuaTable self = null)
         {
             this.func = func;
             this.self = self;
@@ -177,6 +172,10 @@ namespace LuaInterface
 
         protected object Run(Type ret, bool withSelf, params object[] args)
         {
+            if (func == null)
+            {
+                return ret != null && ret.IsValueType ? Activator.CreateInstance(ret) : null;
+            }
             func.BeginPCall();
             if (withSelf)
             {
@@ -201,25 +200,26 @@ namespace LuaInterface
             {
                 return d;
             }
-            if (creators.TryGetValue(t, out var create))
-            {
-                d = create(f, self, self != null);
-            }
-            else
-            {
-                MethodInfo inv = t.GetMethod("Invoke");
-                List<Type> ps = inv.GetParameters().Select(p => p.ParameterType).ToList();
-                Type g = inv.ReturnType == typeof(void) ? Actions[ps.Count] : Funcs[ps.Count];
-                if (inv.ReturnType != typeof(void))
-                {
-                    ps.Add(inv.ReturnType);
-                }
-                g = g.IsGenericTypeDefinition ? g.MakeGenericType(ps.ToArray()) : g;
-                LuaDelegate target = (LuaDelegate)(self == null ? Activator.CreateInstance(g, f) : Activator.CreateInstance(g, f, self));
-                d = Delegate.CreateDelegate(t, target, self == null ? "Call" : "CallWithSelf");
-                target.method = d.Method;
-            }
+            d = creators.TryGetValue(t, out var create) ? create(f, self, self != null) : Build(t, f, self);
             f.state.delegates[key] = new WeakReference<Delegate>(d);
+            return d;
+        }
+
+        // A delegate of type t that calls f (with self first when self is given), for any
+        // delegate of up to four parameters.
+        public static Delegate Build(Type t, LuaFunction f, LuaTable self)
+        {
+            MethodInfo inv = t.GetMethod("Invoke");
+            List<Type> ps = inv.GetParameters().Select(p => p.ParameterType).ToList();
+            Type g = inv.ReturnType == typeof(void) ? Actions[ps.Count] : Funcs[ps.Count];
+            if (inv.ReturnType != typeof(void))
+            {
+                ps.Add(inv.ReturnType);
+            }
+            g = g.IsGenericTypeDefinition ? g.MakeGenericType(ps.ToArray()) : g;
+            LuaDelegate target = (LuaDelegate)Activator.CreateInstance(g, f, self);
+            Delegate d = Delegate.CreateDelegate(t, target, self == null ? "Call" : "CallWithSelf");
+            target.method = d.Method;
             return d;
         }
 
@@ -227,82 +227,80 @@ namespace LuaInterface
         static readonly Type[] Funcs = { typeof(LuaFunc<>), typeof(LuaFunc<,>), typeof(LuaFunc<,,>), typeof(LuaFunc<,,,>), typeof(LuaFunc<,,,,>) };
     }
 
+    // Base of DelegateFactory's X_Event classes: `new D(target.Call)` wraps the built delegate.
+    public class LuaDelegate<D> : LuaDelegate where D : Delegate
+    {
+        public LuaDelegate(LuaFunction f, LuaTable s = null) : base(f, s) { }
+        public D Call => (D)Build(typeof(D), func, null);
+        public D CallWithSelf => (D)Build(typeof(D), func, self);
+    }
+
     public class LuaAction : LuaDelegate
     {
-        public LuaAction(LuaFunction f) : base(f) { }
-        public LuaAction(LuaFunction f, LuaTable s) : base(f, s) { }
+        public LuaAction(LuaFunction f, LuaTable s = null) : base(f, s) { }
         public void Call() => Run(null, false);
         public void CallWithSelf() => Run(null, true);
     }
 
     public class LuaAction<T1> : LuaDelegate
     {
-        public LuaAction(LuaFunction f) : base(f) { }
-        public LuaAction(LuaFunction f, LuaTable s) : base(f, s) { }
+        public LuaAction(LuaFunction f, LuaTable s = null) : base(f, s) { }
         public void Call(T1 a) => Run(null, false, a);
         public void CallWithSelf(T1 a) => Run(null, true, a);
     }
 
     public class LuaAction<T1, T2> : LuaDelegate
     {
-        public LuaAction(LuaFunction f) : base(f) { }
-        public LuaAction(LuaFunction f, LuaTable s) : base(f, s) { }
+        public LuaAction(LuaFunction f, LuaTable s = null) : base(f, s) { }
         public void Call(T1 a, T2 b) => Run(null, false, a, b);
         public void CallWithSelf(T1 a, T2 b) => Run(null, true, a, b);
     }
 
     public class LuaAction<T1, T2, T3> : LuaDelegate
     {
-        public LuaAction(LuaFunction f) : base(f) { }
-        public LuaAction(LuaFunction f, LuaTable s) : base(f, s) { }
+        public LuaAction(LuaFunction f, LuaTable s = null) : base(f, s) { }
         public void Call(T1 a, T2 b, T3 c) => Run(null, false, a, b, c);
         public void CallWithSelf(T1 a, T2 b, T3 c) => Run(null, true, a, b, c);
     }
 
     public class LuaAction<T1, T2, T3, T4> : LuaDelegate
     {
-        public LuaAction(LuaFunction f) : base(f) { }
-        public LuaAction(LuaFunction f, LuaTable s) : base(f, s) { }
+        public LuaAction(LuaFunction f, LuaTable s = null) : base(f, s) { }
         public void Call(T1 a, T2 b, T3 c, T4 d) => Run(null, false, a, b, c, d);
         public void CallWithSelf(T1 a, T2 b, T3 c, T4 d) => Run(null, true, a, b, c, d);
     }
 
     public class LuaFunc<R> : LuaDelegate
     {
-        public LuaFunc(LuaFunction f) : base(f) { }
-        public LuaFunc(LuaFunction f, LuaTable s) : base(f, s) { }
+        public LuaFunc(LuaFunction f, LuaTable s = null) : base(f, s) { }
         public R Call() => (R)Run(typeof(R), false);
         public R CallWithSelf() => (R)Run(typeof(R), true);
     }
 
     public class LuaFunc<T1, R> : LuaDelegate
     {
-        public LuaFunc(LuaFunction f) : base(f) { }
-        public LuaFunc(LuaFunction f, LuaTable s) : base(f, s) { }
+        public LuaFunc(LuaFunction f, LuaTable s = null) : base(f, s) { }
         public R Call(T1 a) => (R)Run(typeof(R), false, a);
         public R CallWithSelf(T1 a) => (R)Run(typeof(R), true, a);
     }
 
     public class LuaFunc<T1, T2, R> : LuaDelegate
     {
-        public LuaFunc(LuaFunction f) : base(f) { }
-        public LuaFunc(LuaFunction f, LuaTable s) : base(f, s) { }
+        public LuaFunc(LuaFunction f, LuaTable s = null) : base(f, s) { }
         public R Call(T1 a, T2 b) => (R)Run(typeof(R), false, a, b);
         public R CallWithSelf(T1 a, T2 b) => (R)Run(typeof(R), true, a, b);
     }
 
     public class LuaFunc<T1, T2, T3, R> : LuaDelegate
     {
-        public LuaFunc(LuaFunction f) : base(f) { }
-        public LuaFunc(LuaFunction f, LuaTable s) : base(f, s) { }
+        public LuaFunc(LuaFunction f, LuaTable s = null) : base(f, s) { }
         public R Call(T1 a, T2 b, T3 c) => (R)Run(typeof(R), false, a, b, c);
         public R CallWithSelf(T1 a, T2 b, T3 c) => (R)Run(typeof(R), true, a, b, c);
     }
 
     public class LuaFunc<T1, T2, T3, T4, R> : LuaDelegate
     {
-        public LuaFunc(LuaFunction f) : base(f) { }
-        public LuaFunc(LuaFunction f, LuaTable s) : base(f, s) { }
+        public LuaFunc(LuaFunction f, LuaTable s = null) : base(f, s) { }
         public R Call(T1 a, T2 b, T3 c, T4 d) => (R)Run(typeof(R), false, a, b, c, d);
         public R CallWithSelf(T1 a, T2 b, T3 c, T4 d) => (R)Run(typeof(R), true, a, b, c, d);
     }
