@@ -32,6 +32,7 @@ namespace Game.Lua
         {
             _luaState = new LuaState();
             _luaState.LuaSetTop(0);
+            _luaState.loader = CustomLoader;
         }
 
         public void Init()

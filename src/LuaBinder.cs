@@ -1,0 +1,65 @@
+// Stand-in for the tolua-generated LuaBinder: registers every *Wrap.cs in src/ under its namespace module.
+using LuaInterface;
+
+public static class LuaBinder
+{
+    public static void Bind(LuaState L)
+    {
+        L.BeginModule(null);
+        PostEffectBaseWrap.Register(L);
+        NotificationsUtilsWrap.Register(L);
+        PerformanceWrap.Register(L);
+        PostEffectCmdBufferWrap.Register(L);
+        UIFloatItemWrap.Register(L);
+        UIMouseDragControllerWrap.Register(L);
+        L.BeginModule("CustomUI");
+        CustomUI_EUIMessageWrap.Register(L);
+        CustomUI_UIEventListenerWrap.Register(L);
+        L.EndModule();
+        L.BeginModule("Game");
+        L.BeginModule("Comp");
+        Game_Comp_EventTriggerListenerWrap.Register(L);
+        Game_Comp_FixedSpeedRotateCompWrap.Register(L);
+        Game_Comp_Fly2MainroleCompWrap.Register(L);
+        Game_Comp_FollowComponentWrap.Register(L);
+        Game_Comp_GenMonsterTriggerCompWrap.Register(L);
+        Game_Comp_JoystickWrap.Register(L);
+        Game_Comp_ModelMatCompWrap.Register(L);
+        Game_Comp_MultiRolesMoveCompWrap.Register(L);
+        L.EndModule();
+        L.BeginModule("ThinkData");
+        Game_ThinkData_ThinkDataMgrWrap.Register(L);
+        L.EndModule();
+        L.BeginModule("UAct");
+        Game_UAct_GInputEvtTypeWrap.Register(L);
+        Game_UAct_GInputMgrWrap.Register(L);
+        L.EndModule();
+        L.EndModule();
+        L.BeginModule("NetC");
+        NetC_HttpUtilsWrap.Register(L);
+        NetC_NetMgrWrap.Register(L);
+        NetC_NetMsgInterfaceWrap.Register(L);
+        L.EndModule();
+        L.BeginModule("SceneBase");
+        L.BeginModule("SceneObjects");
+        SceneBase_SceneObjects_SceneObjectMgrWrap.Register(L);
+        L.EndModule();
+        L.EndModule();
+        L.BeginModule("ThinkingAnalytics");
+        ThinkingAnalytics_ThinkingAnalyticsAPIWrap.Register(L);
+        L.EndModule();
+        L.BeginModule("UnityEngine");
+        UnityEngine_FontStyleWrap.Register(L);
+        L.BeginModule("Events");
+        UnityEngine_Events_UnityEvent_stringWrap.Register(L);
+        UnityEngine_Events_UnityEvent_string_string_UnityEngine_Vector2Wrap.Register(L);
+        L.EndModule();
+        L.BeginModule("Experimental");
+        L.BeginModule("Rendering");
+        UnityEngine_Experimental_Rendering_DefaultFormatWrap.Register(L);
+        L.EndModule();
+        L.EndModule();
+        L.EndModule();
+        L.EndModule();
+    }
+}
