@@ -1,6 +1,4 @@
-// Stand-in for the tolua-generated head of DelegateFactory: the DelegateCreate table, Init, the
-// X_Event targets of the factories in DelegateFactory.2/.3, and the factories Register() names but
-// no other file defines (built generically by LuaInterface.LuaDelegate.Build).
+// Stand-in for the tolua-generated head of DelegateFactory (dict, Init, X_Event targets, factories defined nowhere else).
 using System;
 using System.Collections.Generic;
 using LuaInterface;

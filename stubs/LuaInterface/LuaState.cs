@@ -87,8 +87,7 @@ return wrap, newclass, endclass, traceback
         readonly Dictionary<Type, int> metas = new Dictionary<Type, int>();
         internal readonly Dictionary<(Type, IntPtr, IntPtr), WeakReference<Delegate>> delegates = new Dictionary<(Type, IntPtr, IntPtr), WeakReference<Delegate>>();
         internal readonly ConcurrentQueue<int> deadRefs = new ConcurrentQueue<int>();
-        int wrapRef, newclassRef, endclassRef, uboxRef, objMeta;
-        internal int tracebackRef;
+        int wrapRef, newclassRef, endclassRef, tracebackRef, uboxRef, objMeta;
 
         // Reads a file for `require`: set it to LuaMgr.CustomLoader. Names get '.' replaced by '/'.
         public Func<string, byte[]> loader;
