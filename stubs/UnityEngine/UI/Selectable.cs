@@ -173,7 +173,7 @@ namespace UnityEngine.UI
 
         private void OnSetProperty()
         {
-            DoStateTransition(currentSelectionState, !Application.isPlaying);
+            DoStateTransition(currentSelectionState, false);
         }
 
         protected override void OnEnable()
