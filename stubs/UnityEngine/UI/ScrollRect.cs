@@ -202,6 +202,10 @@ namespace UnityEngine.UI
                 return;
             }
             UpdateBounds();
+            if (!m_HasPrev)
+            {
+                UpdatePrevData();
+            }
             float deltaTime = Time.unscaledDeltaTime;
             Vector2 offset = CalculateOffset(Vector2.zero);
             if (!m_Dragging && (offset != Vector2.zero || m_Velocity != Vector2.zero) && deltaTime > 0f)
@@ -256,7 +260,7 @@ namespace UnityEngine.UI
                 Vector2 newVelocity = (content.anchoredPosition - m_PrevPosition) / deltaTime;
                 m_Velocity = Vector2.Lerp(m_Velocity, newVelocity, deltaTime * 10);
             }
-            if (!m_HasPrev || m_ViewBounds != m_PrevViewBounds || m_ContentBounds != m_PrevContentBounds || content.anchoredPosition != m_PrevPosition)
+            if (m_ViewBounds != m_PrevViewBounds || m_ContentBounds != m_PrevContentBounds || content.anchoredPosition != m_PrevPosition)
             {
                 m_OnValueChanged.Invoke(normalizedPosition);
                 UpdatePrevData();
