@@ -1,0 +1,10 @@
+// Project type (rectTransform() extension): written from src/'s calls.
+using UnityEngine;
+
+namespace Game.Comp
+{
+    public static class ComponentExtensions
+    {
+        public static RectTransform rectTransform(this Component c) => c.transform as RectTransform;
+    }
+}

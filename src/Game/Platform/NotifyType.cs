@@ -1,0 +1,13 @@
+// Project type (advertisement event ids): written from src/'s calls.
+using UnityBase.Event;
+
+namespace Game.Platform
+{
+    public enum NotifyType
+    {
+        AD_FAIL = EvtEnum.WATCH_ADVERTISEMENT_LOAD_FAILED,
+        ERROR = EvtEnum.WATCH_ADVERTISEMENT_PLAY_FAILED,
+        AD_START = EvtEnum.WATCH_ADVERTISEMENT_START,
+        SHOW = EvtEnum.WATCH_ADVERTISEMENT_COMPLETED
+    }
+}

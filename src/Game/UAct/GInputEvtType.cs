@@ -1,0 +1,15 @@
+// Project type (scene input event ids, equal to UnityBase.UAct.ActType): written from src/'s calls.
+using UnityBase.UAct;
+
+namespace Game.UAct
+{
+    public enum GInputEvtType
+    {
+        none = 0,
+        SceneClickDown = ActType.Down,
+        SceneClickUp = ActType.Up,
+        MapClick = ActType.ClickGround,
+        SceneObjClick = ActType.ClickSceneObj,
+        SceneOtherClick = ActType.ClickUnknow
+    }
+}

@@ -1,0 +1,12 @@
+// Project type (game event ids raised by GameInit): written from src/'s calls.
+using UnityBase.Event;
+
+public static class GameDefine
+{
+    public enum GameEvent
+    {
+        AsyncDownloadProcess = EvtEnum.PART_PACKAGE_PRG,
+        AsyncDownload = EvtEnum.PART_PACKAGE_DOWNLOAD,
+        PartPackageFinished = EvtEnum.PART_PACKAGE_DONE
+    }
+}

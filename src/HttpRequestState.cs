@@ -1,0 +1,16 @@
+// Project type (state of one HttpRequest download): written from src/'s calls.
+using System.IO;
+using System.Net;
+
+public class HttpRequestState
+{
+    public HttpWebRequest mRequest;
+    public HttpWebResponse mResponse;
+    public Stream mStreamResponse;
+    public byte[] mBufferRead;
+
+    public HttpRequestState()
+    {
+        mBufferRead = new byte[4096];
+    }
+}

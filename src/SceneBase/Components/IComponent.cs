@@ -1,0 +1,13 @@
+// Project type (SceneBase component contract): written from src/'s calls.
+using SceneBase.SceneObjects;
+
+namespace SceneBase.Components
+{
+    public interface IComponent
+    {
+        ComponentObject owner { get; set; }
+        string compName { get; set; }
+        void Added();
+        void Removed();
+    }
+}

@@ -1,0 +1,10 @@
+// Project type (model object life state): written from src/'s calls.
+namespace SceneBase.SceneObjects
+{
+    public enum SceneObjectState
+    {
+        None,
+        Running,
+        Destory
+    }
+}

@@ -1,0 +1,60 @@
+// Project type (zip extraction for the part package): written from src/'s calls.
+using System;
+using System.IO;
+using ICSharpCode.SharpZipLib.Core;
+using ICSharpCode.SharpZipLib.Zip;
+using Debug = UnityEngine.Debug;
+
+public static class ZipUtility
+{
+    // Extracts every entry of zipPath under outDir; entries whose path leaves outDir are skipped.
+    // callback, when given, gets each extracted file path.
+    public static bool UnzipFile(string zipPath, string outDir, string password, Action<string> callback)
+    {
+        try
+        {
+            string root = Path.GetFullPath(outDir).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            byte[] buffer = new byte[4096];
+            using (ZipFile zip = new ZipFile(zipPath))
+            {
+                if (!string.IsNullOrEmpty(password))
+                {
+                    zip.Password = password;
+                }
+                foreach (ZipEntry entry in zip)
+                {
+                    string dest = Path.GetFullPath(Path.Combine(root, entry.Name));
+                    if (!dest.StartsWith(root, StringComparison.Ordinal))
+                    {
+                        continue;
+                    }
+                    if (entry.IsDirectory)
+                    {
+                        Directory.CreateDirectory(dest);
+                        continue;
+                    }
+                    if (!entry.IsFile)
+                    {
+                        continue;
+                    }
+                    Directory.CreateDirectory(Path.GetDirectoryName(dest));
+                    using (Stream input = zip.GetInputStream(entry))
+                    using (FileStream output = File.Create(dest))
+                    {
+                        StreamUtils.Copy(input, output, buffer);
+                    }
+                    if (callback != null)
+                    {
+                        callback(dest);
+                    }
+                }
+            }
+            return true;
+        }
+        catch (Exception e)
+        {
+            Debug.LogError("UnzipFile failed: " + zipPath + " " + e.Message);
+            return false;
+        }
+    }
+}
