@@ -55,10 +55,10 @@ namespace SceneBase.SceneObjects
         /// </summary>
         public virtual void SetModelUrl(string url)
         {
-            // Skips when the url is empty and nothing is loaded, or when the url equals the id of
-            // the current load.
+            // Skips when the url is empty and nothing is loaded, or when the url is the one already
+            // loading or loaded.
             if ((m_AbData == null && string.IsNullOrEmpty(url)) ||
-              (m_AbData != null && m_AbData.id == url))
+              (m_AbData != null && resUrl == url))
                 return;
             // Drops the previous load first and cancels its callback, so an old model cannot
             // attach after a newer url was set.

@@ -186,6 +186,7 @@ namespace SceneBase.SceneObjects
             }
             
             m_RenderObject = new GameObject();
+            m_bVisible = true;
             GameObject.DontDestroyOnLoad(m_RenderObject);
         }
 

@@ -30,6 +30,7 @@ namespace SceneBase.SceneObjects
         }
         public void Init()
         {
+            RegisterLateUpdate(1, OnLateUpdate);
         }
 
         public virtual object RegisterUpdate(float frequence, OnTimerEvent method,int priority = 0, object args = null)
@@ -220,7 +221,7 @@ namespace SceneBase.SceneObjects
 
         /// <summary>
         /// Replaces the tree with empty bounds; objects already listed are absent from queries
-        /// until reinserted.
+        /// until the next late-frame rebuild.
         /// </summary>
         public void OnSceneLoaded(float xMin,float xMax,float yMin,float yMax)
         {
