@@ -33,17 +33,31 @@ namespace Tests
             return GI.soMgr;
         }
 
-        // A model whose body (with a capsule, as the prefabs have) comes from the scene GameObject pool.
-        static ModelObject Model(string url, float x = 0, float z = 0, int layer = 0)
+        // A body with a capsule, as the prefabs have, parked in the scene GameObject pool under url.
+        static GameObject Body(string url, int layer = 0)
         {
             var body = new GameObject(url) { layer = layer };
             body.AddComponent<CapsuleCollider>();
             GI.soMgr.RecycleSceneGo(url, body);
+            return body;
+        }
+
+        static ModelObject Model(string url, float x = 0, float z = 0, int layer = 0)
+        {
+            Body(url, layer);
             var mo = GI.soMgr.GetFreeObj<ModelObject>();
             mo.Init();
             mo.SetPos(x, 0, z);
             mo.SetModelUrl(url);
             return mo;
+        }
+
+        // Ground (layer 8) whose top is at y = 0.
+        static void Ground()
+        {
+            var g = new GameObject("ground") { layer = 8 };
+            g.transform.position = new Vector3(0, -0.5f, 0);
+            g.AddComponent<BoxCollider>().size = new Vector3(400, 1, 400);
         }
 
         static Camera MainCamera(Vector3 pos)
@@ -191,6 +205,160 @@ namespace Tests
             mo.needRecycleRes = true;
             mgr.RecycleObj(mo);
             Assert.Same(body, mgr.GetSceneGo("m/hero.prefab"));
+        }
+        [Fact]
+        public void MoveFollowForwardsParabolaAndFlyToMainRole()
+        {
+            var mgr = Boot();
+            Ground();
+            var a = mgr.GetFreeObj<SceneObject>();
+            var b = mgr.GetFreeObj<SceneObject>();
+            a.SetPos(1, 0, 0);
+            b.SetPos(3, 0, 1);
+            a.AddComponent<FollowComponent>("f").SetTargetSo(b);
+            b.SetPos(10, 0, 5);
+            Engine.Frames(1);
+            Near(new Vector3(8, 0, 4), a.position);
+
+            Body("walker");
+            var walker = mgr.GetFreeObj<ModelObject>();
+            walker.Init();
+            walker.SetPos(0, 1, 0);
+            var mf = walker.AddComponent<CharacterMoveForwardsComp>("mf");
+            walker.SetModelUrl("walker");
+            Assert.NotNull(walker.GetUComp<CharacterController>());
+            Assert.Equal(0.5f, walker.radius);
+            mf.speed = 2;
+            mf.MoveForward(new Vector3(3, 0, 4));
+            Engine.Frames(30);
+            Near(new Vector3(1.2f, 1, 1.6f), walker.position);
+            mf.Stop();
+            Engine.Frames(3);
+            Near(new Vector3(1.2f, 1, 1.6f), walker.position);
+
+            var p = mgr.GetFreeObj<SceneObject>();
+            p.id = 7;
+            int ended = 0;
+            float top = 0;
+            p.AddComponent<ParabolaMoveComp>("p").MoveTo(new Vector3(10, 10, 0), 2, 1, (id, ok) => ended = ok ? id : -1);
+            for (int i = 0; i < 40; i++)
+            {
+                Engine.Frames(1);
+                top = Mathf.Max(top, p.y);
+            }
+            Assert.Equal(7, ended);
+            Assert.Equal(2f, top, 0.05f);
+            Near(new Vector3(10, 0, 0), p.position, 0.5f);
+
+            var mr = mgr.GetFreeObj<SceneObject>();
+            mr.SetPos(10, 0, 0);
+            mgr.mainRole = mr;
+            var coin = mgr.GetFreeObj<SceneObject>();
+            var fly = coin.AddComponent<Fly2MainroleComp>("fly");
+            fly.Start();
+            Engine.Frames(15);
+            Near(new Vector3(0, 3, 0), coin.position);
+            Engine.Frames(21);
+            Assert.InRange(coin.x, 1f, 9f);
+            Engine.Frames(24);
+            Assert.Null(coin.transform);
+            Assert.Null(fly.owner);
+        }
+
+        [Fact]
+        public void MoveOnTheNavMeshMonsterAndRoleFollow()
+        {
+            var mgr = Boot();
+            var target = new GameObject("target").transform;
+            target.position = new Vector3(5, 0, 0);
+            var m = Model("monster");
+            var mm = m.AddComponent<MonsterMoveComp>("mm");
+            mm.Init(2);
+            mm.speed = 3.5f;
+            var agent = m.GetUComp<NavMeshAgent>();
+            Assert.Equal((3.5f, 83), (agent.speed, agent.avoidancePriority));
+            mm.SetTarget(target);
+            Engine.Frames(2);
+            Assert.False(mm.IsArrive());
+            Engine.Frames(45);
+            Assert.True(mm.IsArrive());
+            Near(target.position, m.position);
+            mm.SetDest(new Vector3(0, 0, -3));
+            Engine.Frames(2);
+            Assert.False(mm.IsArrive());
+            Engine.Frames(60);
+            Assert.True(mm.IsArrive());
+            Near(new Vector3(0, 0, -3), m.position);
+
+            var leader = new GameObject("leader").transform;
+            var r = Model("role");
+            var rf = r.AddComponent<RoleFollowComp>("rf");
+            rf.speed = 2;
+            rf.SetFollowTarget(leader, new Vector2(1, -2), true);
+            Near(new Vector3(1, 0, -2), r.position);
+            leader.position = new Vector3(10, 0, 0);
+            leader.eulerAngles = new Vector3(0, 90, 0);
+            Engine.Frames(1);
+            Assert.InRange(r.GetUComp<NavMeshAgent>().speed, 4.5f, 5f);
+            int arrived = 0;
+            rf.OnLeaderEndMove(() => arrived++);
+            Engine.Frames(90);
+            Near(new Vector3(8, 0, -1), r.position);
+            Assert.Equal(1, arrived);
+        }
+
+        [Fact]
+        public void MoveFormationsRoleFollow2AndMultiRoles()
+        {
+            var mgr = Boot();
+            var tgt = new GameObject("tgt").transform;
+            var anchor = mgr.GetFreeObj<SceneObject>();
+            var rf2 = anchor.AddComponent<RoleFollowComp2>("rf2");
+            rf2.Init(tgt, 2, 3, 5);
+            Near(new Vector3(0, 0, -2), anchor.position);
+            var role = Model("r");
+            rf2.AddRole(role, new Vector3(1, 0, 0));
+            Near(new Vector3(1, 0, 0), role.position);
+            tgt.position = new Vector3(0, 0, 10);
+            tgt.eulerAngles = new Vector3(0, 90, 0);
+            Engine.Frames(1);
+            Near(new Vector3(-2, 0, 10), anchor.position);
+            Assert.Equal(15f, anchor.eulerAnglesY, 0.1f);
+            Near(anchor.position + anchor.rotation * new Vector3(1, 0, 2), role.position);
+
+            MainCamera(new Vector3(0, 10, -10));
+            var center = mgr.GetFreeObj<SceneObject>();
+            var mr = center.AddComponent<MultiRolesMoveComp>("mr");
+            mr.Init(2, 3, 5);
+            mr.speed = 4;
+            var roles = new SceneObject[4];
+            for (int i = 0; i < 4; i++)
+            {
+                roles[i] = Model("m" + i);
+                roles[i].mainBody.AddComponent<Animator>();
+                roles[i].mainBody.AddComponent<FightAnimator>().SetRoleInfo(roles[i].mainBody.transform, null);
+            }
+            mr.SetRoles(roles);
+            mr.InitPos(Vector3.zero);
+            Vector3 Slot(int i) => center.position + new Vector3(2 * Mathf.Cos(i * Mathf.PI / 2), 0, 2 * Mathf.Sin(i * Mathf.PI / 2));
+            for (int i = 0; i < 4; i++)
+            {
+                Near(Slot(i), roles[i].position);
+            }
+            Near(new Vector3(0, 0, -1), roles[1].forward);
+            mr.OnMove(1, 0);
+            Engine.Frames(30);
+            Assert.InRange(center.x, 2.5f, 3.5f);
+            Assert.True(roles[2].x > -1, $"the far role walks with the group: {roles[2].position}");
+            mr.OnEndMove();
+            Engine.Frames(60);
+            for (int i = 0; i < 4; i++)
+            {
+                Near(Slot(i), roles[i].position, 0.11f);
+            }
+
+            center.RemoveComponent("mr");
+            Assert.Equal("", mr.compName);
         }
     }
 }

@@ -71,6 +71,7 @@ namespace Game.Comp
             _animators.Clear();
             _returnDirs.Clear();
             _returnPoses.Clear();
+            base.ResetData();
         }
 
         public override void GiveUp()
@@ -80,6 +81,7 @@ namespace Game.Comp
             _animators = null;
             _returnDirs = null;
             _returnPoses = null;
+            base.GiveUp();
         }
 
         public void Init(float inR, float outR, float maxR)

@@ -66,10 +66,9 @@ namespace Game.Comp
             GI.util.tv3.Set(m_targetPos.x, 100, m_targetPos.z);
             m_targetY = GI.util.GetGroundY(GI.util.tv3);
             dis_y = m_startPos.y - m_targetY;
-            // Distance is taken with the start at y 0 against targetPos, so targetPos.y also feeds
-            // into the length.
-            GI.util.tv3.Set(m_startPos.x, 0, m_startPos.z);
-            m_dis = Vector3.Distance(GI.util.tv3, m_targetPos);
+            // Distance is taken on the ground plane, as the motion is horizontal.
+            GI.util.tv3.Set(m_startPos.x - m_targetPos.x, 0, m_startPos.z - m_targetPos.z);
+            m_dis = GI.util.tv3.magnitude;
 
             // moveTime must be above zero; zero gives an infinite speed and NaN angles in Update.
             m_MoveSpeed = m_dis / moveTime;

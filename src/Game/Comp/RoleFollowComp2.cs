@@ -54,11 +54,11 @@ namespace Game.Comp
                 _roles[i].y = _target.position.y;
             }
             // The anchor sits _r units behind the target, and its yaw eases toward the target's
-            // yaw by deltaTime of the remaining difference each frame. The difference is not
-            // wrapped, so it can turn the long way around.
+            // yaw by deltaTime times the rotate speed of the remaining difference each frame. The
+            // difference is not wrapped, so it can turn the long way around.
             _so.position = _target.position - _target.forward * _r;
             float agl = _target.eulerAngles.y - _so.eulerAnglesY;
-            _so.eulerAnglesY += agl * Time.deltaTime * 1f;
+            _so.eulerAnglesY += agl * Time.deltaTime * _rotateSpeed;
         }
 
         /// <summary>
