@@ -360,5 +360,47 @@ namespace Tests
             center.RemoveComponent("mr");
             Assert.Equal("", mr.compName);
         }
+        [Fact]
+        public void RotateFixedSpeedTimedAroundAndAuto()
+        {
+            var mgr = Boot();
+            var a = mgr.GetFreeObj<SceneObject>();
+            var fixedRot = a.AddComponent<FixedSpeedRotateComp>("r");
+            fixedRot.SetForward(new Vector3(0, 0, -1));
+            Engine.Frames(3);
+            Assert.True(fixedRot.isRun);
+            Assert.Equal(100f, Vector3.Angle(Vector3.forward, a.forward), 2f);
+            Engine.Frames(3);
+            Assert.False(fixedRot.isRun);
+            Near(new Vector3(0, 0, -1), a.forward, 0.01f);
+
+            var b = mgr.GetFreeObj<SceneObject>();
+            var timed = b.AddComponent<RotateComponent>("r");
+            timed.SetForward(new Vector3(1, 0, 0));
+            Engine.Frames(1);
+            Assert.True(timed.isRun);
+            Assert.Equal(75f, Vector3.Angle(Vector3.forward, b.forward), 2f);
+            Engine.Frames(1);
+            Assert.False(timed.isRun);
+            Near(new Vector3(1, 0, 0), b.forward, 0.01f);
+
+            var c = mgr.GetFreeObj<SceneObject>();
+            c.SetPos(5, 0, 0);
+            var around = c.AddComponent<RotateAroundComponent>("r");
+            around.SetAroundTarget(new GameObject("centre").transform, 2, 90);
+            Engine.Frames(20);
+            Assert.Equal(2f, c.position.magnitude, 0.01f);
+            float before = Mathf.Atan2(c.z, c.x) * Mathf.Rad2Deg;
+            Engine.Frames(1);
+            Assert.Equal(3f, Mathf.Abs(Mathf.Atan2(c.z, c.x) * Mathf.Rad2Deg - before), 0.1f);
+            var t = new GameObject("t").transform;
+            t.position = new Vector3(1, 0, 0);
+            around.RotateAroundByPointByDistance(t, Vector3.zero, Vector3.up, 3, 90);
+            Near(new Vector3(0, 0, -3), t.position);
+
+            var auto = new GameObject("auto").AddComponent<AutoRotateComp>();
+            Engine.Frames(6);
+            Assert.Equal(72f, Vector3.Angle(Vector3.forward, auto.transform.forward), 0.5f);
+        }
     }
 }
