@@ -402,5 +402,64 @@ namespace Tests
             Engine.Frames(6);
             Assert.Equal(72f, Vector3.Angle(Vector3.forward, auto.transform.forward), 0.5f);
         }
+        [Fact]
+        public void GuidesEdgeArrowOverheadLabelAndPathMarkers()
+        {
+            var mgr = Boot();
+            MainCamera(new Vector3(0, 0, -10));
+            var root = new GameObject("UIRoot", typeof(RectTransform));
+            root.AddComponent<Canvas>();
+            root.AddComponent<CanvasScaler>().referenceResolution = new Vector2(720, 1280);
+            (root.transform as RectTransform).sizeDelta = new Vector2(720, 1280);
+            root.AddComponent<UIRoot>();
+            var arrow = new GameObject("arrow", typeof(RectTransform));
+            (arrow.transform as RectTransform).sizeDelta = new Vector2(40, 40);
+            var turn = new GameObject("turn").transform;
+            var target = new GameObject("target").transform;
+            var so = mgr.GetFreeObj<SceneObject>();
+            var guide = so.AddComponent<ArrowGuideComp>("arrow");
+            guide.SetArrows(arrow.transform, turn);
+            guide.SetGuide(target);
+            Engine.Frames(1);
+            Assert.False(arrow.activeSelf);
+            target.position = new Vector3(100, 0, 0);
+            Engine.Frames(1);
+            Assert.True(arrow.activeSelf);
+            Assert.Equal(0f, turn.localEulerAngles.z, 0.5f);
+            Near(new Vector3(360 - 40 * 1.5f * 720 / 1280, 0, 0), arrow.transform.localPosition);
+            target.position = new Vector3(-100, 0, 0);
+            Engine.Frames(1);
+            Assert.Equal(180f, turn.localEulerAngles.z, 0.5f);
+            Near(new Vector3(-360 + 40 * 1.5f * 720 / 1280, 0, 0), arrow.transform.localPosition);
+
+            var label = new GameObject("label", typeof(RectTransform));
+            label.transform.SetParent(root.transform);
+            var head = so.AddComponent<OverheadComp>("head");
+            head.SetFloatUI(label);
+            head.SetOffset(0, 2, 0);
+            Engine.Frames(1);
+            float unit = 640 / (10 * Mathf.Tan(30 * Mathf.Deg2Rad));
+            Near(new Vector3(0, 2 * unit, 0), label.transform.localPosition, 0.5f);
+            so.SetPos(1, 0, 0);
+            Engine.Frames(1);
+            Near(new Vector3(unit, 2 * unit, 0), label.transform.localPosition, 0.5f);
+
+            var marks = Enumerable.Range(0, 6).Select(i => Body("mark")).ToList();
+            var walker = Model("guide");
+            var path = walker.AddComponent<PathGuideComp>("path");
+            path.Init(1.3f, 0.5f, "mark");
+            var goal = new GameObject("goal").transform;
+            goal.position = new Vector3(4, 0, 0);
+            path.SetTarget(goal);
+            Engine.Frames(12);
+            var shown = marks.Where(m => m.activeSelf).Select(m => m.transform.position).OrderBy(v => v.x).ToList();
+            Assert.Equal(4, shown.Count);
+            foreach (var (want, got) in new[] { 1.3f, 2.6f, 3.9f, 4f }.Zip(shown))
+            {
+                Near(new Vector3(want, 0.5f, 0), got);
+            }
+            path.Stop();
+            Assert.All(marks, m => Assert.Equal(("GoPool", false), (m.transform.parent.name, m.activeSelf)));
+        }
     }
 }
