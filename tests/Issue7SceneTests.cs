@@ -34,20 +34,19 @@ namespace Tests
         }
 
         // A body with a capsule, as the prefabs have, parked in the scene GameObject pool under url.
-        static GameObject Body(string url, int layer = 0)
+        static GameObject Body(string url)
         {
-            var body = new GameObject(url) { layer = layer };
+            var body = new GameObject(url);
             body.AddComponent<CapsuleCollider>();
             GI.soMgr.RecycleSceneGo(url, body);
             return body;
         }
 
-        static ModelObject Model(string url, float x = 0, float z = 0, int layer = 0)
+        static ModelObject Model(string url)
         {
-            Body(url, layer);
+            Body(url);
             var mo = GI.soMgr.GetFreeObj<ModelObject>();
             mo.Init();
-            mo.SetPos(x, 0, z);
             mo.SetModelUrl(url);
             return mo;
         }
@@ -73,9 +72,9 @@ namespace Tests
         }
 
         // The engine's message to a script, e.g. OnTriggerEnter(collider).
-        static void Send(UnityEngine.Component c, string msg, object arg)
+        static void Send(UnityEngine.Component c, string msg, object arg = null)
         {
-            c.GetType().GetMethod(msg, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(c, new[] { arg });
+            c.GetType().GetMethod(msg, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(c, arg == null ? null : new[] { arg });
         }
 
         [Fact]
@@ -460,6 +459,88 @@ namespace Tests
             }
             path.Stop();
             Assert.All(marks, m => Assert.Equal(("GoPool", false), (m.transform.parent.name, m.activeSelf)));
+        }
+        [Fact]
+        public void TriggerAreasRaiseTheirEventsForTheMainRole()
+        {
+            var mgr = Boot();
+            var got = new List<(int id, object v)>();
+            foreach (int id in new[] { 2001, 2002, 2003, 2004, 2005, 2006, 9999 })
+            {
+                GI.evtMgr.On(id, (v, p) => got.Add((id, v)));
+            }
+            var main = mgr.GetFreeObj<SceneObject>();
+            main.id = 1;
+            mgr.AddObjToList(main);
+            mgr.mainRole = main;
+            var mainCol = main.AddUComp<CapsuleCollider>();
+            var other = new GameObject("other").AddComponent<SphereCollider>();
+            Engine.Frames(1);
+
+            var task = new GameObject("task").AddComponent<TaskChapterTriggerComp>();
+            task.Init(7, 1, new Vector3(5, 0, 5), 4, 4);
+            Assert.Equal((true, 10f), (task.GetComponent<BoxCollider>().isTrigger, task.GetComponent<BoxCollider>().size.y));
+            var gen = new GameObject("gen").AddComponent<GenMonsterTriggerComp>();
+            gen.Init(8, 1, Vector3.zero, 3);
+            Assert.Equal(3f, gen.GetComponent<SphereCollider>().radius);
+            foreach (var c in new MonoBehaviour[] { task, gen })
+            {
+                Send(c, "OnTriggerEnter", other);
+                Send(c, "OnTriggerEnter", mainCol);
+                Send(c, "OnTriggerExit", mainCol);
+                Send(c, "OnTriggerEnter", mainCol);
+            }
+            Engine.Frames(15);
+            Send(task, "OnTriggerExit", mainCol);
+            Engine.Frames(20);
+            Assert.Equal("2001:7 2002:7 2001:7 2004:8 2005:8 2004:8 2002:7 2006:8", string.Join(" ", got.Select(e => e.id + ":" + e.v)));
+            Assert.True(gen == null);
+            Assert.False(task == null);
+
+            var trapOwner = mgr.GetFreeObj<SceneObject>();
+            var trapped = new List<string>();
+            trapOwner.evtCtrl.On(2007, (v, p) => trapped.Add("in" + v));
+            trapOwner.evtCtrl.On(2008, (v, p) => trapped.Add("out" + v));
+            var monster = Model("monster");
+            monster.id = 5;
+            monster.layer = 9;
+            mgr.AddObjToList(monster);
+            var monCol = monster.mainBody.GetComponent<CapsuleCollider>();
+            var trap = new GameObject("trap").AddComponent<TrapTriggerComp>();
+            trap.Init(trapOwner, Vector3.zero, 2, 2);
+            Send(trap, "OnTriggerEnter", other);
+            Send(trap, "OnTriggerEnter", monCol);
+            Send(trap, "OnTriggerExit", monCol);
+            Assert.Equal(new[] { "in5", "out5" }, trapped);
+
+            int touched = 0;
+            var col2 = new GameObject("col2").AddComponent<Col2MainRoleComp>();
+            col2.Init(Vector3.zero, 2);
+            col2.SetCallback(() => touched++);
+            Send(col2, "OnTriggerEnter", other);
+            Send(col2, "OnTriggerEnter", mainCol);
+            Assert.Equal(1, touched);
+
+            var bullet = new GameObject("bullet").AddComponent<BulletColliderComp>();
+            bullet.Init(0.5f, 0, 1, 0);
+            Assert.Equal(new Vector3(0, 1, 0), bullet.GetComponent<SphereCollider>().center);
+            var ground = new GameObject("g") { layer = 8 }.AddComponent<BoxCollider>();
+            var hits = new List<string>();
+            Send(bullet, "OnTriggerEnter", monCol);
+            bullet.SetCallback(id => hits.Add("creature" + id), () => hits.Add("ground"));
+            Send(bullet, "OnTriggerEnter", monCol);
+            Send(bullet, "OnCollisionEnter", new Collision { collider = ground });
+            bullet.Stop();
+            Send(bullet, "OnTriggerEnter", monCol);
+            Assert.Equal(new[] { "creature5", "ground" }, hits);
+
+            new GameObject("events").AddComponent<EventSystem>();
+            var box = new GameObject("box").AddComponent<BoxColliderClickHandle>();
+            Send(box, "OnMouseDown");
+            Assert.Equal((9999, (object)box.gameObject), got.Last());
+            EventSystem.current.pointerOverUI = true;
+            Send(box, "OnMouseDown");
+            Assert.Equal(9, got.Count);
         }
     }
 }
