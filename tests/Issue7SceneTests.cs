@@ -542,5 +542,66 @@ namespace Tests
             Send(box, "OnMouseDown");
             Assert.Equal(9, got.Count);
         }
+        [Fact]
+        public void SceneLoadCallsBackAndRandomPointsLieOnTheNavMesh()
+        {
+            Boot();
+            NavMesh.triangulation = new NavMeshTriangulation
+            {
+                vertices = new[] { new Vector3(0, 0, 0), new Vector3(1, 0, 0), new Vector3(0, 0, 1), new Vector3(10, 0, 10), new Vector3(11, 0, 10), new Vector3(10, 0, 11) },
+                indices = new[] { 0, 1, 2, 3, 4, 5 },
+                areas = new[] { 0, 0 },
+            };
+            string loaded = null;
+            GI.sceneMgr.AsyncLoadScene("Battle", n => loaded = n);
+            Engine.Frames(2);
+            Assert.Equal("Battle", loaded);
+
+            UnityEngine.Random.InitState(7);
+            bool OnMesh(Vector3 p) => NavMesh.SamplePosition(p, out _, 0.001f, NavMesh.AllAreas);
+            var points = Enumerable.Range(0, 100).Select(i => GI.sceneMgr.GetNavMeshRandomPos()).ToList();
+            Assert.All(points, p => Assert.True(OnMesh(p), $"{p} is off the mesh"));
+            Assert.Contains(points, p => p.x < 5);
+            Assert.Contains(points, p => p.x > 5);
+            var near = GI.sceneMgr.GetNavMeshRandomPos(0.5f, 0.5f);
+            Assert.True(OnMesh(near) && near.x < 5, near.ToString());
+            Assert.True(OnMesh(GI.sceneMgr.GetNavMeshRandomPos(50, 50)));
+            var ranged = GI.sceneMgr.GetNavMeshRandomPosOnRange(10, 10, 3, 0, Mathf.PI / 2);
+            Assert.True(OnMesh(ranged) && ranged.x >= 10 && ranged.z >= 10, ranged.ToString());
+        }
+
+        [Fact]
+        public void QuadTreeDemoMovesElementsAndColoursOverlaps()
+        {
+            Engine.Reset();
+            UnityEngine.Random.InitState(3);
+            var model = new GameObject("element");
+            model.SetActive(false);
+            model.AddComponent<MeshRenderer>();
+            model.AddComponent<QTElement>();
+            var host = new GameObject("demo");
+            host.SetActive(false);
+            host.AddComponent<QTDemo>().qtElementModel = model;
+            host.SetActive(true);
+            var els = Enumerable.Range(0, host.transform.childCount).Select(i => host.transform.GetChild(i).GetComponent<QTElement>()).ToList();
+            Assert.Equal(100, els.Count);
+            var before = els.Select(e => e.transform.localPosition).ToList();
+            Engine.Frames(1);
+            for (int i = 0; i < els.Count; i++)
+            {
+                Vector3 d = els[i].transform.localPosition - before[i];
+                Assert.InRange(Mathf.Abs(d.x), 0.05f, 0.2f);
+                Assert.InRange(Mathf.Abs(d.y), 0.05f, 0.2f);
+            }
+            int red = 0;
+            foreach (var e in els)
+            {
+                bool overlaps = els.Any(o => o != e && o.aabb.Intersect(e.aabb));
+                Color c = e.GetComponent<MeshRenderer>().material.color;
+                Assert.Equal(overlaps ? Color.red : Color.white, c);
+                red += overlaps ? 1 : 0;
+            }
+            Assert.InRange(red, 2, 98);
+        }
     }
 }

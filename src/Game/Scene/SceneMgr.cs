@@ -54,9 +54,8 @@ namespace Game.Scene
 
         public Vector3 GetNavMeshRandomPos()
         {
-            // Picks any index, not only the first index of a triangle, so the three vertices can
-            // straddle two triangles. A navmesh with fewer than 3 indices leaves no valid range.
-            int index = UnityEngine.Random.Range(0, _navMeshData.indices.Length - 3);
+            // Picks the first index of a random triangle, then a point inside it.
+            int index = UnityEngine.Random.Range(0, _navMeshData.indices.Length / 3) * 3;
             return Vector3.Lerp(
                 Vector3.Lerp(_navMeshData.vertices[_navMeshData.indices[index]],
                              _navMeshData.vertices[_navMeshData.indices[index + 1]],
