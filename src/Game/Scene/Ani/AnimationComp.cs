@@ -280,8 +280,7 @@ namespace Game.Scene.Ani
             }
 
             float length = m_AnimObject.GetClipLength(sName);
-            // Reverse speed is the negated global factor m_AniSpeed, which is later overwritten by
-            // the speed parameter on the full path.
+            // Reverse speed is the negated global factor m_AniSpeed.
             m_AnimObject.GetAnimation()[sName].speed = m_AniSpeed * -1.0f;
 
             // Same clip already reversing: without ClearPreAnim the call does nothing. With
@@ -311,7 +310,6 @@ namespace Game.Scene.Ani
 
             m_PreAnimState = m_CurAnimState;
             m_CurAnimState = m_AnimObject.GetAnimation()[sName];
-            m_CurAnimState.speed = speed;
             m_AnimObject.evtCtrl.Event(AnimationEvent.AnimationStart, GBEventData.G(m_AnimObject, m_AnimName, sName, m_AnimObject.GetAnimation()[sName].wrapMode));
 
             if (m_AnimObject.GetAnimation().GetClip(sName) != null)
@@ -330,9 +328,7 @@ namespace Game.Scene.Ani
             }
 
             m_AnimName = sName;
-            // Here the names are passed as current then previous, the reverse of the order
-            // PlayAnimation uses.
-            m_AnimObject.evtCtrl.Event(AnimationEvent.AnimationChange, GBEventData.G(m_AnimObject, m_AnimName, m_PreAnimName, wrapMode, false, fFadeTime, QueueMode.CompleteOthers));
+            m_AnimObject.evtCtrl.Event(AnimationEvent.AnimationChange, GBEventData.G(m_AnimObject, m_PreAnimName, m_AnimName, wrapMode, false, fFadeTime, QueueMode.CompleteOthers));
         }
 
         public void RePlayerAnimation()
