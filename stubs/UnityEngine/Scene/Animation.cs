@@ -254,9 +254,11 @@ namespace UnityEngine
         public float lookAtWeight { get; private set; }
         public Vector3 lookAtPosition { get; private set; }
         public float speed { get; set; } = 1f;
+        public int playCount { get; private set; }
 
         public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity)
         {
+            playCount++;
             lastPlayedState = stateName;
             lastPlayedLayer = layer;
             lastPlayedNormalizedTime = normalizedTime;
@@ -270,6 +272,18 @@ namespace UnityEngine
         public void SetLookAtPosition(Vector3 lookAtPosition)
         {
             this.lookAtPosition = lookAtPosition;
+        }
+
+        // The IK pass: scripts on the same object get OnAnimatorIK(layer 0) each frame.
+        internal override void EngineTick(float dt)
+        {
+            foreach (var mb in gameObject.GetComponents<MonoBehaviour>())
+            {
+                if (mb.enabled)
+                {
+                    EngineLoop.Send(mb, "OnAnimatorIK", 0);
+                }
+            }
         }
     }
 }
