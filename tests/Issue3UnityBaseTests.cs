@@ -1,0 +1,217 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using SceneBase.SceneObjects;
+using UnityBase.Event;
+using UnityBase.Res;
+using UnityBase.Timer;
+using UnityBase.UAct;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Xunit;
+
+namespace Tests
+{
+    public class Issue3UnityBaseTests
+    {
+        // Starts the game as GameInit does, by adding GameStart (its Awake creates and starts every manager),
+        // over a fresh run folder holding the shipped files given as (path, text).
+        private static void Boot(params (string path, string text)[] files)
+        {
+            Engine.Reset();
+            string dir = Path.Combine(Path.GetTempPath(), "i3-" + Path.GetRandomFileName());
+            EngineSettings.streamingAssetsPath = Path.Combine(dir, "sa");
+            EngineSettings.persistentDataPath = Path.Combine(dir, "data");
+            Directory.CreateDirectory(EngineSettings.persistentDataPath);
+            foreach (var f in files)
+            {
+                Write(f.path, f.text);
+            }
+            foreach (System.Type t in new[] { typeof(GI), typeof(UB) })
+            {
+                foreach (FieldInfo fi in t.GetFields(BindingFlags.Public | BindingFlags.Static))
+                {
+                    fi.SetValue(null, null);
+                }
+            }
+            new GameObject("GameStart").AddComponent<GameStart>();
+        }
+
+        private static void Write(string path, string text)
+        {
+            string full = Path.Combine(EngineSettings.streamingAssetsPath, path);
+            Directory.CreateDirectory(Path.GetDirectoryName(full));
+            File.WriteAllText(full, text);
+        }
+
+        [Fact]
+        public void GameStartRunsManagersAndLuaInit()
+        {
+            Boot(("lua/ToLua/list.lua", "return {}"), ("lua/lua1/LuaInit.lua", "local x = require('lua2/x') function Booted() return x end"),
+                ("lua/lua2/x.lua", "return 'x2'"));
+            Engine.Frames(5);
+            foreach (FieldInfo fi in typeof(GI).GetFields(BindingFlags.Public | BindingFlags.Static))
+            {
+                Assert.NotNull(fi.GetValue(null));
+            }
+            Assert.Same(GI.resMgr, UB.resMgr);
+            Assert.Same(GI.inputMgr, UB.inputMgr);
+            Assert.Same(GI.util, UB.ubUtil);
+            Assert.Equal("x2", GI.luaMgr.CallFunction("Booted")[0]);
+        }
+
+        [Fact]
+        public void AppLifecycleRaisesEvents4To6()
+        {
+            Boot();
+            var got = new List<string>();
+            foreach (int id in new[] { 4, 5, 6 })
+            {
+                GI.evtMgr.On(id, (v, p) => got.Add(p + ":" + v), id);
+            }
+            EngineLoop.Broadcast("OnApplicationPause", true);
+            EngineLoop.Broadcast("OnApplicationFocus", false);
+            EngineLoop.Broadcast("OnApplicationQuit");
+            Assert.Equal(new[] { "4:True", "5:False", "6:" }, got);
+        }
+
+        [Fact]
+        public void WorldClickRaisesActTypesAndRaycastClicks()
+        {
+            Boot();
+            var cam = new GameObject("cam");
+            cam.tag = "MainCamera";
+            cam.AddComponent<Camera>();
+            cam.transform.position = new Vector3(0, 10, 0);
+            cam.transform.rotation = Quaternion.Euler(90, 0, 0);
+            var ground = new GameObject("ground");
+            ground.layer = 8;
+            ground.AddComponent<BoxCollider>().size = new Vector3(100, 1, 100);
+            GI.inputMgr.rayCastLayerMask = -1;
+            var evt = (EvtCtrl)typeof(InputMgr).GetField("m_clickEvt", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GI.inputMgr);
+            var got = new List<string>();
+            foreach (int id in new[] { 101, 103, 1, 2, 3, 4, 5 })
+            {
+                evt.On(id, (v, p) => got.Add(p + "=" + (v is RaycastHit h ? h.collider.name : v)), id);
+            }
+            Input.mousePosition = new Vector3(360, 640, 0);
+            void Click()
+            {
+                Input.SetMouseButton(0, true);
+                Engine.Frames(1);
+                Input.SetMouseButton(0, false);
+                Engine.Frames(1);
+            }
+            Click();
+            Assert.Equal(new[] { "101=" + Input.mousePosition, "1=" + Input.mousePosition, "3=" + new Vector3(0, 0.5f, 0), "103=" + Input.mousePosition, "2=" + Input.mousePosition }, got);
+
+            var so = GI.soMgr.GetFreeObj<SceneObject>();
+            so.id = 7;
+            so.renderObject.layer = 11;
+            so.renderObject.transform.position = new Vector3(0, 2, 0);
+            so.renderObject.AddComponent<BoxCollider>();
+            GI.soMgr.AddObjToList(so);
+            var other = new GameObject("wall");
+            other.transform.position = new Vector3(0, 4, 0);
+            other.AddComponent<BoxCollider>();
+            got.Clear();
+            Click();
+            other.SetActive(false);
+            Click();
+            Assert.Equal(new[] { "5=wall", "4=7" }, got.FindAll(s => s[0] == '4' || s[0] == '5'));
+
+            // A touch over the UI gets only the raw event.
+            new GameObject("es").AddComponent<EventSystem>().pointerOverUI = true;
+            Input.SetTouches(new Touch { fingerId = 0 });
+            got.Clear();
+            Click();
+            Assert.Equal(new[] { "101", "103" }, got.ConvertAll(s => s.Split('=')[0]));
+        }
+
+        [Fact]
+        public void ResourceTablesOfGResMgr()
+        {
+            Boot(("abcontains.txt", "ui/b1\n\tui/icon/a.png\n\tui/p/Main.prefab\nsound/s1\r\n\tsound/x.wav\n"),
+                ("uidepends.txt", "ui/main|ui/atlas1\nui/main|ui/atlas2\nbad\n"),
+                ("ui/b1", "a\tSprite\nMain\tGameObject\n"), ("sound/s1", "x\tAudioClip\n"),
+                ("lua/ToLua/list.lua", "return 1"), ("lua/lua1/LuaInit.lua", ""));
+            Engine.Frames(3);
+            var res = GI.resMgr;
+            res.SetAbContains(res.PreLoad<ResData>("abcontains.txt"));
+            res.SetUIDepends(res.PreLoad<ResData>("uidepends.txt"));
+            var node = res.GetAbAssetNode("ui/icon/a.png");
+            Assert.Equal(("ui/b1", "a"), (node.bundleUrl, node.assetName));
+            Assert.Equal("sound/s1", res.GetAbUrl("sound/x.wav"));
+            Assert.Equal(new[] { "ui/atlas1", "ui/atlas2" }, res.GetDepends(res.GetResData("ui/main")));
+            Assert.Null(res.GetDepends(res.GetResData("ui/other")));
+
+            Assert.Equal("a", Assert.IsType<Sprite>(res.LoadSync("ui/icon/a.png")).name);
+            Assert.IsType<AudioClip>(res.LoadSync("sound/x.wav"));
+            Assert.Equal("Main", Assert.IsType<GameObject>(res.LoadSync("ui/p/Main.prefab")).name);
+            // GameStart preloaded the Lua folders, so their files are served from memory once gone from disk.
+            Directory.Delete(EngineSettings.streamingAssetsPath, true);
+            Assert.Equal("return 1", System.Text.Encoding.UTF8.GetString(res.GetLuaBytes("lua/ToLua/list.lua")));
+        }
+
+        [Fact]
+        public void ResourceErrorPathsUnknownIdAndMissingFile()
+        {
+            Boot(("abcontains.txt", "ui/gone\n\tui/icon/b.png\n"));
+            Engine.Frames(2);
+            var errors = new List<string>();
+            Application.LogCallback log = (text, stack, type) => errors.Add(type + " " + text);
+            Application.logMessageReceived += log;
+            try
+            {
+                var res = GI.resMgr;
+                res.SetAbContains(res.PreLoad<ResData>("abcontains.txt"));
+                Assert.Null(res.GetAbUrl("ui/zz.png"));
+                Assert.Contains("ui/zz.png", errors[0]);
+                Assert.Null(res.LoadSync("ui/zz.png"));
+                Assert.Null(res.LoadSync("ui/icon/b.png"));
+                Assert.Equal(ResState.Failed, res.GetResData("ui/gone").state);
+                Assert.Null(res.GetLuaBytes("lua/ToLua/none.lua"));
+            }
+            finally
+            {
+                Application.logMessageReceived -= log;
+            }
+        }
+
+        [Fact]
+        public void TimersAsCallersUseThem()
+        {
+            Boot();
+            var got = new List<string>();
+            OnTimerEvent every2 = (a, t) => got.Add("2@" + Time.frameCount);
+            OnTimerEvent every1 = (a, t) => got.Add("1@" + Time.frameCount);
+            GI.timerMgr.DoFrameLoop(2, every2);
+            object key = GI.timerMgr.DoFrameLoop(1, every1);
+            GI.timerMgr.DoOnce(0.5f, (a, t) => got.Add("once@" + Time.frameCount));
+            Engine.Frames(2, 0.2f);
+            GI.timerMgr.ClearUpdateTimer(key);
+            Engine.Frames(2, 0.2f);
+            GI.timerMgr.ClearUpdateTimer(every2);
+            Engine.Frames(4, 0.2f);
+            Assert.Equal(new[] { "1@1", "1@2", "2@2", "once@3", "2@4" }, got);
+        }
+
+        [Fact]
+        public void OnceTimerMayRegisterItselfAgainFromItsCallback()
+        {
+            Boot();
+            int n = 0;
+            OnTimerEvent again = null;
+            again = (a, t) =>
+            {
+                if (++n < 3)
+                {
+                    GI.timerMgr.DoOnce(0, again);
+                }
+            };
+            GI.timerMgr.DoOnce(0, again);
+            Engine.Frames(5);
+            Assert.Equal(3, n);
+        }
+    }
+}
