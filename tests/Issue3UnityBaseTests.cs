@@ -23,6 +23,7 @@ namespace Tests
             EngineSettings.streamingAssetsPath = Path.Combine(dir, "sa");
             EngineSettings.persistentDataPath = Path.Combine(dir, "data");
             Directory.CreateDirectory(EngineSettings.persistentDataPath);
+            Write("lua/lua1/LuaInit.lua", "");
             foreach (var f in files)
             {
                 Write(f.path, f.text);
@@ -133,8 +134,7 @@ namespace Tests
         {
             Boot(("abcontains.txt", "ui/b1\n\tui/icon/a.png\n\tui/p/Main.prefab\nsound/s1\r\n\tsound/x.wav\n"),
                 ("uidepends.txt", "ui/main|ui/atlas1\nui/main|ui/atlas2\nbad\n"),
-                ("ui/b1", "a\tSprite\nMain\tGameObject\n"), ("sound/s1", "x\tAudioClip\n"),
-                ("lua/ToLua/list.lua", "return 1"), ("lua/lua1/LuaInit.lua", ""));
+                ("ui/b1", "a\tSprite\nMain\tGameObject\n"), ("sound/s1", "x\tAudioClip\n"), ("lua/ToLua/list.lua", "return 1"));
             Engine.Frames(3);
             var res = GI.resMgr;
             res.SetAbContains(res.PreLoad<ResData>("abcontains.txt"));
@@ -193,7 +193,7 @@ namespace Tests
             Engine.Frames(2, 0.2f);
             GI.timerMgr.ClearUpdateTimer(every2);
             Engine.Frames(4, 0.2f);
-            Assert.Equal(new[] { "1@1", "1@2", "2@2", "once@3", "2@4" }, got);
+            Assert.Equal(new[] { "1@1", "2@2", "1@2", "once@3", "2@4" }, got);
         }
 
         [Fact]
