@@ -502,14 +502,14 @@ namespace NetC
 
                     //封包消息长度
                     PackMsgHead(_sendBuffer, _sendSize, length);
-                    _sendSize += HEADER_SIZE;
 
                     //封包逻辑数据
                     if (length > 0 && msgData != null)
                     {
-                        System.Buffer.BlockCopy(msgData, 0, _sendBuffer, _sendSize, length);
+                        System.Buffer.BlockCopy(msgData, 0, _sendBuffer, _sendSize + HEADER_SIZE, length);
                         _sendSize += length;
                     }
+                    _sendSize += HEADER_SIZE;
                 }
                 catch (Exception e)
                 {
