@@ -22,33 +22,21 @@ namespace Tests
             }
         }
 
-        static LuaState NewLua(string chunk)
+        // The program's boot (GameStart.Awake): GI.InstMgrs, GI.Init, StartUpdate; Lua runs in GI.luaMgr's state.
+        static LuaState BootLua(string chunk)
         {
-            var L = new LuaState();
-            L.BeginModule(null);
-            L.BeginModule("NetC");
-            NetC_HttpUtilsWrap.Register(L);
-            NetC_NetMgrWrap.Register(L);
-            NetC_NetMsgInterfaceWrap.Register(L);
-            L.EndModule();
-            L.EndModule();
-            L.DoString(chunk);
-            return L;
+            Engine.Reset();
+            GI.timerMgr = UB.timerMgr = null;
+            GI.netMgr = null;
+            GI.luaMgr = null;
+            GI.InstMgrs();
+            GI.Init();
+            GI.timerMgr.StartUpdate();
+            GI.luaMgr.lua.DoString(chunk);
+            return GI.luaMgr.lua;
         }
 
         static object Call(LuaState L, string fn, params object[] args) => L.GetFunction(fn).LazyCall(args).FirstOrDefault();
-
-        static void SetupGI()
-        {
-            Engine.Reset();
-            UB.timerMgr = null;
-            UB.InstMgrs();
-            GI.timerMgr = UB.timerMgr;
-            GI.netMgr = new NetMgr();
-            GI.timerMgr.Init();
-            GI.netMgr.Init();
-            GI.timerMgr.StartUpdate();
-        }
 
         const string TcpLua = @"
 log = ''
@@ -64,8 +52,7 @@ function getlog() return log end";
         [Fact]
         public void TcpFramesThroughNetMgrToLua()
         {
-            SetupGI();
-            var L = NewLua(TcpLua);
+            var L = BootLua(TcpLua);
             var server = new TcpListener(IPAddress.Loopback, 0);
             server.Start();
             int port = ((IPEndPoint)server.LocalEndpoint).Port;
@@ -114,13 +101,11 @@ function getlog() return log end";
             Call(L, "connect", GI.netMgr, port);
             Until(() => log() != last);
             Assert.Equal(last + "cfalse ", log());
-            L.Dispose();
         }
 
         [Fact]
         public void HttpRequestsFromLua()
         {
-            Engine.Reset();
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
@@ -142,7 +127,7 @@ function getlog() return log end";
                     ctx.Response.Close();
                 }
             });
-            var L = NewLua(@"
+            var L = BootLua(@"
 out = {}
 local function cb(tag) return function(ne, he, text) out[tag] = tostring(ne) .. ' ' .. tostring(he) .. ' ' .. text end end
 function run(http, base)
@@ -164,15 +149,13 @@ function get(tag) return out[tag] end");
             Assert.Equal("false false POST|application/x-www-form-urlencoded||" + Convert.ToHexString(Encoding.UTF8.GetBytes("k1=v%201&k2=v2")), get("form"));
             Assert.Equal("false false POST|application/x-test|t1|0001FF", get("bin"));
             listener.Stop();
-            L.Dispose();
         }
 
         [Fact]
         public void FloatCodecFromLua()
         {
-            var L = NewLua(@"function codec() local b = NetC.NetMsgInterface.f2b(1) return string.format('%02X%02X%02X%02X', b:byte(1, 4)) .. ' ' .. NetC.NetMsgInterface.b2f(b) end");
+            var L = BootLua(@"function codec() local b = NetC.NetMsgInterface.f2b(1) return string.format('%02X%02X%02X%02X', b:byte(1, 4)) .. ' ' .. NetC.NetMsgInterface.b2f(b) end");
             Assert.Equal("3F800000 1.0", Call(L, "codec"));
-            L.Dispose();
         }
     }
 }
