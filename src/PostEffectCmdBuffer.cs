@@ -167,11 +167,11 @@ public class PostEffectCmdBuffer : PostEffectBase
 
                 Graphics.Blit(renderTexture, RT, _Material, 3);
                 Graphics.Blit(RT, destination);
-                RenderTexture.ReleaseTemporary(RT);
 
                 _Material.SetTexture("_BlurTex", renderTexture);
                 _Material.SetFloat("_GrayFactor", grayFactor);
                 Graphics.Blit(RT, destination, _Material, 4);
+                RenderTexture.ReleaseTemporary(RT);
             }
         }
         else 

@@ -42,8 +42,14 @@ namespace CustomUI
 
 		}
 
+		private void Awake()
+		{
+			AddValueChange();
+		}
+
 		private void OnDestroy()
 		{
+			RemoveValueChange();
 			Clear();
 		}
 

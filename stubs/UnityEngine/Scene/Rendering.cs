@@ -91,6 +91,23 @@ namespace UnityEngine
             Vector3 dir = right * (nx * h * aspect) + up * (ny * h) + fwd;
             return new Ray(transform.position + dir * nearClipPlane, dir);
         }
+
+        // Renders one image: each enabled component with OnRenderImage(source, destination) gets a
+        // screen-sized source and the target texture (null is the screen).
+        public void Render()
+        {
+            var src = RenderTexture.GetTemporary(pixelWidth, pixelHeight);
+            foreach (var c in gameObject.GetComponents<Component>())
+            {
+                var m = c.GetType().GetMethod("OnRenderImage", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public
+                    | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(RenderTexture), typeof(RenderTexture) }, null);
+                if (m != null && (!(c is Behaviour b) || b.enabled))
+                {
+                    m.Invoke(c, new object[] { src, targetTexture });
+                }
+            }
+            RenderTexture.ReleaseTemporary(src);
+        }
     }
 
     public partial class Material
@@ -177,7 +194,10 @@ namespace UnityEngine
         public static void ReleaseTemporary(RenderTexture temp)
         {
             heldTemporaries.Remove(temp);
+            temp.releasedTemporary = true;
         }
+
+        internal bool releasedTemporary;
     }
 
     public class Renderer : Component
@@ -285,7 +305,11 @@ namespace UnityEngine
             this.material = material;
             this.pass = pass;
             this.buffer = buffer;
+            sourceReleased = source is RenderTexture r && r.releasedTemporary;
         }
+
+        // The source was a temporary already given back (its content is undefined in Unity).
+        public readonly bool sourceReleased;
     }
 }
 
