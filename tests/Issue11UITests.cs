@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using Common;
 using CustomUI;
 using TMPro;
@@ -115,6 +116,10 @@ namespace Tests
             Assert.Equal(new[] { ((object)null, (object)null) }, got);
 
             got.Clear();
+            trigger.OnPointerDown(ev);
+            Engine.Frames(2, 0.125f);
+            trigger.OnPointerUp(ev);
+            Engine.Frames(4, 0.125f);
             UIEventListener.Off(EUIMessage.Click, go.transform, cb);
             trigger.OnPointerClick(ev);
             toggle.isOn = true;
@@ -276,6 +281,33 @@ namespace Tests
             child.localPosition = new Vector3(10, 5, 0);
             Assert.Equal(new Vector3(110, 5, 0), UnityExtensions.Cal2ParentDis(child, null));
             Assert.Throws<System.NullReferenceException>(() => root.SetPivot(0, 0));
+        }
+
+        [Fact]
+        public void GUtilBezierAndNumberTweenAndSaveJsonUnderDataPath()
+        {
+            Engine.Reset();
+            GI.InstMgrs();
+            GI.Init();
+            Assert.Equal(10f, GI.util.BezierFloat(0.5f, new float[] { 0, 10, 20 }));
+
+            var vals = new List<int>();
+            int ended = 0;
+            GI.util.NumberChangeByDotween(0, 100, 1, vals.Add, () => ended++);
+            Engine.Frames(8, 0.125f);
+            Assert.Equal((8, 100, 1), (vals.Count, vals[7], ended));
+            Engine.Frames(1, 0.125f);
+            Assert.Equal(8, vals.Count);
+
+            string file = Path.Combine(GI.resMgr.loadCtrl.dataPathBase, "i11.json"), json = "{\"a\":1}", text = null;
+            File.Delete(file);
+            MyUnity.SaveJson(json, "i11.json");
+            for (int i = 0; i < 100 && text != json; i++)
+            {
+                System.Threading.Thread.Sleep(20);
+                try { text = File.ReadAllText(file); } catch (IOException) { }
+            }
+            Assert.Equal(json, text);
         }
 
         [Fact]
