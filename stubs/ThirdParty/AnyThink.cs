@@ -1,5 +1,6 @@
-// Stand-in for the AnyThink (TopOn) ads SDK (AnyThinkAds.Api): answers loads and shows at once through the listener.
+// Stand-in for the AnyThink (TopOn) ads SDK (AnyThinkAds.Api): answers a load on the next frame and a show at once through the listener.
 using System.Collections.Generic;
+using UnityEngine;
 
 namespace AnyThinkAds.Api
 {
@@ -43,6 +44,7 @@ namespace AnyThinkAds.Api
         public static string NextLoadFailCode;
         public static string NextShowFailCode;
         public static bool Rewarded = true;
+        public static int LoadCalls;
 
         private static ATRewardedVideo s_Instance = new ATRewardedVideo();
         private readonly HashSet<string> ready = new HashSet<string>();
@@ -60,6 +62,7 @@ namespace AnyThinkAds.Api
             NextLoadFailCode = null;
             NextShowFailCode = null;
             Rewarded = true;
+            LoadCalls = 0;
         }
 
         public void setListener(ATRewardedVideoListener listener)
@@ -69,15 +72,19 @@ namespace AnyThinkAds.Api
 
         public void loadVideoAd(string placementId, Dictionary<string, string> pairs)
         {
+            LoadCalls++;
             string code = NextLoadFailCode;
             NextLoadFailCode = null;
-            if (code != null)
+            EngineLoop.RunNextFrame(() =>
             {
-                listener?.onRewardedVideoAdLoadFail(placementId, code, "load failed");
-                return;
-            }
-            ready.Add(placementId);
-            listener?.onRewardedVideoAdLoaded(placementId);
+                if (code != null)
+                {
+                    listener?.onRewardedVideoAdLoadFail(placementId, code, "load failed");
+                    return;
+                }
+                ready.Add(placementId);
+                listener?.onRewardedVideoAdLoaded(placementId);
+            });
         }
 
         // Showing a placement that is not loaded fails with code "-1".

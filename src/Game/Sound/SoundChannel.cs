@@ -310,8 +310,8 @@ namespace Game.Sound
         }
 
         /// <summary>
-        /// Reset keeps m_url and the clip, so a cached channel can replay the same url without
-        /// loading again.
+        /// Reset keeps m_url, the clip and its bundle reference (released in ResetData), so a cached
+        /// channel can replay the same url without loading again.
         /// </summary>
         public void Reset()
         {
@@ -321,7 +321,6 @@ namespace Game.Sound
             m_time2End = 0;
             endCallback = null;
             callbackParam = null;
-            m_ab = null;
             m_abNode = null;
         }
 
