@@ -40,7 +40,7 @@ namespace AnyThinkAds.Api
 
     public class ATRewardedVideo
     {
-        // Test knobs: a non-null code makes the next load / show fail with it; Rewarded is what a show reports.
+        // Test knobs: a non-null code makes the next load / show fail with it; Rewarded is what a show reports; LoadCalls counts loads.
         public static string NextLoadFailCode;
         public static string NextShowFailCode;
         public static bool Rewarded = true;
