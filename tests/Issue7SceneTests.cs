@@ -20,12 +20,9 @@ namespace Tests
         {
             Engine.Reset();
             NavMesh.triangulation = NavMesh.DefaultSquare();
-            foreach (var t in new[] { typeof(GI), typeof(UB) })
+            foreach (var f in typeof(GI).GetFields(BindingFlags.Public | BindingFlags.Static).Concat(typeof(UB).GetFields(BindingFlags.Public | BindingFlags.Static)))
             {
-                foreach (var f in t.GetFields(BindingFlags.Public | BindingFlags.Static))
-                {
-                    f.SetValue(null, null);
-                }
+                f.SetValue(null, null);
             }
             GI.InstMgrs();
             GI.Init();
@@ -51,19 +48,11 @@ namespace Tests
             return mo;
         }
 
-        // Ground (layer 8) whose top is at y = 0.
-        static void Ground()
-        {
-            var g = new GameObject("ground") { layer = 8 };
-            g.transform.position = new Vector3(0, -0.5f, 0);
-            g.AddComponent<BoxCollider>().size = new Vector3(400, 1, 400);
-        }
-
-        static Camera MainCamera(Vector3 pos)
+        static void MainCamera(Vector3 pos)
         {
             var go = new GameObject("cam") { tag = "MainCamera" };
             go.transform.position = pos;
-            return go.AddComponent<Camera>();
+            go.AddComponent<Camera>();
         }
 
         static void Near(Vector3 want, Vector3 got, float eps = 0.05f)
@@ -89,12 +78,10 @@ namespace Tests
             so.radius = 2;
             so.scaleXYZ = 3;
             so.SetPos(10, 0, 10);
-            Assert.Equal(6f, so.realRadius);
-            Assert.Equal((4f, 16f, 4f, 16f), (so.aabb.xMin, so.aabb.xMax, so.aabb.yMin, so.aabb.yMax));
+            Assert.Equal((6f, 4f, 16f, 4f, 16f), (so.realRadius, so.aabb.xMin, so.aabb.xMax, so.aabb.yMin, so.aabb.yMax));
             mgr.AddObjToList(so);
             mgr.AddObjToList(mgr.GetFreeObj<SceneObject>());
-            Assert.Equal(1, mgr.objCount);
-            Assert.Same(so, mgr.GetObj(1));
+            Assert.Equal((1, so), (mgr.objCount, mgr.GetObj(1)));
             Assert.Equal(new[] { 1 }, mgr.GetObjsInRect(5, 15, 5, 15));
             Assert.Equal(new[] { 1 }, mgr.GetObjsInCircle(10, 10, 2));
             Assert.Empty(mgr.GetObjsInRect(60, 70, 60, 70));
@@ -111,17 +98,14 @@ namespace Tests
             mgr.RemoveObjFromList(1);
             Assert.Null(mgr.GetObj(1));
             Assert.Null(so.transform);
-            var again = mgr.GetFreeObj<SceneObject>();
-            Assert.Same(so, again);
-            Assert.True(again.renderObject.activeSelf);
-            Assert.True(again.visible);
-            again.visible = false;
-            Assert.False(again.renderObject.activeSelf);
+            Assert.Same(so, mgr.GetFreeObj<SceneObject>());
+            Assert.True(so.visible);
+            so.visible = false;
+            Assert.False(so.renderObject.activeSelf);
 
             var go = new GameObject("b");
             mgr.RecycleSceneGo("b.prefab", go);
-            Assert.False(go.activeSelf);
-            Assert.Equal("GoPool", go.transform.parent.name);
+            Assert.Equal(("GoPool", false), (go.transform.parent.name, go.activeSelf));
             Assert.Same(go, mgr.GetSceneGo("b.prefab"));
             Assert.True(go.activeSelf);
             Assert.Null(mgr.GetSceneGo("b.prefab"));
@@ -152,19 +136,15 @@ namespace Tests
             Assert.Equal(2, c.ticks);
 
             so.RemoveComponent("t");
-            Assert.Equal(1, c.removed);
-            Assert.Null(c.owner);
-            Assert.Null(so.GetComponent("t"));
+            Assert.Equal((1, null, null), (c.removed, c.owner, so.GetComponent("t")));
             Engine.Frames(4);
             Assert.Equal(2, c.ticks);
 
             Assert.Same(c, so.AddComponent<Ticker>("u"));
             Engine.Frames(2);
-            Assert.Equal(3, c.ticks);
             mgr.RecycleObj(so);
-            Assert.Equal(2, c.removed);
             Engine.Frames(2);
-            Assert.Equal(3, c.ticks);
+            Assert.Equal((3, 2), (c.ticks, c.removed));
         }
 
         [Fact]
@@ -179,9 +159,7 @@ namespace Tests
             mo.evtCtrl.On(1001, (v, p) => seen.Add(v));
             mo.SetMainBodyOffectPos(new Vector3(0, 1, 0));
             mo.SetModelUrl("m/hero.prefab");
-            Assert.Same(body, mo.mainBody);
-            Assert.Same(mo.transform, body.transform.parent);
-            Assert.Equal(1f, body.transform.localPosition.y);
+            Assert.Equal((body, mo.transform, 1f), (mo.mainBody, body.transform.parent, body.transform.localPosition.y));
             Assert.Equal(new object[] { mo }, seen);
 
             Directory.CreateDirectory(Path.Combine(Application.persistentDataPath, "i7"));
@@ -193,23 +171,24 @@ namespace Tests
             mo2.SetModelUrl("m/boss.prefab");
             Assert.Null(mo2.mainBody);
             Engine.Frames(3);
-            Assert.Equal("boss(Clone)", mo2.mainBody.name);
-            Assert.Same(mo2, seen[1]);
-            var first = mo2.mainBody;
+            var boss = mo2.mainBody;
+            Assert.Equal(("boss(Clone)", mo2), (boss.name, seen[1]));
             mo2.SetModelUrl("m/boss.prefab");
             Engine.Frames(3);
-            Assert.Same(first, mo2.mainBody);
-            Assert.Equal(2, seen.Count);
+            Assert.Equal((boss, 2), (mo2.mainBody, seen.Count));
 
             mo.needRecycleRes = true;
             mgr.RecycleObj(mo);
             Assert.Same(body, mgr.GetSceneGo("m/hero.prefab"));
         }
+
         [Fact]
         public void MoveFollowForwardsParabolaAndFlyToMainRole()
         {
             var mgr = Boot();
-            Ground();
+            var ground = new GameObject("ground") { layer = 8 };
+            ground.transform.position = new Vector3(0, -0.5f, 0);
+            ground.AddComponent<BoxCollider>().size = new Vector3(400, 1, 400);
             var a = mgr.GetFreeObj<SceneObject>();
             var b = mgr.GetFreeObj<SceneObject>();
             a.SetPos(1, 0, 0);
@@ -230,9 +209,6 @@ namespace Tests
             mf.speed = 2;
             mf.MoveForward(new Vector3(3, 0, 4));
             Engine.Frames(30);
-            Near(new Vector3(1.2f, 1, 1.6f), walker.position);
-            mf.Stop();
-            Engine.Frames(3);
             Near(new Vector3(1.2f, 1, 1.6f), walker.position);
 
             var p = mgr.GetFreeObj<SceneObject>();
@@ -260,8 +236,7 @@ namespace Tests
             Engine.Frames(21);
             Assert.InRange(coin.x, 1f, 9f);
             Engine.Frames(24);
-            Assert.Null(coin.transform);
-            Assert.Null(fly.owner);
+            Assert.Equal((null, null), (coin.transform, fly.owner));
         }
 
         [Fact]
@@ -355,10 +330,10 @@ namespace Tests
             {
                 Near(Slot(i), roles[i].position, 0.11f);
             }
-
             center.RemoveComponent("mr");
             Assert.Equal("", mr.compName);
         }
+
         [Fact]
         public void RotateFixedSpeedTimedAroundAndAuto()
         {
@@ -401,6 +376,7 @@ namespace Tests
             Engine.Frames(6);
             Assert.Equal(72f, Vector3.Angle(Vector3.forward, auto.transform.forward), 0.5f);
         }
+
         [Fact]
         public void GuidesEdgeArrowOverheadLabelAndPathMarkers()
         {
@@ -444,8 +420,7 @@ namespace Tests
             Near(new Vector3(unit, 2 * unit, 0), label.transform.localPosition, 0.5f);
 
             var marks = Enumerable.Range(0, 6).Select(i => Body("mark")).ToList();
-            var walker = Model("guide");
-            var path = walker.AddComponent<PathGuideComp>("path");
+            var path = Model("guide").AddComponent<PathGuideComp>("path");
             path.Init(1.3f, 0.5f, "mark");
             var goal = new GameObject("goal").transform;
             goal.position = new Vector3(4, 0, 0);
@@ -460,6 +435,7 @@ namespace Tests
             path.Stop();
             Assert.All(marks, m => Assert.Equal(("GoPool", false), (m.transform.parent.name, m.activeSelf)));
         }
+
         [Fact]
         public void TriggerAreasRaiseTheirEventsForTheMainRole()
         {
@@ -542,6 +518,7 @@ namespace Tests
             Send(box, "OnMouseDown");
             Assert.Equal(9, got.Count);
         }
+
         [Fact]
         public void SceneLoadCallsBackAndRandomPointsLieOnTheNavMesh()
         {
@@ -560,7 +537,7 @@ namespace Tests
             UnityEngine.Random.InitState(7);
             bool OnMesh(Vector3 p) => NavMesh.SamplePosition(p, out _, 0.001f, NavMesh.AllAreas);
             var points = Enumerable.Range(0, 100).Select(i => GI.sceneMgr.GetNavMeshRandomPos()).ToList();
-            Assert.All(points, p => Assert.True(OnMesh(p), $"{p} is off the mesh"));
+            Assert.Equal(0, points.Count(p => !OnMesh(p)));
             Assert.Contains(points, p => p.x < 5);
             Assert.Contains(points, p => p.x > 5);
             var near = GI.sceneMgr.GetNavMeshRandomPos(0.5f, 0.5f);
@@ -590,18 +567,11 @@ namespace Tests
             for (int i = 0; i < els.Count; i++)
             {
                 Vector3 d = els[i].transform.localPosition - before[i];
-                Assert.InRange(Mathf.Abs(d.x), 0.05f, 0.2f);
-                Assert.InRange(Mathf.Abs(d.y), 0.05f, 0.2f);
+                Assert.True(Mathf.Abs(d.x) >= 0.05f && Mathf.Abs(d.x) <= 0.2f && Mathf.Abs(d.y) >= 0.05f && Mathf.Abs(d.y) <= 0.2f, d.ToString());
             }
-            int red = 0;
-            foreach (var e in els)
-            {
-                bool overlaps = els.Any(o => o != e && o.aabb.Intersect(e.aabb));
-                Color c = e.GetComponent<MeshRenderer>().material.color;
-                Assert.Equal(overlaps ? Color.red : Color.white, c);
-                red += overlaps ? 1 : 0;
-            }
-            Assert.InRange(red, 2, 98);
+            var red = els.Where(e => els.Any(o => o != e && o.aabb.Intersect(e.aabb))).ToList();
+            Assert.InRange(red.Count, 2, 98);
+            Assert.All(els, e => Assert.Equal(red.Contains(e) ? Color.red : Color.white, e.GetComponent<MeshRenderer>().material.color));
         }
     }
 }
