@@ -11,10 +11,14 @@ namespace Tests
 {
     public class Issue4LuaTests
     {
-        // A fresh LuaMgr joined the way GameStart does it: GI.InstMgrs, GI.Init, the timer running.
+        // A fresh LuaMgr (and timer) joined the way GameStart does it: GI.InstMgrs, GI.Init, the timer running.
         static LuaMgr Boot()
         {
             Engine.Reset();
+            EngineSettings.streamingAssetsPath = null;
+            GI.timerMgr = UB.timerMgr = null;
+            GI.resMgr = null;
+            UB.resMgr = null;
             GI.luaMgr = null;
             GI.InstMgrs();
             GI.Init();
