@@ -14,12 +14,8 @@ namespace Tests
         private static void Setup()
         {
             Engine.Reset();
-            EngineSettings.persistentDataPath = Path.Combine(Path.GetTempPath(), "i10_" + Guid.NewGuid().ToString("N"));
-            foreach (var t in new[] { typeof(GI), typeof(UB) })
-                foreach (var f in t.GetFields(BindingFlags.Public | BindingFlags.Static)) f.SetValue(null, null);
-            GI.InstMgrs();
-            GI.Init();
-            GI.timerMgr.StartUpdate();
+            EngineSettings.persistentDataPath = Engine.TempDir("i10");
+            Engine.StartManagers();
         }
 
         [Fact]

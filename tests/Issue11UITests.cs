@@ -11,14 +11,8 @@ using Xunit;
 
 namespace Tests
 {
-    public class Issue11UITests : System.IDisposable
+    public class Issue11UITests
     {
-        public void Dispose()
-        {
-            EngineSettings.screenWidth = 720;
-            EngineSettings.screenHeight = 1280;
-        }
-
         static void SetScreen(int w, int h)
         {
             EngineSettings.screenWidth = w;

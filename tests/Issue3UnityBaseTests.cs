@@ -19,7 +19,7 @@ namespace Tests
         private static void Boot(params (string path, string text)[] files)
         {
             Engine.Reset();
-            string dir = Path.Combine(Path.GetTempPath(), "i3-" + Path.GetRandomFileName());
+            string dir = Engine.TempDir("i3");
             EngineSettings.streamingAssetsPath = Path.Combine(dir, "sa");
             EngineSettings.persistentDataPath = Path.Combine(dir, "data");
             Directory.CreateDirectory(EngineSettings.persistentDataPath);
@@ -28,13 +28,7 @@ namespace Tests
             {
                 Write(f.path, f.text);
             }
-            foreach (System.Type t in new[] { typeof(GI), typeof(UB) })
-            {
-                foreach (FieldInfo fi in t.GetFields(BindingFlags.Public | BindingFlags.Static))
-                {
-                    fi.SetValue(null, null);
-                }
-            }
+            Engine.ClearManagers();
             new GameObject("GameStart").AddComponent<GameStart>();
         }
 

@@ -15,14 +15,7 @@ namespace Tests
         static LuaMgr Boot()
         {
             Engine.Reset();
-            EngineSettings.streamingAssetsPath = null;
-            GI.timerMgr = UB.timerMgr = null;
-            GI.resMgr = null;
-            UB.resMgr = null;
-            GI.luaMgr = null;
-            GI.InstMgrs();
-            GI.Init();
-            GI.timerMgr.StartUpdate();
+            Engine.StartManagers();
             return GI.luaMgr;
         }
 

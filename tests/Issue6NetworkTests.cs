@@ -26,12 +26,7 @@ namespace Tests
         static LuaState BootLua(string chunk)
         {
             Engine.Reset();
-            GI.timerMgr = UB.timerMgr = null;
-            GI.netMgr = null;
-            GI.luaMgr = null;
-            GI.InstMgrs();
-            GI.Init();
-            GI.timerMgr.StartUpdate();
+            Engine.StartManagers();
             GI.luaMgr.lua.DoString(chunk);
             return GI.luaMgr.lua;
         }

@@ -12,16 +12,7 @@ namespace Tests
         static void Boot()
         {
             Engine.Reset();
-            foreach (var t in new[] { typeof(GI), typeof(UB) })
-            {
-                foreach (var f in t.GetFields(BindingFlags.Public | BindingFlags.Static))
-                {
-                    f.SetValue(null, null);
-                }
-            }
-            GI.InstMgrs();
-            GI.Init();
-            GI.timerMgr.StartUpdate();
+            Engine.StartManagers();
         }
 
         // A pooled body under url "hero" with an Animation holding clips of the given lengths.

@@ -12,19 +12,13 @@ namespace Tests
         private static void Setup(params string[] files)
         {
             Engine.Reset();
-            string dir = Path.Combine(Path.GetTempPath(), "i9_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            EngineSettings.persistentDataPath = dir;
+            string dir = EngineSettings.persistentDataPath = Engine.TempDir("i9");
             for (int i = 0; i < files.Length; i += 2)
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(dir, files[i])));
                 File.WriteAllText(Path.Combine(dir, files[i]), files[i + 1]);
             }
-            foreach (var t in new[] { typeof(GI), typeof(UB) })
-                foreach (var f in t.GetFields(BindingFlags.Public | BindingFlags.Static)) f.SetValue(null, null);
-            GI.InstMgrs();
-            GI.Init();
-            GI.timerMgr.StartUpdate();
+            Engine.StartManagers();
         }
 
         private static void SetupSound()
