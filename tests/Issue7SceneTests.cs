@@ -15,18 +15,12 @@ namespace Tests
 {
     public class Issue7SceneTests
     {
-        // A fresh engine and managers, joined as GameStart.Awake joins them.
+        // A fresh engine, a flat navmesh and the managers joined as GameStart.Awake joins them.
         static SceneObjectMgr Boot()
         {
             Engine.Reset();
             NavMesh.triangulation = NavMesh.DefaultSquare();
-            foreach (var f in typeof(GI).GetFields(BindingFlags.Public | BindingFlags.Static).Concat(typeof(UB).GetFields(BindingFlags.Public | BindingFlags.Static)))
-            {
-                f.SetValue(null, null);
-            }
-            GI.InstMgrs();
-            GI.Init();
-            GI.timerMgr.StartUpdate();
+            Engine.StartManagers();
             return GI.soMgr;
         }
 
@@ -162,9 +156,9 @@ namespace Tests
             Assert.Equal((body, mo.transform, 1f), (mo.mainBody, body.transform.parent, body.transform.localPosition.y));
             Assert.Equal(new object[] { mo }, seen);
 
-            Directory.CreateDirectory(Path.Combine(Application.persistentDataPath, "i7"));
-            File.WriteAllText(Path.Combine(Application.persistentDataPath, "i7/m.ab"), "boss\tGameObject\n");
-            GI.resMgr.SetAbContains(new UnityBase.Res.ResData { obj = "i7/m.ab\n\tm/boss.prefab\n" });
+            GI.resMgr.loadCtrl.dataPathBase = Engine.TempDir("i7");
+            File.WriteAllText(Path.Combine(GI.resMgr.loadCtrl.dataPathBase, "m.ab"), "boss\tGameObject\n");
+            GI.resMgr.SetAbContains(new UnityBase.Res.ResData { obj = "m.ab\n\tm/boss.prefab\n" });
             var mo2 = mgr.GetFreeObj<ModelObject>();
             mo2.Init();
             mo2.evtCtrl.On(1001, (v, p) => seen.Add(v));
@@ -545,6 +539,7 @@ namespace Tests
             Assert.True(OnMesh(GI.sceneMgr.GetNavMeshRandomPos(50, 50)));
             var ranged = GI.sceneMgr.GetNavMeshRandomPosOnRange(10, 10, 3, 0, Mathf.PI / 2);
             Assert.True(OnMesh(ranged) && ranged.x >= 10 && ranged.z >= 10, ranged.ToString());
+            NavMesh.triangulation = NavMesh.DefaultSquare();
         }
 
         [Fact]
