@@ -22,6 +22,7 @@ namespace Tests
             EngineSettings.streamingAssetsPath = streaming0;
             EngineSettings.screenWidth = width0;
             EngineSettings.screenHeight = height0;
+            UnityEngine.AI.NavMesh.triangulation = UnityEngine.AI.NavMesh.DefaultSquare();
         }
 
         public static void Frames(int n, float dt = 1f / 30f)
