@@ -15,11 +15,10 @@ namespace Tests
 {
     public class Issue7SceneTests
     {
-        // A fresh engine, a flat navmesh and the managers joined as GameStart.Awake joins them.
+        // A fresh engine (with its flat navmesh) and the managers joined as GameStart.Awake joins them.
         static SceneObjectMgr Boot()
         {
             Engine.Reset();
-            NavMesh.triangulation = NavMesh.DefaultSquare();
             Engine.StartManagers();
             return GI.soMgr;
         }
@@ -539,7 +538,6 @@ namespace Tests
             Assert.True(OnMesh(GI.sceneMgr.GetNavMeshRandomPos(50, 50)));
             var ranged = GI.sceneMgr.GetNavMeshRandomPosOnRange(10, 10, 3, 0, Mathf.PI / 2);
             Assert.True(OnMesh(ranged) && ranged.x >= 10 && ranged.z >= 10, ranged.ToString());
-            NavMesh.triangulation = NavMesh.DefaultSquare();
         }
 
         [Fact]
