@@ -5,7 +5,6 @@ using UnityEngine.Events;
 
 public class ETCAxis
 {
-    public string name;
     public float axisValue;
 }
 
@@ -18,8 +17,8 @@ public class ETCJoystick : MonoBehaviour
     public OnMoveStartHandler onMoveStart = new OnMoveStartHandler();
     public OnMoveHandler onMove = new OnMoveHandler();
     public OnMoveEndHandler onMoveEnd = new OnMoveEndHandler();
-    public ETCAxis axisX = new ETCAxis { name = "Horizontal" };
-    public ETCAxis axisY = new ETCAxis { name = "Vertical" };
+    public ETCAxis axisX = new ETCAxis();
+    public ETCAxis axisY = new ETCAxis();
 
     private bool m_Moving;
 

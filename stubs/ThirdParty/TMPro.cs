@@ -6,24 +6,9 @@ namespace TMPro
 {
     public abstract class TMP_Text : MaskableGraphic
     {
-        protected string m_text = string.Empty;
+        public string text { get; set; } = string.Empty;
 
-        public virtual string text
-        {
-            get { return m_text; }
-            set
-            {
-                if (m_text == value)
-                {
-                    return;
-                }
-                m_text = value;
-                SetVerticesDirty();
-                SetLayoutDirty();
-            }
-        }
-
-        public float fontSize { get; set; } = 36f;
+        private const float fontSize = 36f;
 
         // A plain estimate, nothing is laid out: half the font size per character of the longest line,
         // and 1.2 times the font size per line.
@@ -40,11 +25,11 @@ namespace TMPro
             }
         }
 
-        public float preferredHeight => string.IsNullOrEmpty(m_text) ? 0f : Lines().Length * fontSize * 1.2f;
+        public float preferredHeight => string.IsNullOrEmpty(text) ? 0f : Lines().Length * fontSize * 1.2f;
 
         private string[] Lines()
         {
-            return (m_text ?? string.Empty).Split('\n');
+            return (text ?? string.Empty).Split('\n');
         }
     }
 

@@ -12,15 +12,11 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-        private bool m_paused;
         private float m_time;
 
         public AudioClip clip { get; set; }
-        public bool loop { get; set; }
         public bool mute { get; set; }
         public float volume { get; set; } = 1f;
-        public float pitch { get; set; } = 1f;
-        public bool playOnAwake { get; set; } = true;
         public bool isPlaying { get; private set; }
 
         public float time
@@ -32,35 +28,17 @@ namespace UnityEngine
         // Starts from the current position (0 after Stop or the end of the clip; kept after Pause).
         public void Play()
         {
-            if (clip == null)
-            {
-                return;
-            }
-            isPlaying = true;
-            m_paused = false;
+            isPlaying = clip != null;
         }
 
         public void Pause()
         {
-            if (isPlaying)
-            {
-                isPlaying = false;
-                m_paused = true;
-            }
-        }
-
-        public void UnPause()
-        {
-            if (m_paused)
-            {
-                Play();
-            }
+            isPlaying = false;
         }
 
         public void Stop()
         {
             isPlaying = false;
-            m_paused = false;
             m_time = 0f;
         }
 
@@ -70,23 +48,10 @@ namespace UnityEngine
             {
                 return;
             }
-            if (clip == null)
+            m_time += dt;
+            if (clip == null || m_time >= clip.length)
             {
                 Stop();
-                return;
-            }
-            m_time += dt * pitch;
-            float len = clip.length;
-            if (m_time >= len)
-            {
-                if (loop && len > 0f)
-                {
-                    m_time %= len;
-                }
-                else
-                {
-                    Stop();
-                }
             }
         }
     }

@@ -6,24 +6,20 @@ namespace UnityEngine
     public sealed class AndroidJavaCall
     {
         public string kind;
-        public string className;
         public string method;
         public object[] args;
     }
 
     // Records every call in AndroidJavaObject.calls and answers default values; answer, if set, may supply a result.
-    public class AndroidJavaObject : System.IDisposable
+    public class AndroidJavaObject
     {
         public static readonly List<AndroidJavaCall> calls = new List<AndroidJavaCall>();
         public static System.Func<AndroidJavaCall, object> answer;
-
-        public string className { get; protected set; }
 
         internal AndroidJavaObject() { }
 
         public AndroidJavaObject(string className, params object[] args)
         {
-            this.className = className;
             Record("new", "<init>", args);
         }
 
@@ -32,12 +28,10 @@ namespace UnityEngine
         public void CallStatic(string methodName, params object[] args) => Record("static", methodName, args);
         public T CallStatic<T>(string methodName, params object[] args) => Result<T>(Record("static", methodName, args));
         public T GetStatic<T>(string fieldName) => Result<T>(Record("get", fieldName, new object[0]));
-        public void SetStatic<T>(string fieldName, T val) => Record("set", fieldName, new object[] { val });
-        public void Dispose() { }
 
         private AndroidJavaCall Record(string kind, string method, object[] args)
         {
-            var call = new AndroidJavaCall { kind = kind, className = className, method = method, args = args ?? new object[0] };
+            var call = new AndroidJavaCall { kind = kind, method = method, args = args ?? new object[0] };
             calls.Add(call);
             return call;
         }
@@ -51,7 +45,7 @@ namespace UnityEngine
             }
             if (typeof(T) == typeof(AndroidJavaObject))
             {
-                return (T)(object)new AndroidJavaObject { className = call.className + "." + call.method };
+                return (T)(object)new AndroidJavaObject();
             }
             return default;
         }
@@ -61,7 +55,6 @@ namespace UnityEngine
     {
         public AndroidJavaClass(string className)
         {
-            this.className = className;
         }
     }
 
@@ -69,10 +62,6 @@ namespace UnityEngine
     {
         public static Color color { get; set; }
         public static void DrawLine(Vector3 from, Vector3 to) { }
-    }
-
-    public sealed class GUILayoutOption
-    {
     }
 
     public class GUIStyleState
@@ -89,14 +78,14 @@ namespace UnityEngine
 
     public static class GUILayout
     {
-        public static void BeginVertical(params GUILayoutOption[] options) { }
+        public static void BeginVertical() { }
         public static void EndVertical() { }
-        public static void BeginHorizontal(params GUILayoutOption[] options) { }
+        public static void BeginHorizontal() { }
         public static void EndHorizontal() { }
-        public static bool Button(string text, params GUILayoutOption[] options) => false;
-        public static bool Toggle(bool value, string text, params GUILayoutOption[] options) => value;
-        public static float HorizontalSlider(float value, float leftValue, float rightValue, params GUILayoutOption[] options) => value;
+        public static bool Button(string text) => false;
+        public static bool Toggle(bool value, string text) => value;
+        public static float HorizontalSlider(float value, float leftValue, float rightValue) => value;
         public static void Space(float pixels) { }
-        public static void Label(string text, params GUILayoutOption[] options) { }
+        public static void Label(string text) { }
     }
 }

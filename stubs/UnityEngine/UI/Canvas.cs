@@ -3,10 +3,8 @@ using System;
 
 namespace UnityEngine
 {
-    public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
-
     [Flags]
-    public enum AdditionalCanvasShaderChannels { None = 0, TexCoord1 = 1, TexCoord2 = 2, TexCoord3 = 4, Normal = 8, Tangent = 16 }
+    public enum AdditionalCanvasShaderChannels { None = 0, TexCoord1 = 1 }
 
     public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
 
@@ -15,15 +13,13 @@ namespace UnityEngine
     {
         public delegate void WillRenderCanvases();
 
-        public RenderMode renderMode { get; set; }
         public Camera worldCamera { get; set; }
         public bool overrideSorting { get; set; }
         public int sortingOrder { get; set; }
-        public float scaleFactor { get; set; } = 1f;
-        public float planeDistance { get; set; } = 100f;
         public AdditionalCanvasShaderChannels additionalShaderChannels { get; set; }
+        internal float scaleFactor = 1f;
 
-        public bool isRootCanvas
+        internal bool isRootCanvas
         {
             get
             {
@@ -32,24 +28,7 @@ namespace UnityEngine
             }
         }
 
-        public Canvas rootCanvas
-        {
-            get
-            {
-                Canvas root = this;
-                for (var t = transform.parent; t != null; t = t.parent)
-                {
-                    var c = t.GetComponent<Canvas>();
-                    if (c != null)
-                    {
-                        root = c;
-                    }
-                }
-                return root;
-            }
-        }
-
-        // A root screen-space canvas covers the screen: centred on it, its size the screen size divided by scaleFactor.
+        // A root canvas covers the screen: centred on it, its size the screen size divided by scaleFactor.
         internal override void EngineTick(float dt)
         {
             UpdateRootRect();
@@ -57,7 +36,7 @@ namespace UnityEngine
 
         internal void UpdateRootRect()
         {
-            if (renderMode == RenderMode.WorldSpace || !isRootCanvas)
+            if (!isRootCanvas)
             {
                 return;
             }
@@ -75,17 +54,11 @@ namespace UnityEngine
 
     public sealed class CanvasGroup : Behaviour
     {
-        public float alpha { get; set; } = 1f;
-        public bool interactable { get; set; } = true;
-        public bool blocksRaycasts { get; set; } = true;
-        public bool ignoreParentGroups { get; set; }
     }
 
     public sealed class CanvasRenderer : Component
     {
         private Color m_Color = Color.white;
-
-        public bool cull { get; set; }
 
         public void SetColor(Color color) { m_Color = color; }
         public Color GetColor() { return m_Color; }
@@ -95,16 +68,11 @@ namespace UnityEngine
 
     public sealed class RectTransformUtility
     {
-        // Screen-space canvases (and camera null) sit in screen pixels (see Canvas), so the screen point
-        // is cast straight along z; a world-space canvas uses the camera's ray.
+        // Canvases sit in screen pixels (see Canvas), so the screen point is cast straight along z; the camera is not needed.
         public static bool ScreenPointToWorldPointInRectangle(RectTransform rect, Vector2 screenPoint, Camera cam, out Vector3 worldPoint)
         {
             worldPoint = Vector3.zero;
-            var canvas = rect.GetComponentInParent<Canvas>();
-            bool screenSpace = cam == null || canvas == null || canvas.rootCanvas.renderMode != RenderMode.WorldSpace;
-            Ray ray = screenSpace
-                ? new Ray(new Vector3(screenPoint.x, screenPoint.y, -100f), Vector3.forward)
-                : cam.ScreenPointToRay(screenPoint);
+            var ray = new Ray(new Vector3(screenPoint.x, screenPoint.y, -100f), Vector3.forward);
             Vector3 normal = rect.rotation * Vector3.back;
             float denom = Vector3.Dot(ray.direction, normal);
             if (Mathf.Abs(denom) < 1e-6f)

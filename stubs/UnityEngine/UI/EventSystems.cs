@@ -5,17 +5,9 @@ namespace UnityEngine.EventSystems
 {
     public partial class UIBehaviour
     {
-        protected virtual void Awake() { }
         protected virtual void OnEnable() { }
         protected virtual void Start() { }
         protected virtual void OnDisable() { }
-        protected virtual void OnDestroy() { }
-        protected virtual void OnRectTransformDimensionsChange() { }
-        protected virtual void OnBeforeTransformParentChanged() { }
-        protected virtual void OnTransformParentChanged() { }
-        protected virtual void OnDidApplyAnimationProperties() { }
-        protected virtual void OnCanvasGroupChanged() { }
-        protected virtual void OnCanvasHierarchyChanged() { }
 
         public virtual bool IsActive()
         {
@@ -47,67 +39,25 @@ namespace UnityEngine.EventSystems
     public interface ISubmitHandler : IEventSystemHandler { void OnSubmit(BaseEventData eventData); }
     public interface ICancelHandler : IEventSystemHandler { void OnCancel(BaseEventData eventData); }
 
-    public enum MoveDirection { Left, Up, Right, Down, None }
-
     public class BaseEventData
     {
-        public BaseEventData(EventSystem eventSystem)
-        {
-            this.eventSystem = eventSystem;
-        }
-
-        public EventSystem eventSystem { get; }
-        public bool used { get; private set; }
-        public void Use() { used = true; }
-        public void Reset() { used = false; }
-
-        public GameObject selectedObject
-        {
-            get { return eventSystem?.currentSelectedGameObject; }
-            set { eventSystem?.SetSelectedGameObject(value); }
-        }
+        public BaseEventData(EventSystem eventSystem) { }
     }
 
     public class AxisEventData : BaseEventData
     {
         public AxisEventData(EventSystem eventSystem) : base(eventSystem) { }
-        public Vector2 moveVector { get; set; }
-        public MoveDirection moveDir { get; set; }
     }
 
     public class PointerEventData : BaseEventData
     {
         public enum InputButton { Left = 0, Right = 1, Middle = 2 }
 
-        public PointerEventData(EventSystem eventSystem) : base(eventSystem)
-        {
-            eligibleForClick = false;
-            pointerId = -1;
-        }
+        public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
 
-        public GameObject pointerEnter { get; set; }
-        public GameObject lastPress { get; private set; }
-        public GameObject rawPointerPress { get; set; }
-        public GameObject pointerDrag { get; set; }
-        public GameObject pointerPress { get; set; }
-        public bool eligibleForClick { get; set; }
-        public int pointerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 delta { get; set; }
-        public Vector2 pressPosition { get; set; }
-        public float clickTime { get; set; }
-        public int clickCount { get; set; }
         public Vector2 scrollDelta { get; set; }
-        public bool useDragThreshold { get; set; }
-        public bool dragging { get; set; }
         public InputButton button { get; set; }
-        public Camera pressEventCamera { get; set; }
-        public Camera enterEventCamera { get; set; }
-
-        public bool IsPointerMoving()
-        {
-            return delta.x * delta.x + delta.y * delta.y > 0f;
-        }
     }
 
     public class EventSystem : UIBehaviour
@@ -115,9 +65,8 @@ namespace UnityEngine.EventSystems
         private static readonly List<EventSystem> m_EventSystems = new List<EventSystem>();
         private GameObject m_CurrentSelected;
 
-        // Test knobs: whether the pointer is over UI, for every pointer or for given pointer ids.
+        // Test knob: whether the pointer is over UI.
         public bool pointerOverUI;
-        public readonly HashSet<int> pointersOverUI = new HashSet<int>();
 
         public static EventSystem current
         {
@@ -126,22 +75,9 @@ namespace UnityEngine.EventSystems
                 m_EventSystems.RemoveAll(e => e == null);
                 return m_EventSystems.Count > 0 ? m_EventSystems[0] : null;
             }
-            set
-            {
-                int index = m_EventSystems.IndexOf(value);
-                if (index >= 0)
-                {
-                    m_EventSystems.RemoveAt(index);
-                    m_EventSystems.Insert(0, value);
-                }
-            }
         }
 
-        public bool sendNavigationEvents { get; set; } = true;
-        public int pixelDragThreshold { get; set; } = 10;
-        public bool alreadySelecting { get; private set; }
         public GameObject currentSelectedGameObject => m_CurrentSelected;
-        public GameObject firstSelectedGameObject { get; set; }
 
         public bool IsPointerOverGameObject()
         {
@@ -150,7 +86,7 @@ namespace UnityEngine.EventSystems
 
         public bool IsPointerOverGameObject(int pointerId)
         {
-            return pointerOverUI || pointersOverUI.Contains(pointerId);
+            return pointerOverUI;
         }
 
         public void SetSelectedGameObject(GameObject selected)
@@ -160,15 +96,13 @@ namespace UnityEngine.EventSystems
 
         public void SetSelectedGameObject(GameObject selected, BaseEventData pointer)
         {
-            if (alreadySelecting || selected == m_CurrentSelected)
+            if (selected == m_CurrentSelected)
             {
                 return;
             }
-            alreadySelecting = true;
             ExecuteEvents.Execute<IDeselectHandler>(m_CurrentSelected, pointer, (h, d) => h.OnDeselect(d));
             m_CurrentSelected = selected;
             ExecuteEvents.Execute<ISelectHandler>(m_CurrentSelected, pointer, (h, d) => h.OnSelect(d));
-            alreadySelecting = false;
         }
 
         protected override void OnEnable()

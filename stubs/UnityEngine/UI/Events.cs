@@ -31,11 +31,6 @@ namespace UnityEngine.Events
         {
             return m_Calls.ToArray();
         }
-
-        public void RemoveAllListeners()
-        {
-            m_Calls.Clear();
-        }
     }
 
     public class UnityEvent : UnityEventBase
@@ -62,20 +57,6 @@ namespace UnityEngine.Events
             foreach (var d in Calls())
             {
                 ((UnityAction<T0>)d)(arg0);
-            }
-        }
-    }
-
-    public class UnityEvent<T0, T1> : UnityEventBase
-    {
-        public void AddListener(UnityAction<T0, T1> call) { AddCall(call); }
-        public void RemoveListener(UnityAction<T0, T1> call) { RemoveCall(call); }
-
-        public void Invoke(T0 arg0, T1 arg1)
-        {
-            foreach (var d in Calls())
-            {
-                ((UnityAction<T0, T1>)d)(arg0, arg1);
             }
         }
     }

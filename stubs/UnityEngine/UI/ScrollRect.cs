@@ -5,23 +5,20 @@ using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
-    // Bounds are worked out in the view's local space, for a content that is a child of the view or of a viewport
-    // that fills it, with no rotation.
+    // Bounds are worked out in the view's local space, for a content that is a child of the view or of a child
+    // that fills it, with no rotation. Elastic is taken as Clamped (no rubber band) and there is no inertia.
     [RequireComponent(typeof(RectTransform))]
-    public class ScrollRect : UIBehaviour, IInitializePotentialDragHandler, IBeginDragHandler, IEndDragHandler,
-        IDragHandler, IScrollHandler, ICanvasElement
+    public class ScrollRect : UIBehaviour, IBeginDragHandler, IEndDragHandler, IDragHandler, IScrollHandler
     {
         public enum MovementType { Unrestricted, Elastic, Clamped }
 
         [Serializable]
         public class ScrollRectEvent : UnityEvent<Vector2> { }
 
-        private ScrollRectEvent m_OnValueChanged = new ScrollRectEvent();
         private Vector2 m_PointerStartLocalCursor;
-        protected Vector2 m_ContentStartPosition;
-        protected Rect m_ContentBounds;
+        private Vector2 m_ContentStartPosition;
+        private Rect m_ContentBounds;
         private Rect m_ViewBounds;
-        private Vector2 m_Velocity;
         private bool m_Dragging;
         private Vector2 m_PrevPosition;
         private Rect m_PrevContentBounds;
@@ -34,32 +31,10 @@ namespace UnityEngine.UI
         public bool horizontal { get; set; } = true;
         public bool vertical { get; set; } = true;
         public MovementType movementType { get; set; } = MovementType.Elastic;
-        public float elasticity { get; set; } = 0.1f;
-        public bool inertia { get; set; } = true;
-        public float decelerationRate { get; set; } = 0.135f;
         public float scrollSensitivity { get; set; } = 1f;
-        public RectTransform viewport { get; set; }
-        public Vector2 velocity { get { return m_Velocity; } set { m_Velocity = value; } }
+        public ScrollRectEvent onValueChanged { get; } = new ScrollRectEvent();
 
-        public ScrollRectEvent onValueChanged
-        {
-            get { return m_OnValueChanged; }
-            set { m_OnValueChanged = value; }
-        }
-
-        protected RectTransform viewRect => viewport != null ? viewport : (RectTransform)transform;
-
-        public virtual void Rebuild(CanvasUpdate executing)
-        {
-            if (executing == CanvasUpdate.PostLayout)
-            {
-                UpdateBounds();
-                UpdatePrevData();
-            }
-        }
-
-        public virtual void LayoutComplete() { }
-        public virtual void GraphicUpdateComplete() { }
+        private RectTransform viewRect => (RectTransform)transform;
 
         protected override void OnEnable()
         {
@@ -70,18 +45,12 @@ namespace UnityEngine.UI
         protected override void OnDisable()
         {
             m_Dragging = false;
-            m_Velocity = Vector2.zero;
             base.OnDisable();
         }
 
         public override bool IsActive()
         {
             return base.IsActive() && content != null;
-        }
-
-        public virtual void StopMovement()
-        {
-            m_Velocity = Vector2.zero;
         }
 
         public virtual void OnScroll(PointerEventData data)
@@ -110,21 +79,8 @@ namespace UnityEngine.UI
                 delta.y = 0;
             }
             Vector2 position = content.anchoredPosition + delta * scrollSensitivity;
-            if (movementType == MovementType.Clamped)
-            {
-                position += CalculateOffset(position - content.anchoredPosition);
-            }
+            position += CalculateOffset(position - content.anchoredPosition);
             SetContentAnchoredPosition(position);
-            UpdateBounds();
-        }
-
-        public virtual void OnInitializePotentialDrag(PointerEventData eventData)
-        {
-            if (eventData.button != PointerEventData.InputButton.Left)
-            {
-                return;
-            }
-            m_Velocity = Vector2.zero;
         }
 
         public virtual void OnBeginDrag(PointerEventData eventData)
@@ -134,8 +90,7 @@ namespace UnityEngine.UI
                 return;
             }
             UpdateBounds();
-            m_PointerStartLocalCursor = Vector2.zero;
-            RectTransformUtility.ScreenPointToLocalPointInRectangle(viewRect, eventData.position, eventData.pressEventCamera, out m_PointerStartLocalCursor);
+            RectTransformUtility.ScreenPointToLocalPointInRectangle(viewRect, eventData.position, null, out m_PointerStartLocalCursor);
             m_ContentStartPosition = content.anchoredPosition;
             m_Dragging = true;
         }
@@ -155,25 +110,13 @@ namespace UnityEngine.UI
             {
                 return;
             }
-            if (!RectTransformUtility.ScreenPointToLocalPointInRectangle(viewRect, eventData.position, eventData.pressEventCamera, out Vector2 localCursor))
+            if (!RectTransformUtility.ScreenPointToLocalPointInRectangle(viewRect, eventData.position, null, out Vector2 localCursor))
             {
                 return;
             }
             UpdateBounds();
             Vector2 position = m_ContentStartPosition + (localCursor - m_PointerStartLocalCursor);
-            Vector2 offset = CalculateOffset(position - content.anchoredPosition);
-            position += offset;
-            if (movementType == MovementType.Elastic)
-            {
-                if (offset.x != 0)
-                {
-                    position.x -= RubberDelta(offset.x, m_ViewBounds.width);
-                }
-                if (offset.y != 0)
-                {
-                    position.y -= RubberDelta(offset.y, m_ViewBounds.height);
-                }
-            }
+            position += CalculateOffset(position - content.anchoredPosition);
             SetContentAnchoredPosition(position);
         }
 
@@ -194,7 +137,7 @@ namespace UnityEngine.UI
             }
         }
 
-        // Inertia, elastic return and onValueChanged, as UGUI does them each frame (unscaled time).
+        // onValueChanged fires once a frame when the content or the view has moved or changed size.
         protected virtual void LateUpdate()
         {
             if (content == null)
@@ -202,74 +145,11 @@ namespace UnityEngine.UI
                 return;
             }
             UpdateBounds();
-            if (!m_HasPrev)
+            if (m_HasPrev && (m_ViewBounds != m_PrevViewBounds || m_ContentBounds != m_PrevContentBounds || content.anchoredPosition != m_PrevPosition))
             {
-                UpdatePrevData();
+                onValueChanged.Invoke(normalizedPosition);
             }
-            float deltaTime = Time.unscaledDeltaTime;
-            Vector2 offset = CalculateOffset(Vector2.zero);
-            if (!m_Dragging && (offset != Vector2.zero || m_Velocity != Vector2.zero) && deltaTime > 0f)
-            {
-                Vector2 position = content.anchoredPosition;
-                for (int axis = 0; axis < 2; axis++)
-                {
-                    float pos = axis == 0 ? position.x : position.y;
-                    float off = axis == 0 ? offset.x : offset.y;
-                    float vel = axis == 0 ? m_Velocity.x : m_Velocity.y;
-                    if (movementType == MovementType.Elastic && off != 0)
-                    {
-                        pos = SmoothDamp(pos, pos + off, ref vel, elasticity, deltaTime);
-                        if (Mathf.Abs(vel) < 1)
-                        {
-                            vel = 0;
-                        }
-                    }
-                    else if (inertia)
-                    {
-                        vel *= Mathf.Pow(decelerationRate, deltaTime);
-                        if (Mathf.Abs(vel) < 1)
-                        {
-                            vel = 0;
-                        }
-                        pos += vel * deltaTime;
-                    }
-                    else
-                    {
-                        vel = 0;
-                    }
-                    if (axis == 0)
-                    {
-                        position.x = pos;
-                        m_Velocity.x = vel;
-                    }
-                    else
-                    {
-                        position.y = pos;
-                        m_Velocity.y = vel;
-                    }
-                }
-                if (movementType == MovementType.Clamped)
-                {
-                    offset = CalculateOffset(position - content.anchoredPosition);
-                    position += offset;
-                }
-                SetContentAnchoredPosition(position);
-            }
-            if (m_Dragging && inertia && deltaTime > 0f)
-            {
-                Vector2 newVelocity = (content.anchoredPosition - m_PrevPosition) / deltaTime;
-                m_Velocity = Vector2.Lerp(m_Velocity, newVelocity, deltaTime * 10);
-            }
-            if (m_ViewBounds != m_PrevViewBounds || m_ContentBounds != m_PrevContentBounds || content.anchoredPosition != m_PrevPosition)
-            {
-                m_OnValueChanged.Invoke(normalizedPosition);
-                UpdatePrevData();
-            }
-        }
-
-        protected void UpdatePrevData()
-        {
-            m_PrevPosition = content != null ? content.anchoredPosition : Vector2.zero;
+            m_PrevPosition = content.anchoredPosition;
             m_PrevViewBounds = m_ViewBounds;
             m_PrevContentBounds = m_ContentBounds;
             m_HasPrev = true;
@@ -277,24 +157,12 @@ namespace UnityEngine.UI
 
         public Vector2 normalizedPosition
         {
-            get { return new Vector2(horizontalNormalizedPosition, verticalNormalizedPosition); }
-            set
+            get
             {
-                SetNormalizedPosition(value.x, 0);
-                SetNormalizedPosition(value.y, 1);
+                UpdateBounds();
+                return new Vector2(NormalizedOf(m_ContentBounds.xMin, m_ContentBounds.width, m_ViewBounds.xMin, m_ViewBounds.width),
+                    NormalizedOf(m_ContentBounds.yMin, m_ContentBounds.height, m_ViewBounds.yMin, m_ViewBounds.height));
             }
-        }
-
-        public float horizontalNormalizedPosition
-        {
-            get { UpdateBounds(); return NormalizedOf(m_ContentBounds.xMin, m_ContentBounds.width, m_ViewBounds.xMin, m_ViewBounds.width); }
-            set { SetNormalizedPosition(value, 0); }
-        }
-
-        public float verticalNormalizedPosition
-        {
-            get { UpdateBounds(); return NormalizedOf(m_ContentBounds.yMin, m_ContentBounds.height, m_ViewBounds.yMin, m_ViewBounds.height); }
-            set { SetNormalizedPosition(value, 1); }
         }
 
         private static float NormalizedOf(float contentMin, float contentSize, float viewMin, float viewSize)
@@ -304,60 +172,6 @@ namespace UnityEngine.UI
                 return viewMin > contentMin ? 1 : 0;
             }
             return (viewMin - contentMin) / (contentSize - viewSize);
-        }
-
-        protected virtual void SetNormalizedPosition(float value, int axis)
-        {
-            if (content == null)
-            {
-                return;
-            }
-            UpdateBounds();
-            float contentSize = axis == 0 ? m_ContentBounds.width : m_ContentBounds.height;
-            float viewSize = axis == 0 ? m_ViewBounds.width : m_ViewBounds.height;
-            float contentMin = axis == 0 ? m_ContentBounds.xMin : m_ContentBounds.yMin;
-            float viewMin = axis == 0 ? m_ViewBounds.xMin : m_ViewBounds.yMin;
-            float hidden = contentSize - viewSize;
-            float move = viewMin - value * hidden - contentMin;
-            if (Mathf.Abs(move) > 0.01f)
-            {
-                Vector2 p = content.anchoredPosition;
-                if (axis == 0)
-                {
-                    p.x += move;
-                    m_Velocity.x = 0;
-                }
-                else
-                {
-                    p.y += move;
-                    m_Velocity.y = 0;
-                }
-                content.anchoredPosition = p;
-                UpdateBounds();
-            }
-        }
-
-        private static float RubberDelta(float overStretching, float viewSize)
-        {
-            return (1 - (1 / ((Mathf.Abs(overStretching) * 0.55f / viewSize) + 1))) * viewSize * Mathf.Sign(overStretching);
-        }
-
-        private static float SmoothDamp(float current, float target, ref float velocity, float smoothTime, float deltaTime)
-        {
-            smoothTime = Mathf.Max(0.0001f, smoothTime);
-            float omega = 2f / smoothTime;
-            float x = omega * deltaTime;
-            float exp = 1f / (1f + x + 0.48f * x * x + 0.235f * x * x * x);
-            float change = current - target;
-            float temp = (velocity + omega * change) * deltaTime;
-            velocity = (velocity - omega * temp) * exp;
-            float output = target + (change + temp) * exp;
-            if ((target - current > 0f) == (output > target))
-            {
-                output = target;
-                velocity = (output - target) / deltaTime;
-            }
-            return output;
         }
 
         // View and content rects in the view's local space; the content is placed by its local position.
@@ -393,6 +207,7 @@ namespace UnityEngine.UI
             m_ContentBounds = b;
         }
 
+        // The move that brings the content, shifted by delta, back inside the view (zero when Unrestricted).
         private Vector2 CalculateOffset(Vector2 delta)
         {
             Vector2 offset = Vector2.zero;
@@ -426,7 +241,5 @@ namespace UnityEngine.UI
             }
             return offset;
         }
-
-        Transform ICanvasElement.transform => transform;
     }
 }

@@ -1,11 +1,11 @@
-// Stand-in for the Unity engine (UnityEngine.UI controls: Selectable, Toggle, ScrollRect): written from src/'s calls.
+// Stand-in for the Unity engine (UnityEngine.UI controls: Selectable, Toggle): written from src/'s calls.
 using System;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
-    public struct ColorBlock : IEquatable<ColorBlock>
+    public struct ColorBlock
     {
         public Color normalColor { get; set; }
         public Color highlightedColor { get; set; }
@@ -25,19 +25,10 @@ namespace UnityEngine.UI
             colorMultiplier = 1f,
             fadeDuration = 0.1f,
         };
-
-        public bool Equals(ColorBlock o)
-        {
-            return normalColor == o.normalColor && highlightedColor == o.highlightedColor && pressedColor == o.pressedColor
-                && selectedColor == o.selectedColor && disabledColor == o.disabledColor
-                && colorMultiplier == o.colorMultiplier && fadeDuration == o.fadeDuration;
-        }
-
-        public override bool Equals(object o) { return o is ColorBlock c && Equals(c); }
-        public override int GetHashCode() { return normalColor.GetHashCode(); }
     }
 
-    public class Selectable : UIBehaviour, IMoveHandler, IPointerDownHandler, IPointerUpHandler, IPointerEnterHandler,
+    // The state follows the pointer and selection events sent to it (ExecuteEvents) and tints the target graphic.
+    public class Selectable : UIBehaviour, IPointerDownHandler, IPointerUpHandler, IPointerEnterHandler,
         IPointerExitHandler, ISelectHandler, IDeselectHandler
     {
         public enum Transition { None, ColorTint, SpriteSwap, Animation }
@@ -46,14 +37,14 @@ namespace UnityEngine.UI
 
         private bool m_Interactable = true;
         private Transition m_Transition = Transition.ColorTint;
-        private ColorBlock m_Colors = ColorBlock.defaultColorBlock;
         private Graphic m_TargetGraphic;
+        private bool isPointerInside;
+        private bool isPointerDown;
+        private bool hasSelection;
 
         protected Selectable() { }
 
-        private bool isPointerInside { get; set; }
-        private bool isPointerDown { get; set; }
-        private bool hasSelection { get; set; }
+        public ColorBlock colors { get; } = ColorBlock.defaultColorBlock;
 
         public Transition transition
         {
@@ -65,20 +56,6 @@ namespace UnityEngine.UI
                     return;
                 }
                 m_Transition = value;
-                OnSetProperty();
-            }
-        }
-
-        public ColorBlock colors
-        {
-            get { return m_Colors; }
-            set
-            {
-                if (m_Colors.Equals(value))
-                {
-                    return;
-                }
-                m_Colors = value;
                 OnSetProperty();
             }
         }
@@ -95,12 +72,6 @@ namespace UnityEngine.UI
                 m_TargetGraphic = value;
                 OnSetProperty();
             }
-        }
-
-        public Image image
-        {
-            get { return m_TargetGraphic as Image; }
-            set { targetGraphic = value; }
         }
 
         public bool interactable
@@ -122,32 +93,12 @@ namespace UnityEngine.UI
             }
         }
 
-        // A CanvasGroup above with interactable off disables the control, up to one that ignores parent groups.
         public virtual bool IsInteractable()
         {
-            if (!m_Interactable)
-            {
-                return false;
-            }
-            for (Transform t = transform; t != null; t = t.parent)
-            {
-                var g = t.GetComponent<CanvasGroup>();
-                if (g != null && g.enabled)
-                {
-                    if (!g.interactable)
-                    {
-                        return false;
-                    }
-                    if (g.ignoreParentGroups)
-                    {
-                        break;
-                    }
-                }
-            }
-            return true;
+            return m_Interactable;
         }
 
-        protected SelectionState currentSelectionState
+        private SelectionState currentSelectionState
         {
             get
             {
@@ -191,11 +142,6 @@ namespace UnityEngine.UI
             base.OnDisable();
         }
 
-        protected override void OnCanvasGroupChanged()
-        {
-            DoStateTransition(currentSelectionState, false);
-        }
-
         protected virtual void InstantClearState()
         {
             isPointerInside = false;
@@ -216,13 +162,13 @@ namespace UnityEngine.UI
             Color c;
             switch (state)
             {
-                case SelectionState.Highlighted: c = m_Colors.highlightedColor; break;
-                case SelectionState.Pressed: c = m_Colors.pressedColor; break;
-                case SelectionState.Selected: c = m_Colors.selectedColor; break;
-                case SelectionState.Disabled: c = m_Colors.disabledColor; break;
-                default: c = m_Colors.normalColor; break;
+                case SelectionState.Highlighted: c = colors.highlightedColor; break;
+                case SelectionState.Pressed: c = colors.pressedColor; break;
+                case SelectionState.Selected: c = colors.selectedColor; break;
+                case SelectionState.Disabled: c = colors.disabledColor; break;
+                default: c = colors.normalColor; break;
             }
-            StartColorTween(c * m_Colors.colorMultiplier, instant);
+            StartColorTween(c * colors.colorMultiplier, instant);
         }
 
         private void StartColorTween(Color targetColor, bool instant)
@@ -231,23 +177,8 @@ namespace UnityEngine.UI
             {
                 return;
             }
-            m_TargetGraphic.CrossFadeColor(targetColor, instant ? 0f : m_Colors.fadeDuration, true, true);
+            m_TargetGraphic.CrossFadeColor(targetColor, instant ? 0f : colors.fadeDuration, true, true);
         }
-
-        protected bool IsHighlighted() { return IsActive() && IsInteractable() && isPointerInside && !isPointerDown && !hasSelection; }
-        protected bool IsPressed() { return IsActive() && IsInteractable() && isPointerDown; }
-
-        public virtual void Select()
-        {
-            var es = EventSystem.current;
-            if (es == null || es.alreadySelecting)
-            {
-                return;
-            }
-            es.SetSelectedGameObject(gameObject);
-        }
-
-        public virtual void OnMove(AxisEventData eventData) { }
 
         public virtual void OnPointerDown(PointerEventData eventData)
         {
@@ -298,15 +229,11 @@ namespace UnityEngine.UI
         }
     }
 
-    public class Toggle : Selectable, IPointerClickHandler, ISubmitHandler, ICanvasElement
+    public class Toggle : Selectable, IPointerClickHandler
     {
-        public enum ToggleTransition { None, Fade }
-
         [Serializable]
         public class ToggleEvent : UnityEvent<bool> { }
 
-        public ToggleTransition toggleTransition = ToggleTransition.Fade;
-        public Graphic graphic;
         public ToggleEvent onValueChanged = new ToggleEvent();
         private bool m_IsOn;
 
@@ -315,75 +242,23 @@ namespace UnityEngine.UI
         public bool isOn
         {
             get { return m_IsOn; }
-            set { Set(value, true); }
-        }
-
-        public void SetIsOnWithoutNotify(bool value)
-        {
-            Set(value, false);
-        }
-
-        private void Set(bool value, bool sendCallback)
-        {
-            if (m_IsOn == value)
+            set
             {
-                return;
-            }
-            m_IsOn = value;
-            PlayEffect(toggleTransition == ToggleTransition.None);
-            if (sendCallback)
-            {
+                if (m_IsOn == value)
+                {
+                    return;
+                }
+                m_IsOn = value;
                 onValueChanged.Invoke(m_IsOn);
             }
         }
 
-        private void PlayEffect(bool instant)
-        {
-            if (graphic == null)
-            {
-                return;
-            }
-            graphic.CrossFadeAlpha(m_IsOn ? 1f : 0f, instant ? 0f : 0.1f, true);
-        }
-
-        protected override void OnEnable()
-        {
-            base.OnEnable();
-            PlayEffect(true);
-        }
-
-        protected override void Start()
-        {
-            PlayEffect(true);
-        }
-
-        public virtual void Rebuild(CanvasUpdate executing) { }
-        public virtual void LayoutComplete() { }
-        public virtual void GraphicUpdateComplete() { }
-
-        private void InternalToggle()
-        {
-            if (!IsActive() || !IsInteractable())
-            {
-                return;
-            }
-            isOn = !isOn;
-        }
-
         public virtual void OnPointerClick(PointerEventData eventData)
         {
-            if (eventData.button != PointerEventData.InputButton.Left)
+            if (eventData.button == PointerEventData.InputButton.Left && IsActive() && IsInteractable())
             {
-                return;
+                isOn = !isOn;
             }
-            InternalToggle();
         }
-
-        public virtual void OnSubmit(BaseEventData eventData)
-        {
-            InternalToggle();
-        }
-
-        Transform ICanvasElement.transform => transform;
     }
 }
