@@ -2,13 +2,10 @@
 namespace UnityEngine.AI
 {
     public enum ObstacleAvoidanceType { NoObstacleAvoidance = 0, LowQualityObstacleAvoidance = 1, MedQualityObstacleAvoidance = 2, GoodQualityObstacleAvoidance = 3, HighQualityObstacleAvoidance = 4 }
-    public enum NavMeshPathStatus { PathComplete = 0, PathPartial = 1, PathInvalid = 2 }
 
     public struct NavMeshHit
     {
         public Vector3 position { get; set; }
-        public float distance { get; set; }
-        public bool hit { get; set; }
     }
 
     public struct NavMeshTriangulation
@@ -21,27 +18,13 @@ namespace UnityEngine.AI
     public sealed class NavMeshPath
     {
         public Vector3[] corners { get; internal set; } = new Vector3[0];
-        public NavMeshPathStatus status { get; internal set; } = NavMeshPathStatus.PathInvalid;
-
-        public void ClearCorners()
-        {
-            corners = new Vector3[0];
-            status = NavMeshPathStatus.PathInvalid;
-        }
-
-        public int GetCornersNonAlloc(Vector3[] results)
-        {
-            int n = System.Math.Min(results.Length, corners.Length);
-            System.Array.Copy(corners, results, n);
-            return n;
-        }
     }
 
     public static class NavMesh
     {
         public const int AllAreas = -1;
 
-        // Distance within which a path end counts as on the mesh.
+        // Distance within which a path start counts as on the mesh.
         private const float OnMeshDistance = 2f;
 
         // The navmesh all queries answer from; tests may replace it. Default: a flat 200 x 200 square at y = 0.
@@ -77,23 +60,22 @@ namespace UnityEngine.AI
                 if (d <= maxDistance && d < best)
                 {
                     best = d;
-                    hit = new NavMeshHit { position = p, distance = d, hit = true };
+                    hit = new NavMeshHit { position = p };
                 }
             }
-            return hit.hit;
+            return best < float.PositiveInfinity;
         }
 
         // A straight path: the start must lie on the mesh; an end off the mesh gives a partial path to its nearest mesh point.
         public static bool CalculatePath(Vector3 sourcePosition, Vector3 targetPosition, int areaMask, NavMeshPath path)
         {
-            path.ClearCorners();
+            path.corners = new Vector3[0];
             if (!SamplePosition(sourcePosition, out NavMeshHit from, OnMeshDistance, areaMask)
                 || !SamplePosition(targetPosition, out NavMeshHit to, float.PositiveInfinity, areaMask))
             {
                 return false;
             }
             path.corners = new[] { from.position, to.position };
-            path.status = to.distance <= OnMeshDistance ? NavMeshPathStatus.PathComplete : NavMeshPathStatus.PathPartial;
             return true;
         }
 
@@ -140,10 +122,9 @@ namespace UnityEngine.AI
     public class NavMeshAgent : Behaviour
     {
         private Vector3 m_destination;
-        private readonly NavMeshPath m_path = new NavMeshPath();
+        private bool m_hasPath;
 
         public float speed { get; set; } = 3.5f;
-        public float angularSpeed { get; set; } = 120f;
         public float acceleration { get; set; } = 8f;
         public float stoppingDistance { get; set; }
         public float radius { get; set; } = 0.5f;
@@ -151,18 +132,10 @@ namespace UnityEngine.AI
         public int avoidancePriority { get; set; } = 50;
         public bool isStopped { get; set; }
         public ObstacleAvoidanceType obstacleAvoidanceType { get; set; } = ObstacleAvoidanceType.HighQualityObstacleAvoidance;
-        public Vector3 velocity { get; set; }
         public bool pathPending => false;
-        public bool hasPath { get; private set; }
-        public NavMeshPath path => m_path;
+        public NavMeshPath path { get; } = new NavMeshPath();
 
-        public Vector3 destination
-        {
-            get { return hasPath ? m_destination : transform.position; }
-            set { SetDestination(value); }
-        }
-
-        public float remainingDistance => hasPath ? Vector3.Distance(transform.position, m_destination) : 0f;
+        public float remainingDistance => m_hasPath ? Vector3.Distance(transform.position, m_destination) : 0f;
 
         // The target is moved onto the nearest point of the mesh; the path is the straight line to it.
         public bool SetDestination(Vector3 target)
@@ -172,35 +145,20 @@ namespace UnityEngine.AI
                 return false;
             }
             m_destination = hit.position;
-            hasPath = true;
+            m_hasPath = true;
             SetCorners();
-            return true;
-        }
-
-        public void ResetPath()
-        {
-            hasPath = false;
-            m_path.ClearCorners();
-        }
-
-        public bool Warp(Vector3 newPosition)
-        {
-            transform.position = newPosition;
-            ResetPath();
             return true;
         }
 
         private void SetCorners()
         {
-            m_path.corners = new[] { transform.position, m_destination };
-            m_path.status = NavMeshPathStatus.PathComplete;
+            path.corners = new[] { transform.position, m_destination };
         }
 
         // Walks straight toward the destination at speed, turning to face the way it goes; it stops on the destination.
         internal override void EngineTick(float dt)
         {
-            velocity = Vector3.zero;
-            if (!enabled || !hasPath || isStopped)
+            if (!enabled || !m_hasPath || isStopped)
             {
                 return;
             }
@@ -214,7 +172,6 @@ namespace UnityEngine.AI
             float step = speed * dt;
             Vector3 dir = to * (1f / dist);
             transform.position = step >= dist ? m_destination : pos + dir * step;
-            velocity = dir * speed;
             var flat = new Vector3(dir.x, 0f, dir.z);
             if (flat.sqrMagnitude > 1e-8f)
             {

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+    public enum WrapMode { Default = 0, Once = 1, Loop = 2 }
     public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
     public enum AnimationCullingType { AlwaysAnimate = 0, BasedOnRenderers = 1, BasedOnClipBounds = 2, BasedOnUserBounds = 3 }
 
@@ -33,9 +33,7 @@ namespace UnityEngine
     {
         // Settable here so tests and placeholders can give a clip its length.
         public float length { get; set; }
-        public float frameRate { get; set; } = 30f;
         public WrapMode wrapMode { get; set; }
-        public bool legacy { get; set; } = true;
     }
 
     public class AnimationState : TrackedReference
@@ -43,21 +41,14 @@ namespace UnityEngine
         internal Animation owner;
         internal bool isQueuedClone;
         internal bool waiting;
+        internal AnimationClip clip;
+        internal string name;
 
-        public AnimationClip clip { get; internal set; }
-        public string name { get; set; }
         public bool enabled { get; set; }
         public float time { get; set; }
         public float speed { get; set; } = 1f;
-        public float weight { get; set; }
         public WrapMode wrapMode { get; set; }
-        public float length => clip != null ? clip.length : 0f;
-
-        public float normalizedTime
-        {
-            get { return length > 0f ? time / length : 0f; }
-            set { time = value * length; }
-        }
+        internal float length => clip != null ? clip.length : 0f;
 
         internal override bool IsAlive => owner != null && owner.HasState(this);
     }
@@ -67,8 +58,6 @@ namespace UnityEngine
         private readonly List<AnimationState> m_states = new List<AnimationState>();
 
         public AnimationClip clip { get; set; }
-        public bool playAutomatically { get; set; } = true;
-        public WrapMode wrapMode { get; set; }
         public AnimationCullingType cullingType { get; set; }
 
         public bool isPlaying => m_states.Exists(s => s.enabled);
@@ -83,8 +72,6 @@ namespace UnityEngine
             return (object)s != null ? s.clip : null;
         }
 
-        public int GetClipCount() => m_states.FindAll(s => !s.isQueuedClone).Count;
-
         public void AddClip(AnimationClip clip, string newName)
         {
             m_states.RemoveAll(s => !s.isQueuedClone && s.name == newName);
@@ -94,11 +81,6 @@ namespace UnityEngine
         public void RemoveClip(AnimationClip clip)
         {
             m_states.RemoveAll(s => s.clip == clip);
-        }
-
-        public void RemoveClip(string clipName)
-        {
-            m_states.RemoveAll(s => s.name == clipName);
         }
 
         public bool IsPlaying(string name)
@@ -166,16 +148,6 @@ namespace UnityEngine
             }
         }
 
-        public void Stop(string name)
-        {
-            AnimationState s = this[name];
-            if ((object)s != null)
-            {
-                s.enabled = false;
-                s.time = 0f;
-            }
-        }
-
         public IEnumerator GetEnumerator() => new List<AnimationState>(m_states).GetEnumerator();
 
         private bool Start(AnimationState state)
@@ -189,7 +161,6 @@ namespace UnityEngine
             }
             state.waiting = false;
             state.enabled = true;
-            state.weight = 1f;
             return true;
         }
 
@@ -217,17 +188,12 @@ namespace UnityEngine
                 }
                 s.time += dt * s.speed;
                 float len = s.length;
-                WrapMode wm = s.wrapMode != WrapMode.Default ? s.wrapMode : wrapMode;
-                if (wm == WrapMode.Loop || wm == WrapMode.PingPong)
+                if (s.wrapMode == WrapMode.Loop)
                 {
                     if (len > 0f)
                     {
                         s.time = ((s.time % len) + len) % len;
                     }
-                }
-                else if (wm == WrapMode.ClampForever)
-                {
-                    s.time = System.MathF.Min(System.MathF.Max(s.time, 0f), len);
                 }
                 else if ((s.speed >= 0f && s.time >= len) || (s.speed < 0f && s.time <= 0f))
                 {
@@ -247,13 +213,11 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        // The last state asked for by Play, with its layer and normalized time.
+        // The last state asked for by Play, with its layer, and how many Play calls there were.
         public string lastPlayedState { get; private set; }
         public int lastPlayedLayer { get; private set; }
-        public float lastPlayedNormalizedTime { get; private set; }
         public float lookAtWeight { get; private set; }
         public Vector3 lookAtPosition { get; private set; }
-        public float speed { get; set; } = 1f;
         public int playCount { get; private set; }
 
         public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity)
@@ -261,7 +225,6 @@ namespace UnityEngine
             playCount++;
             lastPlayedState = stateName;
             lastPlayedLayer = layer;
-            lastPlayedNormalizedTime = normalizedTime;
         }
 
         public void SetLookAtWeight(float weight, float bodyWeight = 0f, float headWeight = 1f, float eyesWeight = 0f, float clampWeight = 0.5f)

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
-
     public class Collider : Component
     {
         private static readonly List<Collider> s_all = new List<Collider>();
@@ -148,24 +146,21 @@ namespace UnityEngine
         public Vector3 center { get; set; }
         public float radius { get; set; } = 0.5f;
         public float height { get; set; } = 2f;
-        public int direction { get; set; } = 1;
 
         internal override float RayDistance(Vector3 o, Vector3 d)
         {
-            return CapsuleRay(this, o, d, center, radius, height, direction);
+            return CapsuleRay(this, o, d, center, radius, height);
         }
 
-        internal static float CapsuleRay(Collider col, Vector3 o, Vector3 d, Vector3 center, float radius, float height, int direction)
+        // A capsule along the local y axis.
+        internal static float CapsuleRay(Collider col, Vector3 o, Vector3 d, Vector3 center, float radius, float height)
         {
-            Vector3 axis = direction == 0 ? new Vector3(1f, 0f, 0f) : direction == 2 ? new Vector3(0f, 0f, 1f) : new Vector3(0f, 1f, 0f);
-            Vector3 side1 = direction == 0 ? new Vector3(0f, 1f, 0f) : new Vector3(1f, 0f, 0f);
-            Vector3 side2 = direction == 2 ? new Vector3(0f, 1f, 0f) : new Vector3(0f, 0f, 1f);
-            float r = radius * System.MathF.Max(col.WorldAxis(center, side1).magnitude, col.WorldAxis(center, side2).magnitude);
-            float axisScale = col.WorldAxis(center, axis).magnitude;
+            float r = radius * System.MathF.Max(col.WorldAxis(center, new Vector3(1f, 0f, 0f)).magnitude, col.WorldAxis(center, new Vector3(0f, 0f, 1f)).magnitude);
+            Vector3 axis = col.WorldAxis(center, new Vector3(0f, 1f, 0f));
+            float axisScale = axis.magnitude;
             float half = System.MathF.Max(0f, height * 0.5f * axisScale - r);
             Vector3 c = col.WorldPoint(center);
-            Vector3 dirW = col.WorldAxis(center, axis);
-            Vector3 u = axisScale > 0f ? dirW * (1f / axisScale) : new Vector3(0f, 1f, 0f);
+            Vector3 u = axisScale > 0f ? axis * (1f / axisScale) : new Vector3(0f, 1f, 0f);
             return RayCapsule(o, d, c - u * half, c + u * half, r);
         }
     }
@@ -177,23 +172,18 @@ namespace UnityEngine
         public float height { get; set; } = 2f;
         public float stepOffset { get; set; } = 0.3f;
         public float slopeLimit { get; set; } = 45f;
-        public float skinWidth { get; set; } = 0.08f;
-        public bool isGrounded { get; private set; }
-        public Vector3 velocity { get; private set; }
 
         internal override float RayDistance(Vector3 o, Vector3 d)
         {
-            return CapsuleCollider.CapsuleRay(this, o, d, center, radius, height, 1);
+            return CapsuleCollider.CapsuleRay(this, o, d, center, radius, height);
         }
 
         // Moves the transform by motion; a downward move stops on the first solid collider below
         // (triggers and this object's own colliders are ignored). No sideways collision.
-        public CollisionFlags Move(Vector3 motion)
+        public void Move(Vector3 motion)
         {
             Vector3 pos = transform.position;
             Vector3 next = pos + motion;
-            isGrounded = false;
-            CollisionFlags flags = CollisionFlags.None;
             if (motion.y <= 0f)
             {
                 float bottom = pos.y + center.y - height * 0.5f;
@@ -202,42 +192,32 @@ namespace UnityEngine
                 if (Physics.RaycastSolid(origin, new Vector3(0f, -1f, 0f), lift - motion.y, gameObject, out RaycastHit hit))
                 {
                     next.y = hit.point.y - (center.y - height * 0.5f);
-                    isGrounded = true;
-                    flags = CollisionFlags.Below;
                 }
             }
-            float dt = Time.deltaTime;
-            velocity = dt > 0f ? (next - pos) * (1f / dt) : Vector3.zero;
             transform.position = next;
-            return flags;
         }
     }
 
     public class Rigidbody : Component
     {
         public bool useGravity { get; set; } = true;
-        public bool isKinematic { get; set; }
     }
 
     public class Collision
     {
         public Collider collider { get; set; }
         public GameObject gameObject => collider != null ? collider.gameObject : null;
-        public Transform transform => collider != null ? collider.transform : null;
     }
 
     public struct RaycastHit
     {
         public Collider collider { get; set; }
         public Vector3 point { get; set; }
-        public float distance { get; set; }
-        public Transform transform => collider != null ? collider.transform : null;
     }
 
     public static class Physics
     {
         public const int DefaultRaycastLayers = ~4;
-        public const int AllLayers = -1;
 
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
         {
@@ -275,7 +255,7 @@ namespace UnityEngine
                 if (t >= 0f && t <= maxDistance && (best < 0f || t < best))
                 {
                     best = t;
-                    hitInfo = new RaycastHit { collider = c, point = origin + d * t, distance = t };
+                    hitInfo = new RaycastHit { collider = c, point = origin + d * t };
                 }
             }
             return best >= 0f;
