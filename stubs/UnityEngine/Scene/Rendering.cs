@@ -3,8 +3,8 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum DepthTextureMode { None = 0, Depth = 1, DepthNormals = 2, MotionVectors = 4 }
-    public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
+    public enum DepthTextureMode { None = 0, Depth = 1 }
+    public enum CameraClearFlags { Skybox = 1, SolidColor = 2 }
 
     public partial class Camera
     {
@@ -46,16 +46,16 @@ namespace UnityEngine
         public float orthographicSize { get; set; } = 5f;
         public bool orthographic { get; set; }
         public float fieldOfView { get; set; } = 60f;
-        public float nearClipPlane { get; set; } = 0.3f;
         public DepthTextureMode depthTextureMode { get; set; }
         public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
         public int cullingMask { get; set; } = -1;
         public Color backgroundColor { get; set; }
         public RenderTexture targetTexture { get; set; }
 
-        public int pixelWidth => targetTexture != null ? targetTexture.width : Screen.width;
-        public int pixelHeight => targetTexture != null ? targetTexture.height : Screen.height;
-        public float aspect => pixelHeight > 0 ? (float)pixelWidth / pixelHeight : 1f;
+        private const float nearClipPlane = 0.3f;
+        private int pixelWidth => targetTexture != null ? targetTexture.width : Screen.width;
+        private int pixelHeight => targetTexture != null ? targetTexture.height : Screen.height;
+        private float aspect => pixelHeight > 0 ? (float)pixelWidth / pixelHeight : 1f;
 
         private float HalfHeightAt1 => System.MathF.Tan(fieldOfView * 0.5f * System.MathF.PI / 180f);
 
@@ -139,21 +139,12 @@ namespace UnityEngine
             set { SetColor("_Color", value); }
         }
 
-        public Texture mainTexture
-        {
-            get { return GetTexture("_MainTex"); }
-            set { SetTexture("_MainTex", value); }
-        }
-
-        public bool HasProperty(string name) => m_props.ContainsKey(name);
         public void SetFloat(string name, float value) => m_props[name] = value;
         public float GetFloat(string name) => m_props.TryGetValue(name, out var v) && v is float f ? f : 0f;
         public void SetColor(string name, Color value) => m_props[name] = value;
-        public Color GetColor(string name) => m_props.TryGetValue(name, out var v) && v is Color c ? c : new Color(1f, 1f, 1f, 1f);
+        private Color GetColor(string name) => m_props.TryGetValue(name, out var v) && v is Color c ? c : new Color(1f, 1f, 1f, 1f);
         public void SetVector(string name, Vector4 value) => m_props[name] = value;
-        public Vector4 GetVector(string name) => m_props.TryGetValue(name, out var v) && v is Vector4 c ? c : default;
         public void SetTexture(string name, Texture value) => m_props[name] = value;
-        public Texture GetTexture(string name) => m_props.TryGetValue(name, out var v) ? v as Texture : null;
     }
 
     public partial class Shader
@@ -164,8 +155,8 @@ namespace UnityEngine
 
     public partial class Texture
     {
-        public virtual int width { get; set; }
-        public virtual int height { get; set; }
+        public int width { get; set; }
+        public int height { get; set; }
     }
 
     public partial class RenderTexture
@@ -173,20 +164,9 @@ namespace UnityEngine
         // Temporaries handed out by GetTemporary and not yet given back, for tests to check.
         public static readonly List<RenderTexture> heldTemporaries = new List<RenderTexture>();
 
-        public RenderTexture() { }
-
-        public RenderTexture(int width, int height, int depth)
-        {
-            this.width = width;
-            this.height = height;
-            this.depth = depth;
-        }
-
-        public int depth { get; set; }
-
         public static RenderTexture GetTemporary(int width, int height, int depthBuffer = 0)
         {
-            var rt = new RenderTexture(width, height, depthBuffer) { name = "TempBuffer" };
+            var rt = new RenderTexture { width = width, height = height, name = "TempBuffer" };
             heldTemporaries.Add(rt);
             return rt;
         }
@@ -202,25 +182,24 @@ namespace UnityEngine
 
     public class Renderer : Component
     {
-        private Material[] m_shared = new Material[0];
+        private Material m_shared;
         private bool m_ownMaterial;
 
-        public bool enabled { get; set; } = true;
         public int sortingOrder { get; set; }
 
         public Material sharedMaterial
         {
             get
             {
-                if (m_shared.Length == 0 || m_shared[0] == null)
+                if (m_shared == null)
                 {
-                    m_shared = new[] { new Material() };
+                    m_shared = new Material();
                 }
-                return m_shared[0];
+                return m_shared;
             }
             set
             {
-                m_shared = new[] { value };
+                m_shared = value;
                 m_ownMaterial = false;
             }
         }
@@ -232,14 +211,10 @@ namespace UnityEngine
             {
                 if (!m_ownMaterial)
                 {
-                    m_shared = new[] { new Material(sharedMaterial) };
+                    m_shared = new Material(sharedMaterial);
                     m_ownMaterial = true;
                 }
-                return m_shared[0];
-            }
-            set
-            {
-                sharedMaterial = value;
+                return m_shared;
             }
         }
     }
@@ -272,12 +247,7 @@ namespace UnityEngine
         // Every Blit and ExecuteCommandBuffer in call order, for tests to read.
         public static readonly List<GraphicsCall> calls = new List<GraphicsCall>();
 
-        public static void Blit(Texture source, RenderTexture dest)
-        {
-            calls.Add(new GraphicsCall("Blit", source, dest, null, -1, null));
-        }
-
-        public static void Blit(Texture source, RenderTexture dest, Material mat, int pass = -1)
+        public static void Blit(Texture source, RenderTexture dest, Material mat = null, int pass = -1)
         {
             calls.Add(new GraphicsCall("Blit", source, dest, mat, pass, null));
         }
@@ -315,32 +285,17 @@ namespace UnityEngine
 
 namespace UnityEngine.Rendering
 {
-    public struct RenderTargetIdentifier
-    {
-        public Texture texture;
-
-        public RenderTargetIdentifier(Texture tex)
-        {
-            texture = tex;
-        }
-
-        public static implicit operator RenderTargetIdentifier(Texture tex) => new RenderTargetIdentifier(tex);
-    }
-
-    public class CommandBuffer : System.IDisposable
+    public class CommandBuffer
     {
         // Recorded commands as (name, arguments), in order.
         public readonly List<(string op, object[] args)> commands = new List<(string op, object[] args)>();
 
-        public string name { get; set; }
-        public bool released { get; private set; }
-
-        public void SetRenderTarget(RenderTargetIdentifier rt) => commands.Add(("SetRenderTarget", new object[] { rt.texture }));
+        public void SetRenderTarget(Texture rt) => commands.Add(("SetRenderTarget", new object[] { rt }));
         public void ClearRenderTarget(bool clearDepth, bool clearColor, Color backgroundColor) => commands.Add(("ClearRenderTarget", new object[] { clearDepth, clearColor, backgroundColor }));
         public void DrawRenderer(Renderer renderer, Material material, int submeshIndex = 0, int shaderPass = -1) => commands.Add(("DrawRenderer", new object[] { renderer, material, submeshIndex, shaderPass }));
-        public void Clear() => commands.Clear();
-        public void Release() => released = true;
-        public void Dispose() => Release();
+
+        // Nothing is held outside the recorded list.
+        public void Release() { }
     }
 }
 
