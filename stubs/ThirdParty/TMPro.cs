@@ -8,7 +8,7 @@ namespace TMPro
     {
         public string text { get; set; } = string.Empty;
 
-        private const float fontSize = 36f;
+        private const float FontSize = 36f;
 
         // A plain estimate, nothing is laid out: half the font size per character of the longest line,
         // and 1.2 times the font size per line.
@@ -21,11 +21,11 @@ namespace TMPro
                 {
                     longest = Mathf.Max(longest, line.Length);
                 }
-                return longest * fontSize * 0.5f;
+                return longest * FontSize * 0.5f;
             }
         }
 
-        public float preferredHeight => string.IsNullOrEmpty(text) ? 0f : Lines().Length * fontSize * 1.2f;
+        public float preferredHeight => string.IsNullOrEmpty(text) ? 0f : Lines().Length * FontSize * 1.2f;
 
         private string[] Lines()
         {

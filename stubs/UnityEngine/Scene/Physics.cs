@@ -3,26 +3,38 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
+    // The live instances of a component type: each registers from its constructor and, as a copy may be made
+    // without one, again each frame (EngineTick). Destroyed ones drop out.
+    internal sealed class Registry<T> where T : Component
+    {
+        private readonly List<T> m_all = new List<T>();
+        private readonly HashSet<T> m_known = new HashSet<T>(ReferenceEqualityComparer.Instance);
+
+        internal void Add(T c)
+        {
+            if (m_known.Add(c))
+            {
+                m_all.Add(c);
+            }
+        }
+
+        internal List<T> All()
+        {
+            m_all.RemoveAll(c => c == null && m_known.Remove(c));
+            return m_all;
+        }
+    }
+
     public class Collider : Component
     {
-        private static readonly List<Collider> s_all = new List<Collider>();
-        private static readonly HashSet<Collider> s_known = new HashSet<Collider>(ReferenceEqualityComparer.Instance);
+        private static readonly Registry<Collider> s_all = new Registry<Collider>();
 
         public Collider()
         {
-            Register();
+            s_all.Add(this);
         }
 
-        // Also on each frame, so a copy made without the constructor is found too.
-        internal override void EngineTick(float dt) => Register();
-
-        private void Register()
-        {
-            if (s_known.Add(this))
-            {
-                s_all.Add(this);
-            }
-        }
+        internal override void EngineTick(float dt) => s_all.Add(this);
 
         public bool enabled { get; set; } = true;
         public bool isTrigger { get; set; }
@@ -30,8 +42,7 @@ namespace UnityEngine
         // Enabled colliders on active objects.
         internal static List<Collider> Live()
         {
-            s_all.RemoveAll(c => c == null && s_known.Remove(c));
-            return s_all.FindAll(c => c.enabled && c.gameObject != null && c.gameObject.activeInHierarchy);
+            return s_all.All().FindAll(c => c.enabled && c.gameObject != null && c.gameObject.activeInHierarchy);
         }
 
         // Distance along a unit ray to the surface, or -1 for a miss (a ray starting inside misses).

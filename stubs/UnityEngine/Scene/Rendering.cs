@@ -10,29 +10,21 @@ namespace UnityEngine
     {
         public delegate void CameraCallback(Camera cam);
 
-        private static readonly List<Camera> s_all = new List<Camera>();
+        private static readonly Registry<Camera> s_all = new Registry<Camera>();
 
         public Camera()
         {
             s_all.Add(this);
         }
 
-        // Also on each frame, so a copy made without the constructor is found too.
-        internal override void EngineTick(float dt)
-        {
-            if (!s_all.Exists(c => ReferenceEquals(c, this)))
-            {
-                s_all.Add(this);
-            }
-        }
+        internal override void EngineTick(float dt) => s_all.Add(this);
 
         // The first enabled camera on an active object tagged "MainCamera".
         public static Camera main
         {
             get
             {
-                s_all.RemoveAll(c => c == null);
-                foreach (var c in s_all)
+                foreach (var c in s_all.All())
                 {
                     if (c.enabled && c.gameObject != null && c.gameObject.activeInHierarchy && c.gameObject.tag == "MainCamera")
                     {
@@ -52,7 +44,7 @@ namespace UnityEngine
         public Color backgroundColor { get; set; }
         public RenderTexture targetTexture { get; set; }
 
-        private const float nearClipPlane = 0.3f;
+        private const float NearClipPlane = 0.3f;
         private int pixelWidth => targetTexture != null ? targetTexture.width : Screen.width;
         private int pixelHeight => targetTexture != null ? targetTexture.height : Screen.height;
         private float aspect => pixelHeight > 0 ? (float)pixelWidth / pixelHeight : 1f;
@@ -84,12 +76,12 @@ namespace UnityEngine
             float ny = pixelHeight > 0 ? position.y / pixelHeight * 2f - 1f : 0f;
             if (orthographic)
             {
-                Vector3 o = transform.position + right * (nx * orthographicSize * aspect) + up * (ny * orthographicSize) + fwd * nearClipPlane;
+                Vector3 o = transform.position + right * (nx * orthographicSize * aspect) + up * (ny * orthographicSize) + fwd * NearClipPlane;
                 return new Ray(o, fwd);
             }
             float h = HalfHeightAt1;
             Vector3 dir = right * (nx * h * aspect) + up * (ny * h) + fwd;
-            return new Ray(transform.position + dir * nearClipPlane, dir);
+            return new Ray(transform.position + dir * NearClipPlane, dir);
         }
 
         // Renders one image: each enabled component with OnRenderImage(source, destination) gets a
