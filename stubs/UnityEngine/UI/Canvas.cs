@@ -3,6 +3,8 @@ using System;
 
 namespace UnityEngine
 {
+    public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera }
+
     [Flags]
     public enum AdditionalCanvasShaderChannels { None = 0, TexCoord1 = 1 }
 
@@ -13,6 +15,7 @@ namespace UnityEngine
     {
         public delegate void WillRenderCanvases();
 
+        public RenderMode renderMode { get; set; }
         public Camera worldCamera { get; set; }
         public bool overrideSorting { get; set; }
         public int sortingOrder { get; set; }
@@ -28,7 +31,7 @@ namespace UnityEngine
             }
         }
 
-        // A root canvas covers the screen: centred on it, its size the screen size divided by scaleFactor.
+        // A root canvas covers the screen in either mode: centred on it, its size the screen size divided by scaleFactor.
         internal override void EngineTick(float dt)
         {
             UpdateRootRect();

@@ -123,6 +123,13 @@ namespace UnityEngine.UI
         }
     }
 
+    public partial class Image
+    {
+        public enum FillMethod { Horizontal, Vertical, Radial90, Radial180, Radial360 }
+
+        public FillMethod fillMethod { get; set; } = FillMethod.Radial360;
+    }
+
     public class RawImage : MaskableGraphic
     {
         public Texture texture { get; set; }
