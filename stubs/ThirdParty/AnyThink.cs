@@ -22,13 +22,11 @@ namespace AnyThinkAds.Api
 
     public class ATSDKAPI
     {
-        public static bool LogDebug;
         public static string AppId;
         public static string AppKey;
 
         public static void setLogDebug(bool isDebug)
         {
-            LogDebug = isDebug;
         }
 
         public static void initSDK(string appId, string appKey)
@@ -40,10 +38,8 @@ namespace AnyThinkAds.Api
 
     public class ATRewardedVideo
     {
-        // Test knobs: a non-null code makes the next load / show fail with it; Rewarded is what a show reports; LoadCalls counts loads.
+        // Test knobs: a non-null code makes the next load fail with it; LoadCalls counts loads.
         public static string NextLoadFailCode;
-        public static string NextShowFailCode;
-        public static bool Rewarded = true;
         public static int LoadCalls;
 
         private static ATRewardedVideo s_Instance = new ATRewardedVideo();
@@ -60,8 +56,6 @@ namespace AnyThinkAds.Api
         {
             s_Instance = new ATRewardedVideo();
             NextLoadFailCode = null;
-            NextShowFailCode = null;
-            Rewarded = true;
             LoadCalls = 0;
         }
 
@@ -87,30 +81,19 @@ namespace AnyThinkAds.Api
             });
         }
 
-        // Showing a placement that is not loaded fails with code "-1".
+        // Showing a placement that is not loaded fails with code "-1"; a shown ad plays to its end, so it rewards.
         public void showAd(string placementId)
         {
-            string code = NextShowFailCode;
-            NextShowFailCode = null;
-            if (code == null && (placementId == null || !ready.Contains(placementId)))
+            if (!ready.Remove(placementId))
             {
-                code = "-1";
-            }
-            if (code != null)
-            {
-                listener?.onRewardedVideoAdPlayFail(placementId, code, "play failed");
+                listener?.onRewardedVideoAdPlayFail(placementId, "-1", "play failed");
                 return;
             }
-            ready.Remove(placementId);
             ATCallbackInfo info = new ATCallbackInfo();
-            bool rewarded = Rewarded;
             listener?.onRewardedVideoAdPlayStart(placementId, info);
-            if (rewarded)
-            {
-                listener?.onReward(placementId, info);
-            }
+            listener?.onReward(placementId, info);
             listener?.onRewardedVideoAdPlayEnd(placementId, info);
-            listener?.onRewardedVideoAdPlayClosed(placementId, rewarded, info);
+            listener?.onRewardedVideoAdPlayClosed(placementId, true, info);
         }
     }
 }

@@ -2,29 +2,23 @@
 using System;
 using System.Collections.Generic;
 using DG.Tweening.Core;
-using DG.Tweening.Plugins.Options;
 using UnityEngine;
 using UnityEngine.UI;
-
-namespace DG.Tweening.Plugins.Options
-{
-    public struct NoOptions { }
-}
 
 namespace DG.Tweening.Core
 {
     public delegate T DOGetter<out T>();
     public delegate void DOSetter<in T>(T pNewValue);
 
-    public class TweenerCore<T1, T2, TPlugOptions> : Tweener where TPlugOptions : struct
+    internal sealed class TweenerCore<T> : Tweener
     {
-        private readonly DOGetter<T1> getter;
-        private readonly DOSetter<T1> setter;
-        private readonly Func<T1, T2, float, T1> lerp;
-        private readonly T2 endValue;
-        private T1 startValue;
+        private readonly DOGetter<T> getter;
+        private readonly DOSetter<T> setter;
+        private readonly Func<T, T, float, T> lerp;
+        private readonly T endValue;
+        private T startValue;
 
-        internal TweenerCore(DOGetter<T1> getter, DOSetter<T1> setter, T2 endValue, float duration, Func<T1, T2, float, T1> lerp)
+        internal TweenerCore(DOGetter<T> getter, DOSetter<T> setter, T endValue, float duration, Func<T, T, float, T> lerp)
         {
             this.getter = getter;
             this.setter = setter;
@@ -45,7 +39,7 @@ namespace DG.Tweening.Core
     }
 
     // Hidden host whose Update steps every live tween.
-    public sealed class DOTweenComponent : MonoBehaviour
+    internal sealed class DOTweenComponent : MonoBehaviour
     {
         private void Update()
         {
@@ -61,7 +55,6 @@ namespace DG.Tweening
 
     public enum Ease
     {
-        Unset,
         Linear,
         OutQuad,
         OutQuart
@@ -73,7 +66,6 @@ namespace DG.Tweening
         internal float elapsed;
         internal bool started;
         internal bool killed;
-        internal bool autoKill = true;
         internal bool unscaled;
         internal Ease ease = Ease.OutQuad;
         internal TweenCallback onUpdate;
@@ -134,41 +126,20 @@ namespace DG.Tweening
         private static readonly List<Tween> s_Tweens = new List<Tween>();
         private static GameObject s_Host;
 
-        public static TweenerCore<int, int, NoOptions> To(DOGetter<int> getter, DOSetter<int> setter, int endValue, float duration)
+        public static Tweener To(DOGetter<int> getter, DOSetter<int> setter, int endValue, float duration)
         {
-            return Add(new TweenerCore<int, int, NoOptions>(getter, setter, endValue, duration,
+            return Add(new TweenerCore<int>(getter, setter, endValue, duration,
                 (s, e, t) => (int)Math.Round(s + (e - s) * (double)t, MidpointRounding.AwayFromZero)));
         }
 
-        public static TweenerCore<float, float, NoOptions> To(DOGetter<float> getter, DOSetter<float> setter, float endValue, float duration)
+        public static Tweener To(DOGetter<float> getter, DOSetter<float> setter, float endValue, float duration)
         {
-            return Add(new TweenerCore<float, float, NoOptions>(getter, setter, endValue, duration, LerpFloat));
+            return Add(new TweenerCore<float>(getter, setter, endValue, duration, (s, e, t) => t >= 1f ? e : s + (e - s) * t));
         }
 
         public static Sequence Sequence()
         {
             return Add(new Sequence());
-        }
-
-        // Kills every live tween without completing it; returns how many were killed.
-        public static int KillAll(bool complete = false)
-        {
-            int n = s_Tweens.Count;
-            foreach (Tween t in s_Tweens.ToArray())
-            {
-                if (complete)
-                {
-                    t.Advance(float.MaxValue);
-                }
-                t.killed = true;
-            }
-            s_Tweens.Clear();
-            return n;
-        }
-
-        internal static float LerpFloat(float s, float e, float t)
-        {
-            return t >= 1f ? e : s + (e - s) * t;
         }
 
         internal static T Add<T>(T tween) where T : Tween
@@ -218,9 +189,9 @@ namespace DG.Tweening
 
     public static class TweenSettingsExtensions
     {
+        // src only asks for the default: a tween is dropped once complete.
         public static T SetAutoKill<T>(this T t, bool autoKillOnCompletion = true) where T : Tween
         {
-            t.autoKill = autoKillOnCompletion;
             return t;
         }
 
@@ -258,14 +229,14 @@ namespace DG.Tweening
 
     public static class ShortcutExtensions
     {
-        public static Tweener DOLocalMoveY(this Transform target, float endValue, float duration, bool snapping = false)
+        public static Tweener DOLocalMoveY(this Transform target, float endValue, float duration)
         {
-            return DOTween.Add(new TweenerCore<float, float, NoOptions>(() => target.localPosition.y, y =>
+            return DOTween.To(() => target.localPosition.y, y =>
             {
                 Vector3 p = target.localPosition;
-                p.y = snapping ? (float)Math.Round(y) : y;
+                p.y = y;
                 target.localPosition = p;
-            }, endValue, duration, DOTween.LerpFloat));
+            }, endValue, duration);
         }
     }
 
@@ -273,9 +244,7 @@ namespace DG.Tweening
     {
         public static Tweener DOFillAmount(this Image target, float endValue, float duration)
         {
-            endValue = Math.Clamp(endValue, 0f, 1f);
-            return DOTween.Add(new TweenerCore<float, float, NoOptions>(() => target.fillAmount, v => target.fillAmount = v,
-                endValue, duration, DOTween.LerpFloat));
+            return DOTween.To(() => target.fillAmount, v => target.fillAmount = v, Math.Clamp(endValue, 0f, 1f), duration);
         }
     }
 }

@@ -55,14 +55,10 @@ namespace NotificationFramework
             set { s_Instance = value; }
         }
 
-        public bool Initialized { get; private set; }
         public readonly List<PendingNotification> PendingNotifications = new List<PendingNotification>();
-        public readonly List<int> DismissedIds = new List<int>();
-        public int DismissAllCount { get; private set; }
 
         public void Init()
         {
-            Initialized = true;
         }
 
         public IGameNotification CreateNotification()
@@ -97,14 +93,13 @@ namespace NotificationFramework
             PendingNotifications.Clear();
         }
 
+        // Nothing is ever shown, so there is nothing to dismiss.
         public void DismissNotification(int notificationId)
         {
-            DismissedIds.Add(notificationId);
         }
 
         public void DismissAllNotifications()
         {
-            DismissAllCount++;
         }
     }
 }

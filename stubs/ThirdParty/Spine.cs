@@ -15,7 +15,7 @@ namespace Spine
         }
 
         public string Name { get; }
-        public float Duration { get; set; }
+        public float Duration { get; }
     }
 
     public class SkeletonData
@@ -42,7 +42,6 @@ namespace Spine
 
     public class TrackEntry
     {
-        public int TrackIndex { get; internal set; }
         public Animation Animation { get; internal set; }
         public bool Loop { get; set; }
     }
@@ -68,7 +67,7 @@ namespace Spine
             {
                 throw new ArgumentException("Animation not found: " + animationName, nameof(animationName));
             }
-            TrackEntry entry = new TrackEntry { TrackIndex = trackIndex, Animation = animation, Loop = loop };
+            TrackEntry entry = new TrackEntry { Animation = animation, Loop = loop };
             tracks[trackIndex] = entry;
             return entry;
         }

@@ -1,4 +1,4 @@
-// Stand-in for the third-person camera asset (TPCamera, TPCameraListData): holds what src/PersonController.cs sets.
+// Stand-in for the third-person camera asset (TPCamera, TPCameraListData): holds the target and state list src/PersonController.cs sets; it does not move the camera.
 using UnityEngine;
 
 public class TPCameraListData : ScriptableObject { }
@@ -11,8 +11,6 @@ public class TPCamera : MonoBehaviour
 
     public Transform target;
     public TPCameraListData CameraStateList;
-    // The last rotation input passed to SetRotation.
-    public Vector2 lastRotation;
 
     private void Awake()
     {
@@ -29,6 +27,5 @@ public class TPCamera : MonoBehaviour
 
     public void SetRotation(Vector2 rotation)
     {
-        lastRotation = rotation;
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the ThinkingAnalytics SDK: records every call it is sent (for tests) instead of reporting.
+// Stand-in for the ThinkingAnalytics SDK: keeps what it would report in a list (for tests) instead of sending it.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -8,7 +8,6 @@ namespace ThinkingAnalytics
     [Flags]
     public enum AUTO_TRACK_EVENTS
     {
-        NONE = 0,
         APP_START = 1,
         APP_END = 2,
         APP_CRASH = 16,
@@ -25,26 +24,16 @@ namespace ThinkingAnalytics
     {
         public enum NetworkType
         {
-            DEFAULT = 1,
-            WIFI = 2,
-            ALL = 3
+            DEFAULT = 1
         }
 
-        [Serializable]
-        public struct Token
-        {
-            public string appid;
-            public string serverUrl;
-        }
+        public struct Token { }
 
         public class Record
         {
             public string Method;
             public string EventName;
             public Dictionary<string, object> Properties;
-            public object Value;
-            public DateTime? Time;
-            public string AppId;
         }
 
         public bool enableLog = true;
@@ -52,61 +41,57 @@ namespace ThinkingAnalytics
         public Token[] tokens = new Token[1];
 
         public static readonly List<Record> Records = new List<Record>();
-        public static string DistinctId = Guid.NewGuid().ToString();
         public static string AccountId;
-        public static readonly Dictionary<string, object> SuperProperties = new Dictionary<string, object>();
         public static IDynamicSuperProperties DynamicSuperProperties;
         public static AUTO_TRACK_EVENTS AutoTrackEvents;
-        public static bool TrackingEnabled = true;
-        public static NetworkType CurrentNetworkType = NetworkType.DEFAULT;
-        public static long? CalibratedTime;
-        public static string NtpServer;
+        private static readonly string deviceId = Guid.NewGuid().ToString();
+        private static string distinctId = deviceId;
+        private static readonly Dictionary<string, object> superProperties = new Dictionary<string, object>();
+        private static bool trackingEnabled = true;
 
         // Clears everything recorded and kept (for tests).
         public static void ClearRecords()
         {
             Records.Clear();
             AccountId = null;
-            SuperProperties.Clear();
+            superProperties.Clear();
             DynamicSuperProperties = null;
-            AutoTrackEvents = AUTO_TRACK_EVENTS.NONE;
-            TrackingEnabled = true;
-            CalibratedTime = null;
-            NtpServer = null;
+            AutoTrackEvents = 0;
+            trackingEnabled = true;
         }
 
-        private static void Rec(string method, string eventName, Dictionary<string, object> props, object value, DateTime? time, string appId)
+        private static void Rec(string method, string eventName = null, Dictionary<string, object> props = null)
         {
-            Records.Add(new Record { Method = method, EventName = eventName, Properties = props, Value = value, Time = time, AppId = appId });
+            Records.Add(new Record { Method = method, EventName = eventName, Properties = props });
         }
 
-        private static void UserRec(string method, Dictionary<string, object> props, object value, DateTime? time, string appId)
+        private static void UserRec(string method, Dictionary<string, object> props = null)
         {
-            if (TrackingEnabled)
+            if (trackingEnabled)
             {
-                Rec(method, null, props == null ? null : new Dictionary<string, object>(props), value, time, appId);
+                Rec(method, null, props == null ? null : new Dictionary<string, object>(props));
             }
         }
 
-        public static void Identify(string distinctId, string appId = "") { DistinctId = distinctId; Rec("Identify", null, null, distinctId, null, appId); }
-        public static string GetDistinctId(string appId = "") { return DistinctId; }
-        public static void Login(string account, string appId = "") { AccountId = account; Rec("Login", null, null, account, null, appId); }
-        public static void Logout(string appId = "") { AccountId = null; Rec("Logout", null, null, null, null, appId); }
-        public static void Flush(string appId = "") { Rec("Flush", null, null, null, null, appId); }
-        public static void EnableAutoTrack(AUTO_TRACK_EVENTS events, string appId = "") { AutoTrackEvents = events; Rec("EnableAutoTrack", null, null, events, null, appId); }
+        public static void Identify(string distinctId, string appId = "") { ThinkingAnalyticsAPI.distinctId = distinctId; Rec("Identify"); }
+        public static string GetDistinctId(string appId = "") { return distinctId; }
+        public static void Login(string account, string appId = "") { AccountId = account; Rec("Login"); }
+        public static void Logout(string appId = "") { AccountId = null; Rec("Logout"); }
+        public static void Flush(string appId = "") { Rec("Flush"); }
+        public static void EnableAutoTrack(AUTO_TRACK_EVENTS events, string appId = "") { AutoTrackEvents = events; Rec("EnableAutoTrack"); }
 
-        public static void Track(string eventName, string appId = "") { TrackImpl(eventName, null, null, appId); }
-        public static void Track(string eventName, Dictionary<string, object> properties, string appId = "") { TrackImpl(eventName, properties, null, appId); }
-        public static void Track(string eventName, Dictionary<string, object> properties, DateTime date, string appId = "") { TrackImpl(eventName, properties, date, appId); }
+        public static void Track(string eventName, string appId = "") { TrackImpl(eventName, null); }
+        public static void Track(string eventName, Dictionary<string, object> properties, string appId = "") { TrackImpl(eventName, properties); }
+        public static void Track(string eventName, Dictionary<string, object> properties, DateTime date, string appId = "") { TrackImpl(eventName, properties); }
 
         // Merges super properties, then the dynamic ones, then the event's own, as the SDK does.
-        private static void TrackImpl(string eventName, Dictionary<string, object> properties, DateTime? date, string appId)
+        private static void TrackImpl(string eventName, Dictionary<string, object> properties)
         {
-            if (!TrackingEnabled)
+            if (!trackingEnabled)
             {
                 return;
             }
-            Dictionary<string, object> all = new Dictionary<string, object>(SuperProperties);
+            Dictionary<string, object> all = new Dictionary<string, object>(superProperties);
             Dictionary<string, object> dynamicProps = DynamicSuperProperties?.GetDynamicSuperProperties();
             foreach (Dictionary<string, object> d in new[] { dynamicProps, properties })
             {
@@ -118,46 +103,46 @@ namespace ThinkingAnalytics
                     }
                 }
             }
-            Rec("Track", eventName, all, null, date, appId);
+            Rec("Track", eventName, all);
         }
 
         public static void SetSuperProperties(Dictionary<string, object> superProperties, string appId = "")
         {
             foreach (KeyValuePair<string, object> kv in superProperties)
             {
-                SuperProperties[kv.Key] = kv.Value;
+                ThinkingAnalyticsAPI.superProperties[kv.Key] = kv.Value;
             }
         }
 
-        public static void UnsetSuperProperty(string property, string appId = "") { SuperProperties.Remove(property); }
-        public static Dictionary<string, object> GetSuperProperties(string appId = "") { return new Dictionary<string, object>(SuperProperties); }
-        public static void ClearSuperProperties(string appId = "") { SuperProperties.Clear(); }
-        public static void TimeEvent(string eventName, string appId = "") { Rec("TimeEvent", eventName, null, null, null, appId); }
+        public static void UnsetSuperProperty(string property, string appId = "") { superProperties.Remove(property); }
+        public static Dictionary<string, object> GetSuperProperties(string appId = "") { return new Dictionary<string, object>(superProperties); }
+        public static void ClearSuperProperties(string appId = "") { superProperties.Clear(); }
+        public static void TimeEvent(string eventName, string appId = "") { Rec("TimeEvent", eventName); }
 
-        public static void UserSet(Dictionary<string, object> properties, string appId = "") { UserRec("UserSet", properties, null, null, appId); }
-        public static void UserSet(Dictionary<string, object> properties, DateTime dateTime, string appId = "") { UserRec("UserSet", properties, null, dateTime, appId); }
-        public static void UserUnset(string property, string appId = "") { UserRec("UserUnset", null, property, null, appId); }
-        public static void UserUnset(List<string> properties, string appId = "") { UserRec("UserUnset", null, new List<string>(properties), null, appId); }
-        public static void UserUnset(List<string> properties, DateTime dateTime, string appId = "") { UserRec("UserUnset", null, new List<string>(properties), dateTime, appId); }
-        public static void UserSetOnce(Dictionary<string, object> properties, string appId = "") { UserRec("UserSetOnce", properties, null, null, appId); }
-        public static void UserSetOnce(Dictionary<string, object> properties, DateTime dateTime, string appId = "") { UserRec("UserSetOnce", properties, null, dateTime, appId); }
-        public static void UserAdd(Dictionary<string, object> properties, string appId = "") { UserRec("UserAdd", properties, null, null, appId); }
-        public static void UserAdd(Dictionary<string, object> properties, DateTime dateTime, string appId = "") { UserRec("UserAdd", properties, null, dateTime, appId); }
-        public static void UserAdd(string property, object value, string appId = "") { UserRec("UserAdd", new Dictionary<string, object> { { property, value } }, null, null, appId); }
-        public static void UserAppend(Dictionary<string, object> properties, string appId = "") { UserRec("UserAppend", properties, null, null, appId); }
-        public static void UserAppend(Dictionary<string, object> properties, DateTime dateTime, string appId = "") { UserRec("UserAppend", properties, null, dateTime, appId); }
-        public static void UserDelete(string appId = "") { UserRec("UserDelete", null, null, null, appId); }
-        public static void UserDelete(DateTime dateTime, string appId = "") { UserRec("UserDelete", null, null, dateTime, appId); }
+        public static void UserSet(Dictionary<string, object> properties, string appId = "") { UserRec("UserSet", properties); }
+        public static void UserSet(Dictionary<string, object> properties, DateTime dateTime, string appId = "") { UserRec("UserSet", properties); }
+        public static void UserUnset(string property, string appId = "") { UserRec("UserUnset"); }
+        public static void UserUnset(List<string> properties, string appId = "") { UserRec("UserUnset"); }
+        public static void UserUnset(List<string> properties, DateTime dateTime, string appId = "") { UserRec("UserUnset"); }
+        public static void UserSetOnce(Dictionary<string, object> properties, string appId = "") { UserRec("UserSetOnce", properties); }
+        public static void UserSetOnce(Dictionary<string, object> properties, DateTime dateTime, string appId = "") { UserRec("UserSetOnce", properties); }
+        public static void UserAdd(Dictionary<string, object> properties, string appId = "") { UserRec("UserAdd", properties); }
+        public static void UserAdd(Dictionary<string, object> properties, DateTime dateTime, string appId = "") { UserRec("UserAdd", properties); }
+        public static void UserAdd(string property, object value, string appId = "") { UserRec("UserAdd", new Dictionary<string, object> { { property, value } }); }
+        public static void UserAppend(Dictionary<string, object> properties, string appId = "") { UserRec("UserAppend", properties); }
+        public static void UserAppend(Dictionary<string, object> properties, DateTime dateTime, string appId = "") { UserRec("UserAppend", properties); }
+        public static void UserDelete(string appId = "") { UserRec("UserDelete"); }
+        public static void UserDelete(DateTime dateTime, string appId = "") { UserRec("UserDelete"); }
 
-        public static void SetNetworkType(NetworkType networkType, string appId = "") { CurrentNetworkType = networkType; }
-        public static string GetDeviceId() { return "stand-in-device"; }
+        public static void SetNetworkType(NetworkType networkType, string appId = "") { }
+        public static string GetDeviceId() { return deviceId; }
         public static void SetDynamicSuperProperties(IDynamicSuperProperties dynamicSuperProperties, string appId = "") { DynamicSuperProperties = dynamicSuperProperties; }
-        public static void OptOutTracking(string appId = "") { TrackingEnabled = false; Rec("OptOutTracking", null, null, null, null, appId); }
-        public static void OptOutTrackingAndDeleteUser(string appId = "") { TrackingEnabled = false; Rec("OptOutTrackingAndDeleteUser", null, null, null, null, appId); }
-        public static void OptInTracking(string appId = "") { TrackingEnabled = true; Rec("OptInTracking", null, null, null, null, appId); }
-        public static void EnableTracking(bool enabled, string appId = "") { TrackingEnabled = enabled; Rec("EnableTracking", null, null, enabled, null, appId); }
+        public static void OptOutTracking(string appId = "") { trackingEnabled = false; Rec("OptOutTracking"); }
+        public static void OptOutTrackingAndDeleteUser(string appId = "") { trackingEnabled = false; Rec("OptOutTrackingAndDeleteUser"); }
+        public static void OptInTracking(string appId = "") { trackingEnabled = true; Rec("OptInTracking"); }
+        public static void EnableTracking(bool enabled, string appId = "") { trackingEnabled = enabled; Rec("EnableTracking"); }
         public static string CreateLightInstance(string appId = "") { return Guid.NewGuid().ToString(); }
-        public static void CalibrateTime(long timestamp) { CalibratedTime = timestamp; }
-        public static void CalibrateTimeWithNtp(string ntpServer) { NtpServer = ntpServer; }
+        public static void CalibrateTime(long timestamp) { }
+        public static void CalibrateTimeWithNtp(string ntpServer) { }
     }
 }
