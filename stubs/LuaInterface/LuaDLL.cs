@@ -6,14 +6,10 @@ namespace LuaInterface
 {
     public delegate int LuaCSFunction(IntPtr luaState);
 
+    // Values are Lua's own (KeraLua's LuaGC).
     public enum LuaGCOptions
     {
-        LUA_GCSTOP = 0,
-        LUA_GCRESTART = 1,
         LUA_GCCOLLECT = 2,
-        LUA_GCCOUNT = 3,
-        LUA_GCCOUNTB = 4,
-        LUA_GCSTEP = 5,
     }
 
     public static class LuaConst
@@ -69,7 +65,7 @@ namespace LuaInterface
             double? d = l.ToNumberX(i);
             if (d == null)
             {
-                throw new LuaException(string.Format("bad argument #{0} (number expected, got {1})", i, ToLua.TypeName(l, i)));
+                throw ToLua.ArgError(l, i, "number");
             }
             return d.Value;
         }
@@ -79,7 +75,7 @@ namespace LuaInterface
             Lua l = Get(L);
             if (!l.IsBoolean(i))
             {
-                throw new LuaException(string.Format("bad argument #{0} (boolean expected, got {1})", i, ToLua.TypeName(l, i)));
+                throw ToLua.ArgError(l, i, "boolean");
             }
             return l.ToBoolean(i);
         }

@@ -37,7 +37,7 @@ namespace LuaInterface
 
         public void Dispose()
         {
-            if (reference > 0 && state.lua != null)
+            if (reference > 0)
             {
                 state.lua.Unref(LuaRegistry.Index, reference);
             }
@@ -72,7 +72,7 @@ namespace LuaInterface
 
         public void Push(object o)
         {
-            state.Push(state.lua, o);
+            ToLua.PushValue(state, state.lua, o);
         }
 
         public void PushByteBuffer(byte[] buffer, int len)
@@ -82,18 +82,16 @@ namespace LuaInterface
 
         public void PCall()
         {
-            int top = beginTop;
             try
             {
-                state.Call(state.lua.GetTop() - top - 1, -1);
+                state.Call(state.lua.GetTop() - beginTop - 1, -1);
             }
             catch (LuaException)
             {
                 beginTop = -1;
                 throw;
             }
-            beginTop = top;
-            readPos = top + 1;
+            readPos = beginTop + 1;
         }
 
         public void EndPCall()
@@ -105,34 +103,9 @@ namespace LuaInterface
             }
         }
 
-        public bool CheckBoolean()
-        {
-            return (bool)ToLua.Check(state.lua, readPos++, typeof(bool));
-        }
-
-        public double CheckNumber()
-        {
-            return (double)ToLua.Check(state.lua, readPos++, typeof(double));
-        }
-
         internal object CheckValue(Type t)
         {
             return ToLua.Check(state.lua, readPos++, t);
-        }
-
-        public void Call<T1>(T1 arg1)
-        {
-            LazyCall(arg1);
-        }
-
-        public R Invoke<T1, R>(T1 arg1)
-        {
-            BeginPCall();
-            Push(arg1);
-            PCall();
-            R r = (R)CheckValue(typeof(R));
-            EndPCall();
-            return r;
         }
 
         // Returns every result, read as ToLua.ToVarObject reads them.
@@ -172,22 +145,22 @@ namespace LuaInterface
 
         protected object Run(Type ret, bool withSelf, params object[] args)
         {
-            if (func == null)
+            object r = null;
+            if (func != null)
             {
-                return ret != null && ret.IsValueType ? Activator.CreateInstance(ret) : null;
+                func.BeginPCall();
+                if (withSelf)
+                {
+                    func.Push(self);
+                }
+                foreach (object a in args)
+                {
+                    func.Push(a);
+                }
+                func.PCall();
+                r = ret == null || func.state.lua.IsNoneOrNil(func.readPos) ? null : func.CheckValue(ret);
+                func.EndPCall();
             }
-            func.BeginPCall();
-            if (withSelf)
-            {
-                func.Push(self);
-            }
-            foreach (object a in args)
-            {
-                func.Push(a);
-            }
-            func.PCall();
-            object r = ret == null || func.state.lua.IsNoneOrNil(func.readPos) ? null : func.CheckValue(ret);
-            func.EndPCall();
             return r ?? (ret != null && ret.IsValueType ? Activator.CreateInstance(ret) : null);
         }
 
@@ -206,7 +179,7 @@ namespace LuaInterface
         }
 
         // A delegate of type t that calls f (with self first when self is given), for any
-        // delegate of up to four parameters.
+        // delegate of up to four parameters (three with a result).
         public static Delegate Build(Type t, LuaFunction f, LuaTable self)
         {
             MethodInfo inv = t.GetMethod("Invoke");
@@ -224,7 +197,7 @@ namespace LuaInterface
         }
 
         static readonly Type[] Actions = { typeof(LuaAction), typeof(LuaAction<>), typeof(LuaAction<,>), typeof(LuaAction<,,>), typeof(LuaAction<,,,>) };
-        static readonly Type[] Funcs = { typeof(LuaFunc<>), typeof(LuaFunc<,>), typeof(LuaFunc<,,>), typeof(LuaFunc<,,,>), typeof(LuaFunc<,,,,>) };
+        static readonly Type[] Funcs = { typeof(LuaFunc<>), typeof(LuaFunc<,>), typeof(LuaFunc<,,>), typeof(LuaFunc<,,,>) };
     }
 
     // Base of DelegateFactory's X_Event classes: `new D(target.Call)` wraps the built delegate.
@@ -296,12 +269,5 @@ namespace LuaInterface
         public LuaFunc(LuaFunction f, LuaTable s = null) : base(f, s) { }
         public R Call(T1 a, T2 b, T3 c) => (R)Run(typeof(R), false, a, b, c);
         public R CallWithSelf(T1 a, T2 b, T3 c) => (R)Run(typeof(R), true, a, b, c);
-    }
-
-    public class LuaFunc<T1, T2, T3, T4, R> : LuaDelegate
-    {
-        public LuaFunc(LuaFunction f, LuaTable s = null) : base(f, s) { }
-        public R Call(T1 a, T2 b, T3 c, T4 d) => (R)Run(typeof(R), false, a, b, c, d);
-        public R CallWithSelf(T1 a, T2 b, T3 c, T4 d) => (R)Run(typeof(R), true, a, b, c, d);
     }
 }

@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
-using System.IO;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Text;
@@ -11,7 +10,7 @@ using KFunc = KeraLua.LuaFunction;
 
 namespace LuaInterface
 {
-    public class LuaState : IDisposable
+    public class LuaState
     {
         // Every C# function reaches Lua wrapped by `wrap`: the C# side never raises a Lua error, it
         // returns (ErrTag, message) and the Lua closure calls error(). Class tables double as the
@@ -147,42 +146,23 @@ return wrap, newclass, endclass, traceback
             lua.SetTop(top);
         }
 
-        public int LuaGC(LuaGCOptions what, int data = 0)
+        public int LuaGC(LuaGCOptions what)
         {
             Drain();
-            return lua.GarbageCollector((LuaGC)what, data);
+            return lua.GarbageCollector((LuaGC)what, 0);
         }
 
         public void DoString(string chunk, string chunkName = "LuaState.cs")
         {
-            Run(Encoding.UTF8.GetBytes(chunk), chunkName);
-        }
-
-        public void DoFile(string fileName)
-        {
-            Run(loader != null ? loader(fileName) : File.ReadAllBytes(fileName), "@" + fileName);
-        }
-
-        public void Require(string name)
-        {
+            Drain();
             int top = lua.GetTop();
-            PushGlobal("require");
-            PushStr(lua, name);
-            Call(1, 1);
-            lua.SetTop(top);
-        }
-
-        public void AddSearchPath(string path)
-        {
-            PushGlobal("package");
-            PushStr(lua, "path");
-            lua.RawGet(-2);
-            string old = ToStr(lua, -1);
-            lua.Pop(1);
-            PushStr(lua, "path");
-            PushStr(lua, path.Replace('\\', '/').TrimEnd('/') + "/?.lua;" + old);
-            lua.RawSet(-3);
-            lua.Pop(1);
+            if (lua.LoadBuffer(Encoding.UTF8.GetBytes(chunk), chunkName) != LuaStatus.OK)
+            {
+                string msg = ToStr(lua, -1);
+                lua.SetTop(top);
+                throw new LuaException(msg);
+            }
+            Call(0, 0);
         }
 
         public LuaFunction GetFunction(string name)
@@ -289,17 +269,6 @@ return wrap, newclass, endclass, traceback
             SetAccessor(".set", name, set);
         }
 
-        public void Dispose()
-        {
-            if (lua != null)
-            {
-                IntPtr h = lua.Handle;
-                lua.Close();
-                states.Remove(h);
-                lua = null;
-            }
-        }
-
         void SetAccessor(string table, string name, LuaCSFunction f)
         {
             if (f == null)
@@ -326,7 +295,7 @@ return wrap, newclass, endclass, traceback
             if (t != null)
             {
                 PushStr(lua, ".type");
-                Push(lua, t);
+                ToLua.PushValue(this, lua, t);
                 lua.RawSet(-3);
             }
             lua.PushCopy(-1);
@@ -349,19 +318,6 @@ return wrap, newclass, endclass, traceback
             return metas[t] = objMeta;
         }
 
-        void Run(byte[] chunk, string chunkName)
-        {
-            Drain();
-            int top = lua.GetTop();
-            if (lua.LoadBuffer(chunk, chunkName) != LuaStatus.OK)
-            {
-                string msg = ToStr(lua, -1);
-                lua.SetTop(top);
-                throw new LuaException(msg);
-            }
-            Call(0, 0);
-        }
-
         // Calls the function below the nargs arguments under the traceback handler; the results
         // replace them (LUA_MULTRET is -1). On error the stack is cut back and LuaException thrown.
         internal void Call(int nargs, int nresults)
@@ -377,14 +333,6 @@ return wrap, newclass, endclass, traceback
                 throw t < 0 ? new LuaException(msg) : new LuaException(msg.Substring(0, t), msg.Substring(t + 1));
             }
             lua.Remove(func);
-        }
-
-        void PushGlobal(string name)
-        {
-            lua.PushGlobalTable();
-            PushStr(lua, name);
-            lua.RawGet(-2);
-            lua.Remove(-2);
         }
 
         internal void Drain()
@@ -543,11 +491,6 @@ return wrap, newclass, endclass, traceback
                 l.RawSetInteger(-2, i);
                 l.Pop(1);
             }
-        }
-
-        internal void Push(Lua l, object o)
-        {
-            ToLua.PushValue(this, l, o);
         }
 
         internal static void PushStr(Lua l, string s)

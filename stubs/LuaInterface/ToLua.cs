@@ -1,6 +1,5 @@
 // Stand-in for tolua's ToLua stack helpers, TypeChecker and the Traits classes: written from src/'s calls.
 using System;
-using System.Collections.Generic;
 using KeraLua;
 using UnityEngine;
 
@@ -42,7 +41,7 @@ namespace LuaInterface
                 case bool b:
                     l.PushBoolean(b);
                     break;
-                case float or double or decimal:
+                case float or double:
                     l.PushNumber(Convert.ToDouble(o));
                     break;
                 case sbyte or byte or short or ushort or int or uint or long or char:
@@ -135,7 +134,7 @@ namespace LuaInterface
 
         static bool IsNumeric(Type t)
         {
-            return t.IsPrimitive && t != typeof(bool) && t != typeof(IntPtr) && t != typeof(UIntPtr) || t == typeof(decimal);
+            return t.IsPrimitive && t != typeof(bool) && t != typeof(IntPtr) && t != typeof(UIntPtr);
         }
 
         // Whether the value at i can be read as t (tolua's CheckType).
@@ -162,7 +161,7 @@ namespace LuaInterface
                 case LuaType.Table:
                     return u == typeof(LuaTable) || u.IsArray || IsMath(u) || u == typeof(Type) && ClassType(l, i) != null;
                 case LuaType.UserData:
-                    return u.IsInstanceOfType(ToObj(l, i));
+                    return u.IsInstanceOfType(ToObject(l.Handle, i));
                 default:
                     return false;
             }
@@ -177,7 +176,7 @@ namespace LuaInterface
             {
                 case LuaType.Number:
                     if (u == typeof(object) || u == typeof(double)) return l.ToNumber(i);
-                    if (u == typeof(float) || u == typeof(decimal)) return Convert.ChangeType(l.ToNumber(i), u);
+                    if (u == typeof(float)) return (float)l.ToNumber(i);
                     long n = l.IsInteger(i) ? l.ToInteger(i) : (long)l.ToNumber(i);
                     return u.IsEnum ? Enum.ToObject(u, n) : Convert.ChangeType(n, u);
                 case LuaType.Boolean:
@@ -218,35 +217,25 @@ namespace LuaInterface
         {
             LuaState.PushStr(l, ".type");
             l.RawGet(i < 0 ? i - 1 : i);
-            Type t = ToObj(l, -1) as Type;
+            Type t = ToObject(l.Handle, -1) as Type;
             l.Pop(1);
             return t;
-        }
-
-        static object ToObj(Lua l, int i)
-        {
-            return LuaState.Get(l.Handle, out l).ToObj(l, i);
         }
 
         internal static object Check(Lua l, int i, Type t)
         {
             if (!Match(l, i, t))
             {
-                throw new LuaException(string.Format("bad argument #{0} ({1} expected, got {2})", i, t.FullName, TypeName(l, i)));
+                throw ArgError(l, i, t.FullName);
             }
             return Get(l, i, t);
         }
 
-        internal static string TypeName(Lua l, int i)
+        internal static LuaException ArgError(Lua l, int i, string expected)
         {
-            object o = l.Type(i) == LuaType.UserData ? ToObj(l, i) : null;
-            return o != null ? o.GetType().FullName : l.TypeName(l.Type(i));
-        }
-
-        static object Check(IntPtr L, int i, Type t)
-        {
-            LuaState.Get(L, out Lua l);
-            return Check(l, i, t);
+            object o = l.Type(i) == LuaType.UserData ? ToObject(l.Handle, i) : null;
+            string got = o != null ? o.GetType().FullName : l.TypeName(l.Type(i));
+            return new LuaException(string.Format("bad argument #{0} ({1} expected, got {2})", i, expected, got));
         }
 
         public static object ToObject(IntPtr L, int i)
@@ -284,7 +273,7 @@ namespace LuaInterface
             {
                 return ToString(L, i);
             }
-            throw new LuaException(string.Format("bad argument #{0} (string expected, got {1})", i, TypeName(l, i)));
+            throw ArgError(l, i, "string");
         }
 
         public static void CheckArgsCount(IntPtr L, int count)
@@ -298,58 +287,59 @@ namespace LuaInterface
 
         public static object CheckObject(IntPtr L, int i, Type t)
         {
-            return Check(L, i, t);
+            LuaState.Get(L, out Lua l);
+            return Check(l, i, t);
         }
 
         public static object CheckObject<T>(IntPtr L, int i)
         {
-            return Check(L, i, typeof(T));
+            return CheckObject(L, i, typeof(T));
         }
 
         public static T? CheckNullable<T>(IntPtr L, int i) where T : struct
         {
-            return (T?)Check(L, i, typeof(T?));
+            return (T?)CheckObject(L, i, typeof(T?));
         }
 
         public static string[] CheckStringArray(IntPtr L, int i)
         {
-            return (string[])Check(L, i, typeof(string[]));
+            return (string[])CheckObject(L, i, typeof(string[]));
         }
 
         public static T[] CheckStructArray<T>(IntPtr L, int i)
         {
-            return (T[])Check(L, i, typeof(T[]));
+            return (T[])CheckObject(L, i, typeof(T[]));
         }
 
         public static T[] CheckObjectArray<T>(IntPtr L, int i)
         {
-            return (T[])Check(L, i, typeof(T[]));
+            return (T[])CheckObject(L, i, typeof(T[]));
         }
 
         public static byte[] CheckByteBuffer(IntPtr L, int i)
         {
-            return (byte[])Check(L, i, typeof(byte[]));
+            return (byte[])CheckObject(L, i, typeof(byte[]));
         }
 
         // Accepts a System.Type userdata or a registered class table.
         public static Type CheckMonoType(IntPtr L, int i)
         {
-            return (Type)Check(L, i, typeof(Type));
+            return (Type)CheckObject(L, i, typeof(Type));
         }
 
         public static LuaFunction CheckLuaFunction(IntPtr L, int i)
         {
-            return (LuaFunction)Check(L, i, typeof(LuaFunction));
+            return (LuaFunction)CheckObject(L, i, typeof(LuaFunction));
         }
 
         public static LuaTable CheckLuaTable(IntPtr L, int i)
         {
-            return (LuaTable)Check(L, i, typeof(LuaTable));
+            return (LuaTable)CheckObject(L, i, typeof(LuaTable));
         }
 
         public static T CheckDelegate<T>(IntPtr L, int i) where T : Delegate
         {
-            return (T)Check(L, i, typeof(T));
+            return (T)CheckObject(L, i, typeof(T));
         }
 
         public static Vector2 ToVector2(IntPtr L, int i)
