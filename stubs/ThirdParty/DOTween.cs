@@ -142,7 +142,7 @@ namespace DG.Tweening
             return Add(new Sequence());
         }
 
-        internal static T Add<T>(T tween) where T : Tween
+        private static T Add<T>(T tween) where T : Tween
         {
             if (s_Host == null)
             {
