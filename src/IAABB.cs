@@ -1,6 +1,4 @@
-/// <summary>
-/// An element that QuadTree can index: anything with an axis-aligned bounding box.
-/// </summary>
+// Project type (what QuadTree indexes: anything with an axis-aligned bounding box): written from src/'s calls.
 public interface IAABB
 {
     AABB aabb { get; }

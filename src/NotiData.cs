@@ -2,13 +2,12 @@
 public class NotiData
 {
     public string mName;
-    public object mParam;
     public long size;
     public float percent;
 
+    // The second argument is not read by anything in the project.
     public NotiData(string name, object param)
     {
         mName = name;
-        mParam = param;
     }
 }

@@ -1,14 +1,16 @@
-// Project type (stack pool behind ListPool): written from src/'s calls.
+// Project type (stack pool behind ListPool, and UIObjectPool's base): written from src/'s calls.
 using System.Collections.Generic;
-using UnityEngine;
 using UnityEngine.Events;
 
+/// <summary>
+/// Get hands out a pooled element or a new one, then runs actionOnGet; Release runs
+/// actionOnRelease and keeps the element for the next Get.
+/// </summary>
 public class ObjectPool<T> where T : new()
 {
     private readonly Stack<T> m_Stack = new Stack<T>();
     private readonly UnityAction<T> m_ActionOnGet;
     private readonly UnityAction<T> m_ActionOnRelease;
-
 
     public ObjectPool(UnityAction<T> actionOnGet, UnityAction<T> actionOnRelease)
     {
@@ -18,33 +20,14 @@ public class ObjectPool<T> where T : new()
 
     public T Get()
     {
-        T element;
-        if (m_Stack.Count == 0)
-        {
-            element = new T();
-        }
-        else
-        {
-            element = m_Stack.Pop();
-        }
-        if (m_ActionOnGet != null)
-        {
-            m_ActionOnGet(element);
-        }
+        T element = m_Stack.Count > 0 ? m_Stack.Pop() : new T();
+        m_ActionOnGet?.Invoke(element);
         return element;
     }
 
     public void Release(T element)
     {
-        if (m_Stack.Count > 0 && m_Stack.Contains(element))
-        {
-            Debug.LogError("Internal error. Trying to destroy object that is already released to pool.");
-            return;
-        }
-        if (m_ActionOnRelease != null)
-        {
-            m_ActionOnRelease(element);
-        }
+        m_ActionOnRelease?.Invoke(element);
         m_Stack.Push(element);
     }
 }

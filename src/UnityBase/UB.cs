@@ -18,7 +18,7 @@ public static class UB
     public static UBUtil ubUtil;
 
     /// <summary>
-    /// Creates only the managers still null, so a game can hand in its own subclasses first.
+    /// Creates the managers still null; the game hands in resMgr, inputMgr and ubUtil first.
     /// </summary>
     public static void InstMgrs()
     {
@@ -26,18 +26,10 @@ public static class UB
         if (evtMgr == null) evtMgr = new EvtMgr();
         if (httpMgr == null) httpMgr = new HttpMgr();
         if (objPool == null) objPool = new ObjTypePool<RecyclableObj>();
-        if (resMgr == null) resMgr = new ResMgr();
-        if (inputMgr == null) inputMgr = new InputMgr();
-        if (ubUtil == null) ubUtil = new UBUtil(false);
     }
 
-    /// <summary>
-    /// Timer and events first: the resource and input managers register timers in their Init.
-    /// </summary>
     public static void Init()
     {
-        timerMgr.Init();
-        evtMgr.Init();
         resMgr.Init();
         inputMgr.Init();
     }

@@ -1,8 +1,10 @@
 // Project type (model event ids): written from src/'s calls.
+using UnityBase.Event;
+
 namespace model
 {
     public static class ModelEventID
     {
-        public const int OnMainBodyAttached = 1001;
+        public const int OnMainBodyAttached = EvtEnum.CS_GB_MAIN_BODY_ATTACHED;
     }
 }

@@ -1,24 +1,32 @@
-// Project type (per-frame scene component): written from src/'s calls.
+// Project type (per-frame scene component, and the base it shares with the late-frame one): written from src/'s calls.
 using UnityBase.Timer;
 
 namespace SceneBase.Components
 {
-    public class FrameComponent : Component
+    /// <summary>
+    /// Calls Update every frameRate frames at priority while added to an object; the subclass
+    /// picks the scene manager's update or late-update list.
+    /// </summary>
+    public abstract class TickComponent : Component
     {
         public int priority;
         public int frameRate = 1;
         private object m_UpdateKey;
 
+        protected abstract object Register(OnTimerEvent method);
+
+        protected abstract void UnRegister(object key);
+
         public override void Added()
         {
             base.Added();
-            UnRegister();
-            m_UpdateKey = GI.soMgr.RegisterUpdate(frameRate, OnFrame, priority);
+            ClearKey();
+            m_UpdateKey = Register(OnFrame);
         }
 
         public override void Removed()
         {
-            UnRegister();
+            ClearKey();
             base.Removed();
         }
 
@@ -31,25 +39,38 @@ namespace SceneBase.Components
             Update();
         }
 
-        private void UnRegister()
+        private void ClearKey()
         {
             if (m_UpdateKey != null)
             {
-                GI.soMgr.UnRegisterUpdate(m_UpdateKey);
+                UnRegister(m_UpdateKey);
                 m_UpdateKey = null;
             }
         }
 
         public override void ResetData()
         {
-            UnRegister();
+            ClearKey();
             base.ResetData();
         }
 
         public override void GiveUp()
         {
-            UnRegister();
+            ClearKey();
             base.GiveUp();
+        }
+    }
+
+    public class FrameComponent : TickComponent
+    {
+        protected override object Register(OnTimerEvent method)
+        {
+            return GI.soMgr.RegisterUpdate(frameRate, method, priority);
+        }
+
+        protected override void UnRegister(object key)
+        {
+            GI.soMgr.UnRegisterUpdate(key);
         }
     }
 }

@@ -3,53 +3,16 @@ using UnityBase.Timer;
 
 namespace SceneBase.Components
 {
-    public class LateFrameComponent : Component
+    public class LateFrameComponent : TickComponent
     {
-        public int priority;
-        public int frameRate = 1;
-        private object m_UpdateKey;
-
-        public override void Added()
+        protected override object Register(OnTimerEvent method)
         {
-            base.Added();
-            UnRegister();
-            m_UpdateKey = GI.soMgr.RegisterLateUpdate(frameRate, OnFrame, priority);
+            return GI.soMgr.RegisterLateUpdate(frameRate, method, priority);
         }
 
-        public override void Removed()
+        protected override void UnRegister(object key)
         {
-            UnRegister();
-            base.Removed();
-        }
-
-        public virtual void Update()
-        {
-        }
-
-        private void OnFrame(object args, TimerHandler timer)
-        {
-            Update();
-        }
-
-        private void UnRegister()
-        {
-            if (m_UpdateKey != null)
-            {
-                GI.soMgr.UnRegisterLateUpdate(m_UpdateKey);
-                m_UpdateKey = null;
-            }
-        }
-
-        public override void ResetData()
-        {
-            UnRegister();
-            base.ResetData();
-        }
-
-        public override void GiveUp()
-        {
-            UnRegister();
-            base.GiveUp();
+            GI.soMgr.UnRegisterLateUpdate(key);
         }
     }
 }

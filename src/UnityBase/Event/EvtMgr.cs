@@ -12,7 +12,6 @@ namespace UnityBase.Event
     /// </summary>
     public class EvtData
     {
-        public int id;
         public EvtCallback callback;
         public object attachParam;
         public bool once;
@@ -44,7 +43,7 @@ namespace UnityBase.Event
             EvtData data = list.Find(d => d.callback == func);
             if (data == null)
             {
-                data = new EvtData { id = id, callback = func };
+                data = new EvtData { callback = func };
                 list.Add(data);
             }
             data.attachParam = attachParam;
@@ -66,7 +65,7 @@ namespace UnityBase.Event
             }
         }
 
-        public void Event(int id, object value = null)
+        public void Event(int id, object value)
         {
             List<EvtData> list;
             if (!m_evts.TryGetValue(id, out list) || list.Count == 0)
@@ -117,22 +116,12 @@ namespace UnityBase.Event
         private EvtCtrl m_ctrl = new EvtCtrl();
         private Stack<EvtCtrl> m_free = new Stack<EvtCtrl>();
 
-        public virtual void Init()
+        public void On(int id, EvtCallback func, object attachParam = null)
         {
-            m_ctrl.Dispose();
+            m_ctrl.On(id, func, attachParam);
         }
 
-        public void On(int id, EvtCallback func, object attachParam = null, bool once = false)
-        {
-            m_ctrl.On(id, func, attachParam, once);
-        }
-
-        public void Off(int id, EvtCallback func)
-        {
-            m_ctrl.Off(id, func);
-        }
-
-        public void Event(int id, object value = null)
+        public void Event(int id, object value)
         {
             m_ctrl.Event(id, value);
         }

@@ -58,10 +58,6 @@ namespace UnityBase.ObjPool
 
         public void RecycleObj(T obj)
         {
-            if (obj == null)
-            {
-                return;
-            }
             obj.ResetData();
             if (m_free.Count < m_max)
             {
@@ -75,17 +71,13 @@ namespace UnityBase.ObjPool
     }
 
     /// <summary>
-    /// Pool keyed by each object's own type, for a family of types sharing the base T.
+    /// Pool keyed by each object's own type, for a family of types sharing the base T; it keeps
+    /// up to MaxPerType free objects of each type.
     /// </summary>
     public class ObjTypePool<T> where T : class
     {
+        private const int MaxPerType = 128;
         private Dictionary<Type, Stack<T>> m_free = new Dictionary<Type, Stack<T>>();
-        private int m_maxPerType;
-
-        public ObjTypePool(int maxPerType = 128)
-        {
-            m_maxPerType = maxPerType;
-        }
 
         public TT GetObj<TT>() where TT : T, new()
         {
@@ -114,7 +106,7 @@ namespace UnityBase.ObjPool
                 stack = new Stack<T>();
                 m_free[obj.GetType()] = stack;
             }
-            if (stack.Count < m_maxPerType)
+            if (stack.Count < MaxPerType)
             {
                 stack.Push(obj);
             }

@@ -136,10 +136,14 @@ namespace UnityBase.Res
     /// </summary>
     public class AbData : ResData
     {
-        public AssetBundle bundle;
         private string[] m_depends;
         private int m_waiting;
         private bool m_inLoad;
+
+        public AssetBundle bundle
+        {
+            get { return obj as AssetBundle; }
+        }
 
         public T GetSubObj<T>() where T : UnityEngine.Object
         {
@@ -230,7 +234,6 @@ namespace UnityBase.Res
                 }
                 return;
             }
-            bundle = ab;
             obj = ab;
             PartDone(ver);
         }
@@ -249,7 +252,6 @@ namespace UnityBase.Res
             {
                 bundle.Unload(false);
             }
-            bundle = null;
             string[] depends = m_depends;
             m_depends = null;
             if (depends != null)

@@ -17,7 +17,7 @@ namespace UnityBase.Res
         public string webPathBase = "";
         public string dataPathLoadPre = "";
         public string dataPathBase = "";
-        public AssetBundleManifest manifest;
+        internal AssetBundleManifest manifest;
 
         public void SetAbManifest(AbData abData)
         {
@@ -35,10 +35,11 @@ namespace UnityBase.Res
         protected Dictionary<string, ResData> m_resDic = new Dictionary<string, ResData>();
         protected Dictionary<string, byte[]> m_fileCache = new Dictionary<string, byte[]>();
 
+        /// <summary>
+        /// The game's subclass sets the loadCtrl paths here.
+        /// </summary>
         public virtual void Init()
         {
-            loadCtrl.localPathBase = Application.streamingAssetsPath;
-            loadCtrl.dataPathBase = Application.persistentDataPath;
         }
 
         /// <summary>
@@ -98,20 +99,14 @@ namespace UnityBase.Res
 
         /// <summary>
         /// Reads every file of folder (with its subfolders if recursive) from the StreamingAssets
-        /// copy, then from the data path (newer files win), into the cache under keys like
+        /// copy, then from the data path (whose copy wins), into the cache under keys like
         /// "lua/ToLua/list.lua"; onEnd runs on the next timer tick.
         /// </summary>
         public void PreLoadFolder(string folder, bool recursive, Action onEnd)
         {
             ReadFolder(loadCtrl.localPathBase, folder, recursive);
             ReadFolder(loadCtrl.dataPathBase, folder, recursive);
-            UB.timerMgr.DoOnce(0, (args, timer) =>
-            {
-                if (onEnd != null)
-                {
-                    onEnd();
-                }
-            }, null, false, false, 0);
+            UB.timerMgr.DoFrameNext((args, timer) => onEnd(), null, 0, false, false, 0);
         }
 
         private void ReadFolder(string root, string folder, bool recursive)

@@ -14,7 +14,6 @@ namespace UnityBase.Timer
         public object args;
         public bool byFrame;
         public bool once;
-        public bool ignoreTimeScale;
         public int frequence;
         public float delay;
         public int priority;
@@ -26,23 +25,18 @@ namespace UnityBase.Timer
     /// Two lists, update and late update, each run once per frame from higher to lower priority
     /// (equal priorities in the order added). A list is run over a copy, so callbacks may add or
     /// clear timers; a timer cleared during the run is skipped, and one added starts next frame.
-    /// With cover, a timer replaces the timers of its list that have the same method.
+    /// With cover, a timer replaces the timers of its list that have the same method. Delays count
+    /// scaled time: callers only ever pass ignoreTimeScale = false.
     /// </summary>
     public class TimerMgr
     {
         public int scenePriority = 0;
         public int sceneLatePriority = 0;
 
-        protected List<TimerHandler> m_update = new List<TimerHandler>();
-        protected List<TimerHandler> m_late = new List<TimerHandler>();
+        private List<TimerHandler> m_update = new List<TimerHandler>();
+        private List<TimerHandler> m_late = new List<TimerHandler>();
         private List<TimerHandler> m_run = new List<TimerHandler>();
         private GameObject m_driver;
-
-        public virtual void Init()
-        {
-            Clear(m_update);
-            Clear(m_late);
-        }
 
         /// <summary>
         /// Hooks the manager into the engine's frame loop through a hidden, persistent object.
@@ -63,28 +57,28 @@ namespace UnityBase.Timer
         /// </summary>
         public object DoFrameLoop(float frequence, OnTimerEvent method, object args = null, float delay = 0, bool cover = true, bool ignoreTimeScale = false, int priority = 0)
         {
-            return Add(m_update, method, args, true, false, frequence, delay, cover, ignoreTimeScale, priority);
+            return Add(m_update, method, args, true, false, frequence, delay, cover, priority);
         }
 
-        public object DoLateFrameLoop(float frequence, OnTimerEvent method, object args = null, float delay = 0, bool cover = true, bool ignoreTimeScale = false, int priority = 0)
+        public object DoLateFrameLoop(float frequence, OnTimerEvent method, object args, float delay, bool cover, bool ignoreTimeScale, int priority)
         {
-            return Add(m_late, method, args, true, false, frequence, delay, cover, ignoreTimeScale, priority);
+            return Add(m_late, method, args, true, false, frequence, delay, cover, priority);
         }
 
         /// <summary>
         /// Calls method once, delay seconds from now; it is cleared before it is called.
         /// </summary>
-        public object DoOnce(float delay, OnTimerEvent method, object args = null, bool cover = true, bool ignoreTimeScale = false, int priority = 0)
+        public object DoOnce(float delay, OnTimerEvent method, object args = null)
         {
-            return Add(m_update, method, args, false, true, 0, delay, cover, ignoreTimeScale, priority);
+            return Add(m_update, method, args, false, true, 0, delay, true, 0);
         }
 
         /// <summary>
         /// Calls method once on the next frame (after delay seconds, if any).
         /// </summary>
-        public object DoFrameNext(OnTimerEvent method, object args = null, float delay = 0, bool cover = true, bool ignoreTimeScale = false, int priority = 0)
+        public object DoFrameNext(OnTimerEvent method, object args, float delay, bool cover, bool ignoreTimeScale, int priority)
         {
-            return Add(m_update, method, args, true, true, 1, delay, cover, ignoreTimeScale, priority);
+            return Add(m_update, method, args, true, true, 1, delay, cover, priority);
         }
 
         public void ClearUpdateTimer(object key)
@@ -107,29 +101,15 @@ namespace UnityBase.Timer
             Remove(m_late, method);
         }
 
-        public void Update(float dt, float realDt)
+        private TimerHandler Add(List<TimerHandler> list, OnTimerEvent method, object args, bool byFrame, bool once, float frequence, float delay, bool cover, int priority)
         {
-            Run(m_update, dt, realDt);
-        }
-
-        public void LateUpdate(float dt, float realDt)
-        {
-            Run(m_late, dt, realDt);
-        }
-
-        private TimerHandler Add(List<TimerHandler> list, OnTimerEvent method, object args, bool byFrame, bool once, float frequence, float delay, bool cover, bool ignoreTimeScale, int priority)
-        {
-            if (method == null)
-            {
-                return null;
-            }
             if (cover)
             {
                 Remove(list, method);
             }
             TimerHandler t = new TimerHandler
             {
-                method = method, args = args, byFrame = byFrame, once = once, ignoreTimeScale = ignoreTimeScale,
+                method = method, args = args, byFrame = byFrame, once = once,
                 frequence = Math.Max(1, (int)Math.Round(frequence)), delay = delay, priority = priority
             };
             int i = list.Count;
@@ -161,17 +141,9 @@ namespace UnityBase.Timer
             }
         }
 
-        private void Clear(List<TimerHandler> list)
+        internal void Run(bool late, float dt)
         {
-            for (int i = 0; i < list.Count; i++)
-            {
-                list[i].removed = true;
-            }
-            list.Clear();
-        }
-
-        private void Run(List<TimerHandler> list, float dt, float realDt)
-        {
+            List<TimerHandler> list = late ? m_late : m_update;
             m_run.Clear();
             m_run.AddRange(list);
             for (int i = 0; i < m_run.Count; i++)
@@ -183,7 +155,7 @@ namespace UnityBase.Timer
                 }
                 if (t.delay > 0)
                 {
-                    t.delay -= t.ignoreTimeScale ? realDt : dt;
+                    t.delay -= dt;
                     if (t.delay > 0)
                     {
                         continue;
@@ -220,12 +192,12 @@ namespace UnityBase.Timer
 
         void Update()
         {
-            mgr?.Update(Time.deltaTime, Time.unscaledDeltaTime);
+            mgr.Run(false, Time.deltaTime);
         }
 
         void LateUpdate()
         {
-            mgr?.LateUpdate(Time.deltaTime, Time.unscaledDeltaTime);
+            mgr.Run(true, Time.deltaTime);
         }
     }
 }

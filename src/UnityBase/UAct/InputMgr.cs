@@ -7,7 +7,7 @@ using UnityEngine;
 namespace UnityBase.UAct
 {
     /// <summary>
-    /// Raw event ids that the input sources report.
+    /// Raw event ids that the input sources report (each right button id is its left one + 1).
     /// </summary>
     public static class MouseType
     {
@@ -47,24 +47,22 @@ namespace UnityBase.UAct
     }
 
     /// <summary>
-    /// Left and right mouse buttons (touches arrive as the left button), reported on press and
-    /// release with the pointer position as value.
+    /// Left and right mouse buttons (0 and 1), reported on press and release with the pointer
+    /// position as value.
     /// </summary>
     public class MouseInput : IClickSource
     {
-        private static readonly int[] s_down = { MouseType.MouseDownLeftBtn, MouseType.MouseDownRightBtn };
-        private static readonly int[] s_up = { MouseType.MouseUpLeftBtn, MouseType.MouseUpRightBtn };
-        private bool[] m_pressed = new bool[2];
-
         public void Poll(InputMgr mgr)
         {
             for (int i = 0; i < 2; i++)
             {
-                bool pressed = Input.GetMouseButton(i);
-                if (pressed != m_pressed[i])
+                if (Input.GetMouseButtonDown(i))
                 {
-                    m_pressed[i] = pressed;
-                    mgr.EventClick(this, pressed ? s_down[i] : s_up[i], mgr.mousePosition);
+                    mgr.EventClick(this, MouseType.MouseDownLeftBtn + i, mgr.mousePosition);
+                }
+                if (Input.GetMouseButtonUp(i))
+                {
+                    mgr.EventClick(this, MouseType.MouseUpLeftBtn + i, mgr.mousePosition);
                 }
             }
         }
@@ -92,7 +90,7 @@ namespace UnityBase.UAct
     /// </summary>
     public class InputMgr
     {
-        public const int UpdatePriority = 100000;
+        private const int UpdatePriority = 100000;
         public KeyInput keyInput;
         protected EvtCtrl m_clickEvt = new EvtCtrl();
         protected List<IClickSource> m_sources = new List<IClickSource>();

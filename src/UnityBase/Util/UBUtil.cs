@@ -27,7 +27,7 @@ namespace UnityBase.Util
         /// The first T on an object named name: anywhere below go (inactive ones too) when
         /// searchChildren, else on a direct child only.
         /// </summary>
-        public T FindChild<T>(GameObject go, string name, bool searchChildren = true) where T : Component
+        public T FindChild<T>(GameObject go, string name, bool searchChildren) where T : Component
         {
             if (go == null)
             {
