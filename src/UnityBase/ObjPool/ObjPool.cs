@@ -37,47 +37,18 @@ namespace UnityBase.ObjPool
     }
 
     /// <summary>
-    /// Pool of one type. Objects are only created when asked for, never up front.
-    /// </summary>
-    public class ObjPool<T> where T : IRecyclable, new()
-    {
-        private Stack<T> m_free = new Stack<T>();
-        private int m_max;
-
-        public ObjPool(int max)
-        {
-            m_max = max;
-        }
-
-        public T GetObj()
-        {
-            T obj = m_free.Count > 0 ? m_free.Pop() : new T();
-            (obj as IRecycleUse)?.OnRecycleUse();
-            return obj;
-        }
-
-        public void RecycleObj(T obj)
-        {
-            obj.ResetData();
-            if (m_free.Count < m_max)
-            {
-                m_free.Push(obj);
-            }
-            else
-            {
-                obj.GiveUp();
-            }
-        }
-    }
-
-    /// <summary>
     /// Pool keyed by each object's own type, for a family of types sharing the base T; it keeps
-    /// up to MaxPerType free objects of each type.
+    /// up to max free objects of each type, and creates objects only when asked for one.
     /// </summary>
     public class ObjTypePool<T> where T : class
     {
-        private const int MaxPerType = 128;
         private Dictionary<Type, Stack<T>> m_free = new Dictionary<Type, Stack<T>>();
+        private int m_max;
+
+        public ObjTypePool(int max = 128)
+        {
+            m_max = max;
+        }
 
         public TT GetObj<TT>() where TT : T, new()
         {
@@ -106,7 +77,7 @@ namespace UnityBase.ObjPool
                 stack = new Stack<T>();
                 m_free[obj.GetType()] = stack;
             }
-            if (stack.Count < MaxPerType)
+            if (stack.Count < m_max)
             {
                 stack.Push(obj);
             }
@@ -114,6 +85,21 @@ namespace UnityBase.ObjPool
             {
                 rec?.GiveUp();
             }
+        }
+    }
+
+    /// <summary>
+    /// Pool of one type.
+    /// </summary>
+    public class ObjPool<T> : ObjTypePool<T> where T : class, IRecyclable, new()
+    {
+        public ObjPool(int max) : base(max)
+        {
+        }
+
+        public T GetObj()
+        {
+            return GetObj<T>();
         }
     }
 

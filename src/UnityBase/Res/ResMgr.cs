@@ -32,8 +32,8 @@ namespace UnityBase.Res
     public class ResMgr
     {
         public ResLoadCtrl loadCtrl = new ResLoadCtrl();
-        protected Dictionary<string, ResData> m_resDic = new Dictionary<string, ResData>();
-        protected Dictionary<string, byte[]> m_fileCache = new Dictionary<string, byte[]>();
+        private Dictionary<string, ResData> m_resDic = new Dictionary<string, ResData>();
+        private Dictionary<string, byte[]> m_fileCache = new Dictionary<string, byte[]>();
 
         /// <summary>
         /// The game's subclass sets the loadCtrl paths here.

@@ -93,7 +93,7 @@ namespace UnityBase.UAct
         private const int UpdatePriority = 100000;
         public KeyInput keyInput;
         protected EvtCtrl m_clickEvt = new EvtCtrl();
-        protected List<IClickSource> m_sources = new List<IClickSource>();
+        private List<IClickSource> m_sources = new List<IClickSource>();
 
         public Vector3 mousePosition
         {
