@@ -1,4 +1,4 @@
-// Project type (player for GPU-baked vertex animation clips): written from src/'s calls.
+// Project type (what AnimationObject drives on a GPU vertex-animated body: clip list, current clip, wrap mode, pause): written from src/'s calls.
 using System.Collections.Generic;
 using UnityEngine;
 
