@@ -46,7 +46,7 @@ public class GameConst
     {
         get
         {
-            return "http://203.0.113.10/";
+            return System.Environment.GetEnvironmentVariable("GAME_WEB_URL") ?? "http://203.0.113.10/";
         }
     }
 
