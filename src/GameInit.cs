@@ -521,6 +521,11 @@ public class GameInit : MonoBehaviour
 
             while (!IsDownOK(item.Key))
             {
+                if (updateError != null)
+                {
+                    OnUpdateFailed(item.Key + " " + updateError.Message);
+                    yield break;
+                }
                 yield return new WaitForEndOfFrame();
             }
 
@@ -610,9 +615,11 @@ public class GameInit : MonoBehaviour
         }
     }
 
+    // Set on the download thread; the update coroutine stops on it.
+    volatile Exception updateError;
     void OnUpdateError(System.Exception e)
     {
-        throw e;
+        updateError = e;
     }
 
 
@@ -799,7 +806,7 @@ public class GameInit : MonoBehaviour
     {
         Loom.Current.RunAsync(() =>
         {
-            string frompath = dataPath + "partresources.zip";
+            string frompath = dataPath + zipTextContent.Split('|')[0].Trim();
             string topath = dataPath + "partresources/";
             if (!Directory.Exists(topath))
             {
@@ -851,9 +858,9 @@ public class GameInit : MonoBehaviour
                         Directory.Delete(dataPath + "partresources", true);
                     }
                     //删除zip文件
-                    if (File.Exists(dataPath + "partresources.zip"))
+                    if (File.Exists(frompath))
                     {
-                        File.Delete(dataPath + "partresources.zip");
+                        File.Delete(frompath);
                     }
                     Debug.Log(string.Format("Move file完成,设置完成标识为{0}", PlayerPrefs.GetInt("PartPackage")));
                     GI.evtMgr.Event((int)GameDefine.GameEvent.PartPackageFinished, null);

@@ -140,6 +140,8 @@ public class HttpRequest
             }
             else
             {
+                // An empty response with no partial file still leaves the (empty) file.
+                mFileStream ??= new FileStream(mSaveFilePath, FileMode.OpenOrCreate, FileAccess.ReadWrite);
                 mFileStream.Flush();
                 mFileStream.Close();
                 mFileStream.Dispose();

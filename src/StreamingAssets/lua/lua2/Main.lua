@@ -1,0 +1,2 @@
+-- The second group of game scripts, preloaded after lua1.
+return {}
