@@ -15,7 +15,7 @@ namespace Tests
     public class Issue5BootTests : IDisposable
     {
         readonly string root = Path.Combine(Path.GetTempPath(), "issue5-" + Guid.NewGuid().ToString("N"));
-        readonly string dataPath = EngineSettings.dataPath, persistent = EngineSettings.persistentDataPath;
+        readonly string dataPath = EngineSettings.dataPath;
         readonly UpdateServer server;
 
         public Issue5BootTests()
@@ -32,8 +32,6 @@ namespace Tests
             Environment.SetEnvironmentVariable("GAME_WEB_URL", null);
             EngineSettings.platform = RuntimePlatform.LinuxPlayer;
             EngineSettings.dataPath = dataPath;
-            EngineSettings.persistentDataPath = persistent;
-            EngineSettings.streamingAssetsPath = null;
             Engine.Reset();
             ResetStatics();
             try
@@ -47,13 +45,7 @@ namespace Tests
 
         static void ResetStatics()
         {
-            foreach (Type t in new[] { typeof(GI), typeof(UB) })
-            {
-                foreach (FieldInfo f in t.GetFields(BindingFlags.Public | BindingFlags.Static))
-                {
-                    f.SetValue(null, null);
-                }
-            }
+            Engine.ClearManagers();
             typeof(Loom).GetField("sInitialized", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
             GameConst.PartPackageIsDone = GameConst.PartPackageNetError = false;
             AndroidJavaObject.calls.Clear();
