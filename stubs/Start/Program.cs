@@ -26,7 +26,15 @@ static class Program
         }
         root = Path.GetFullPath(root);
         BootScene.Install(root);
-        using (var server = BootScene.Serve(serve ?? Path.Combine(root, "server")))
+        if (serve == null)
+        {
+            // The default server holds the shipped files list, so the boot finds no update.
+            serve = Path.Combine(root, "server");
+            string list = Path.Combine(serve, "update_all", "files.txt");
+            Directory.CreateDirectory(Path.GetDirectoryName(list));
+            File.Copy(Path.Combine(EngineSettings.streamingAssetsPath, "files.txt"), list, true);
+        }
+        using (var server = BootScene.Serve(serve))
         {
             Console.WriteLine("Update server " + server.url + " serves " + server.root + "; data folder " + Path.Combine(root, "1.clientData"));
             BootScene.Create();
