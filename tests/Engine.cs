@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
@@ -30,6 +31,47 @@ namespace Tests
             for (int i = 0; i < n; i++) EngineLoop.Frame(dt);
         }
 
+        // Frames in real time until done (downloads and sockets run on worker threads).
+        public static void Until(Func<bool> done, Action eachFrame = null)
+        {
+            var clock = Stopwatch.StartNew();
+            while (!done())
+            {
+                Assert.True(clock.Elapsed.TotalSeconds < 20, "timed out");
+                Frames(1);
+                eachFrame?.Invoke();
+                Thread.Sleep(2);
+            }
+        }
+
+        public static void Write(string dir, string rel, string text)
+        {
+            string path = Path.Combine(dir, rel);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, text);
+        }
+
+        public static GameObject MainCamera(Vector3 pos)
+        {
+            var go = new GameObject("cam") { tag = "MainCamera" };
+            go.transform.position = pos;
+            go.AddComponent<Camera>();
+            return go;
+        }
+
+        public static void Near(Vector3 want, Vector3 got, float eps = 0.05f)
+        {
+            Assert.True(Vector3.Distance(want, got) <= eps, $"want {want}, got {got}");
+        }
+
+        // The engine's log lines ("Type text") while in use.
+        public sealed class Logs : List<string>, IDisposable
+        {
+            public Logs() { Application.logMessageReceived += OnLog; }
+            void OnLog(string text, string stack, LogType type) { Add(type + " " + text); }
+            public void Dispose() { Application.logMessageReceived -= OnLog; }
+        }
+
         /// <summary>A new empty folder under the temp path.</summary>
         public static string TempDir(string tag)
         {
@@ -52,6 +94,12 @@ namespace Tests
             GI.InstMgrs();
             GI.Init();
             GI.timerMgr.StartUpdate();
+        }
+
+        public static void Boot()
+        {
+            Reset();
+            StartManagers();
         }
     }
 }

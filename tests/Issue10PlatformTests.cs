@@ -116,31 +116,27 @@ namespace Tests
         public void NotificationsScheduleFailAndCancel()
         {
             NotificationsMgr.instance = null;
-            var logs = new List<string>();
-            Application.LogCallback onLog = (msg, st, type) => logs.Add(type + ":" + msg);
-            Application.logMessageReceived += onLog;
+            using var logs = new Engine.Logs();
+            DateTime before = DateTime.Now;
+            int id = NotificationsUtils.SendNotificationBySeconds("T", "B", 60, "c");
+            var p = NotificationsMgr.instance.PendingNotifications.Single();
+            var n = p.Notification;
+            Assert.Equal((id, "T", "B", "c", true, true), (n.Id.Value, n.Title, n.Body, n.Group, n.ShouldAutoCancel, p.Reschedule));
+            Assert.NotEqual(0, id);
+            Assert.InRange(n.DeliveryTime.Value, before.AddSeconds(60), DateTime.Now.AddSeconds(60));
+            NotificationsUtils.CancelNotification(id);
+            Assert.Empty(NotificationsMgr.instance.PendingNotifications);
+
+            NotificationsMgr.CreateReturnsNull = true;
             try
             {
-                DateTime before = DateTime.Now;
-                int id = NotificationsUtils.SendNotificationBySeconds("T", "B", 60, "c");
-                var p = NotificationsMgr.instance.PendingNotifications.Single();
-                var n = p.Notification;
-                Assert.Equal((id, "T", "B", "c", true, true), (n.Id.Value, n.Title, n.Body, n.Group, n.ShouldAutoCancel, p.Reschedule));
-                Assert.NotEqual(0, id);
-                Assert.InRange(n.DeliveryTime.Value, before.AddSeconds(60), DateTime.Now.AddSeconds(60));
-
-                NotificationsMgr.CreateReturnsNull = true;
                 Assert.Equal(0, NotificationsUtils.SendNotificationBySeconds("T2", "B2", 5, "c"));
-                Assert.Contains("Error:IGameNotification Create Failure!!!", logs);
-                Assert.Single(NotificationsMgr.instance.PendingNotifications);
-
-                NotificationsUtils.CancelNotification(id);
+                Assert.Contains("Error IGameNotification Create Failure!!!", logs);
                 Assert.Empty(NotificationsMgr.instance.PendingNotifications);
             }
             finally
             {
                 NotificationsMgr.CreateReturnsNull = false;
-                Application.logMessageReceived -= onLog;
             }
         }
     }

@@ -230,19 +230,9 @@ namespace Tests
             co.effectDistance = new Vector2(2, 2);
             verts = RunEffect(co, out quad);
             Assert.Equal(66, verts.Count);
-            Vector3 d0 = verts[0].position - quad[0].position, d4 = verts[24].position - quad[0].position;
-            Assert.Equal((0.7071f, 0.7071f, 2f, 0f), (d0.x, d0.y, d4.x, d4.y), new Near());
+            Engine.Near(new Vector3(0.7071f, 0.7071f, 0), verts[0].position - quad[0].position, 1e-3f);
+            Engine.Near(new Vector3(2, 0, 0), verts[24].position - quad[0].position, 1e-3f);
             Assert.Equal(quad.ConvertAll(u => u.position), verts.GetRange(60, 6).ConvertAll(u => u.position));
-        }
-
-        class Near : IEqualityComparer<(float, float, float, float)>
-        {
-            public bool Equals((float, float, float, float) a, (float, float, float, float) b)
-            {
-                return Mathf.Abs(a.Item1 - b.Item1) < 1e-3f && Mathf.Abs(a.Item2 - b.Item2) < 1e-3f
-                    && Mathf.Abs(a.Item3 - b.Item3) < 1e-3f && Mathf.Abs(a.Item4 - b.Item4) < 1e-3f;
-            }
-            public int GetHashCode((float, float, float, float) o) { return 0; }
         }
 
         [Fact]
@@ -280,9 +270,7 @@ namespace Tests
         [Fact]
         public void GUtilBezierAndNumberTweenAndSaveJsonUnderDataPath()
         {
-            Engine.Reset();
-            GI.InstMgrs();
-            GI.Init();
+            Engine.Boot();
             Assert.Equal(10f, GI.util.BezierFloat(0.5f, new float[] { 0, 10, 20 }));
 
             var vals = new List<int>();

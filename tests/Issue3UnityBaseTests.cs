@@ -23,20 +23,13 @@ namespace Tests
             EngineSettings.streamingAssetsPath = Path.Combine(dir, "sa");
             EngineSettings.persistentDataPath = Path.Combine(dir, "data");
             Directory.CreateDirectory(EngineSettings.persistentDataPath);
-            Write("lua/lua1/LuaInit.lua", "");
+            Engine.Write(EngineSettings.streamingAssetsPath, "lua/lua1/LuaInit.lua", "");
             foreach (var f in files)
             {
-                Write(f.path, f.text);
+                Engine.Write(EngineSettings.streamingAssetsPath, f.path, f.text);
             }
             Engine.ClearManagers();
             new GameObject("GameStart").AddComponent<GameStart>();
-        }
-
-        private static void Write(string path, string text)
-        {
-            string full = Path.Combine(EngineSettings.streamingAssetsPath, path);
-            Directory.CreateDirectory(Path.GetDirectoryName(full));
-            File.WriteAllText(full, text);
         }
 
         [Fact]
@@ -74,11 +67,7 @@ namespace Tests
         public void WorldClickRaisesActTypesAndRaycastClicks()
         {
             Boot();
-            var cam = new GameObject("cam");
-            cam.tag = "MainCamera";
-            cam.AddComponent<Camera>();
-            cam.transform.position = new Vector3(0, 10, 0);
-            cam.transform.rotation = Quaternion.Euler(90, 0, 0);
+            Engine.MainCamera(new Vector3(0, 10, 0)).transform.rotation = Quaternion.Euler(90, 0, 0);
             var ground = new GameObject("ground");
             ground.layer = 8;
             ground.AddComponent<BoxCollider>().size = new Vector3(100, 1, 100);
@@ -152,24 +141,15 @@ namespace Tests
         {
             Boot(("abcontains.txt", "ui/gone\n\tui/icon/b.png\n"));
             Engine.Frames(2);
-            var errors = new List<string>();
-            Application.LogCallback log = (text, stack, type) => errors.Add(type + " " + text);
-            Application.logMessageReceived += log;
-            try
-            {
-                var res = GI.resMgr;
-                res.SetAbContains(res.PreLoad<ResData>("abcontains.txt"));
-                Assert.Null(res.GetAbUrl("ui/zz.png"));
-                Assert.Contains("ui/zz.png", errors[0]);
-                Assert.Null(res.LoadSync("ui/zz.png"));
-                Assert.Null(res.LoadSync("ui/icon/b.png"));
-                Assert.Equal(ResState.Failed, res.GetResData("ui/gone").state);
-                Assert.Null(res.GetLuaBytes("lua/ToLua/none.lua"));
-            }
-            finally
-            {
-                Application.logMessageReceived -= log;
-            }
+            using var errors = new Engine.Logs();
+            var res = GI.resMgr;
+            res.SetAbContains(res.PreLoad<ResData>("abcontains.txt"));
+            Assert.Null(res.GetAbUrl("ui/zz.png"));
+            Assert.Contains("ui/zz.png", errors[0]);
+            Assert.Null(res.LoadSync("ui/zz.png"));
+            Assert.Null(res.LoadSync("ui/icon/b.png"));
+            Assert.Equal(ResState.Failed, res.GetResData("ui/gone").state);
+            Assert.Null(res.GetLuaBytes("lua/ToLua/none.lua"));
         }
 
         [Fact]

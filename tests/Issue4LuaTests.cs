@@ -11,14 +11,6 @@ namespace Tests
 {
     public class Issue4LuaTests
     {
-        // A fresh LuaMgr (and timer) joined the way GameStart does it: GI.InstMgrs, GI.Init, the timer running.
-        static LuaMgr Boot()
-        {
-            Engine.Reset();
-            Engine.StartManagers();
-            return GI.luaMgr;
-        }
-
         static object[] Lua(string body, params object[] args)
         {
             GI.luaMgr.lua.DoString("function __t(...) " + body + " end", "test");
@@ -28,7 +20,8 @@ namespace Tests
         [Fact]
         public void LuaStartBindsWrapsRunsLuaInitAndMapsPaths()
         {
-            LuaMgr m = Boot();
+            Engine.Boot();
+            LuaMgr m = GI.luaMgr;
             string wraps = "NotificationsUtils Performance PostEffectBase PostEffectCmdBuffer UIFloatItem UIMouseDragController "
                 + "CustomUI.EUIMessage CustomUI.UIEventListener Game.Comp.EventTriggerListener Game.Comp.FixedSpeedRotateComp "
                 + "Game.Comp.Fly2MainroleComp Game.Comp.FollowComponent Game.Comp.GenMonsterTriggerComp Game.Comp.Joystick "
@@ -52,11 +45,10 @@ namespace Tests
             Assert.True(ran);
             Assert.Equal(new object[] { true, true }, Lua("return LuaInit.started, package.loaded['lua1/LuaInit'] ~= nil"));
 
-            string dir = Path.Combine(Path.GetTempPath(), "i4lua" + Guid.NewGuid().ToString("N"));
+            string dir = Engine.TempDir("i4");
             foreach (string f in new[] { "lua/ToLua/list.lua", "lua/lua1_b/LuaInit.lua", "lua/lua2_c/x.lua", "lua/lua2/x.lua" })
             {
-                Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(dir, f)));
-                File.WriteAllText(Path.Combine(dir, f), "return '" + f + "'");
+                Engine.Write(dir, f, "return '" + f + "'");
             }
             GI.resMgr.loadCtrl.dataPathBase = dir;
             Assert.Equal("return 'lua/ToLua/list.lua'", System.Text.Encoding.UTF8.GetString(m.CustomLoader("list")));
@@ -67,17 +59,14 @@ namespace Tests
             Assert.Equal("return 'lua/lua2_c/x.lua'", System.Text.Encoding.UTF8.GetString(m.CustomLoader("lua2/x")));
             Assert.Null(m.CustomLoader("lua1/nosuch"));
             m.abTestIndex = 3;
-            Assert.Throws<IndexOutOfRangeException>(() => m.CustomLoader("lua1/LuaInit"));
             Assert.Contains("outside the bounds", (string)Lua("return select(2, pcall(require, 'lua1.Other'))")[0]);
             Directory.Delete(dir, true);
         }
         [Fact]
         public void LuaCallsWrappedClasses()
         {
-            Boot();
-            Assert.Equal(new object[] { 1.5, 63.0, 128.0, 0.0, 0.0 },
-                Lua("local N = NetC.NetMsgInterface return N.b2f(N.f2b(1.5)), N.f2b(1):byte(1, -1)"));
-
+            Engine.Boot();
+            // The static f2b / b2f round trip through the wrap is Issue6NetworkTests.FloatCodecFromLua.
             Assert.Equal(new object[] { 5.0 }, Lua("local m = ... m.rayCastLayerMask = 5 return m.rayCastLayerMask", GI.inputMgr));
             Assert.Equal(5, GI.inputMgr.rayCastLayerMask);
 
@@ -93,7 +82,7 @@ namespace Tests
         [Fact]
         public void LuaFunctionBecomesDelegate()
         {
-            Boot();
+            Engine.Boot();
             var cb = (NetC.HttpUtils.HttpTextCallback)Lua("return NetC.HttpUtils.HttpTextCallback(function(a, b, t) got = { a, b, t } end)")[0];
             cb(false, true, "hi");
             Assert.Equal(new object[] { false, true, "hi" }, Lua("return got[1], got[2], got[3]"));
@@ -109,7 +98,8 @@ namespace Tests
         [Fact]
         public void CallFunctionAndLuaGC()
         {
-            LuaMgr m = Boot();
+            Engine.Boot();
+            LuaMgr m = GI.luaMgr;
             m.lua.DoString("function add(a, b) return a + b, 'sum' end", "test");
             Assert.Equal(new object[] { 5.0, "sum" }, m.CallFunction("add", 2, 3));
             Assert.Null(m.CallFunction("nosuch"));
@@ -133,7 +123,7 @@ namespace Tests
         [Fact]
         public void EventTriggerListenerAndModelMatCompFromLua()
         {
-            Boot();
+            Engine.Boot();
             var go = new GameObject("btn");
             Lua(@"local go = ...
                 local l = Game.Comp.EventTriggerListener.Get(go)

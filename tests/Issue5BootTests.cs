@@ -1,5 +1,4 @@
 using System.Collections.Concurrent;
-using System.Diagnostics;
 using System.IO.Compression;
 using System.Reflection;
 using System.Security.Cryptography;
@@ -66,19 +65,6 @@ namespace Tests
 
         void Put(string rel, string text) => Put(rel, Encoding.UTF8.GetBytes(text));
 
-        // Frames in real time, since the downloads run on worker threads.
-        static void Until(Func<bool> done, Action eachFrame = null)
-        {
-            var clock = Stopwatch.StartNew();
-            while (!done())
-            {
-                Assert.True(clock.Elapsed.TotalSeconds < 20, "timed out");
-                Engine.Frames(1);
-                eachFrame?.Invoke();
-                Thread.Sleep(2);
-            }
-        }
-
         static bool LuaInitRan()
         {
             try
@@ -110,7 +96,7 @@ namespace Tests
             Assert.True(panel.activeSelf);
             Assert.Same(UIRoot.Instance.tipsRoot, panel.transform.parent);
             Assert.Equal("LinuxPlayer_1.0.0", Label("lblVersion"));
-            Until(LuaInitRan);
+            Engine.Until(LuaInitRan);
             Assert.False(panel.activeSelf);
             Assert.Equal(list, File.ReadAllText(Data("files.txt")));
             foreach (string line in list.Split('\n', StringSplitOptions.RemoveEmptyEntries))
@@ -133,7 +119,7 @@ namespace Tests
             Put("update_all/lua/lua2/New.lua", added);
             var shown = new HashSet<string>();
             BootScene.Create();
-            Until(LuaInitRan, () => shown.Add(Label("lblMsg")));
+            Engine.Until(LuaInitRan, () => shown.Add(Label("lblMsg")));
             Assert.Contains("GET /update_all/lua/lua2/Main.lua?v=" + Md5(Encoding.UTF8.GetBytes(changed)), server.requests);
             Assert.Contains("GET /update_all/lua/lua2/New.lua?v=" + Md5(Encoding.UTF8.GetBytes(added)), server.requests);
             Assert.Equal(3, server.requests.Count(r => r.Contains("/update_all/")));
@@ -148,7 +134,7 @@ namespace Tests
         {
             Put("update_all/files.txt", ServerList("lua/lua2/Missing.lua|abc|10"));
             BootScene.Create();
-            Until(LuaInitRan);
+            Engine.Until(LuaInitRan);
             Assert.Contains("GET /update_all/lua/lua2/Missing.lua?v=abc", server.requests);
             Assert.Equal(GameInit.m_UpdateFailTxt, Label("lblMsg"));
             Assert.Equal(File.ReadAllText(Shipped("files.txt")), File.ReadAllText(Data("files.txt")));
@@ -174,12 +160,12 @@ namespace Tests
             File.WriteAllBytes(Data("res_1.zip"), bytes[..100]);
             var events = new ConcurrentQueue<int>();
             BootScene.Create();
-            Until(() => GI.evtMgr != null);
+            Engine.Until(() => GI.evtMgr != null);
             foreach (GameDefine.GameEvent e in new[] { GameDefine.GameEvent.AsyncDownload, GameDefine.GameEvent.PartPackageFinished })
             {
                 GI.evtMgr.On((int)e, (v, a) => events.Enqueue((int)e));
             }
-            Until(() => events.Count == 2);
+            Engine.Until(() => events.Count == 2);
             Assert.Equal(new[] { 12, 13 }, events);
             Assert.Contains("GET /part_1.0.0/res_1.zip bytes=100-", server.requests);
             Assert.Equal("partresources/x.bin", File.ReadAllText(Data("x.bin")));
@@ -195,7 +181,7 @@ namespace Tests
             Put("apk/Version.txt", "9.9.9\n" + server.url + "g.apk\n");
             Put("g.apk", "apk");
             BootScene.Create();
-            Until(() => AndroidJavaObject.calls.Any(c => c.method == "InstallAPK"));
+            Engine.Until(() => AndroidJavaObject.calls.Any(c => c.method == "InstallAPK"));
             string path = GameInit.m_DataPath + "g.apk";
             Assert.Equal(new object[] { path }, AndroidJavaObject.calls.Single(c => c.method == "InstallAPK").args);
             Assert.Equal("apk", File.ReadAllText(path));
@@ -224,7 +210,7 @@ namespace Tests
             }
             File.Copy(Shipped("files.txt"), Data("files.txt"));
             BootScene.Create();
-            Until(LuaInitRan);
+            Engine.Until(LuaInitRan);
             Assert.Matches(@"^GET /update_all/files\.txt", server.requests[1]);
             Assert.DoesNotContain(AndroidJavaObject.calls, c => c.method == "InstallAPK");
         }

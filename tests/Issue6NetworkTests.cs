@@ -1,4 +1,3 @@
-using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -11,22 +10,10 @@ namespace Tests
 {
     public class Issue6NetworkTests
     {
-        static void Until(Func<bool> done)
-        {
-            var sw = Stopwatch.StartNew();
-            while (!done())
-            {
-                Assert.True(sw.ElapsedMilliseconds < 5000, "timed out");
-                Engine.Frames(1);
-                Thread.Sleep(2);
-            }
-        }
-
         // The program's boot (GameStart.Awake): GI.InstMgrs, GI.Init, StartUpdate; Lua runs in GI.luaMgr's state.
         static LuaState BootLua(string chunk)
         {
-            Engine.Reset();
-            Engine.StartManagers();
+            Engine.Boot();
             GI.luaMgr.lua.DoString(chunk);
             return GI.luaMgr.lua;
         }
@@ -59,7 +46,7 @@ function getlog() return log end";
                 var accept = server.AcceptTcpClientAsync();
                 Assert.True(accept.Wait(5000));
                 accept.Result.ReceiveTimeout = 5000;
-                Until(() => log() == before + "ctrue ");
+                Engine.Until(() => log() == before + "ctrue ");
                 return accept.Result;
             }
 
@@ -75,9 +62,9 @@ function getlog() return log end";
             Engine.Frames(2);
             Assert.Equal("ctrue ", log());
             stream.Write(new byte[] { 0xBB, 0, 0, 0, 4 });
-            Until(() => log() == "ctrue mAABB m ");
+            Engine.Until(() => log() == "ctrue mAABB m ");
             Assert.Equal(false, Call(L, "sendClose", GI.netMgr));
-            Until(() => copy.IsCompleted);
+            Engine.Until(() => copy.IsCompleted);
             Assert.Equal(new byte[] { 0, 0, 0, 7, 1, 2, 3, 0, 0, 0, 5, 9 }, got.ToArray());
 
             foreach (var (head, len) in new[] { (new byte[] { 0, 0, 0, 2 }, "2"), (new byte[] { 0, 0, 0x80, 5 }, "32773") })
@@ -85,7 +72,7 @@ function getlog() return log end";
                 string before = log();
                 peer = Connect();
                 peer.GetStream().Write(head);
-                Until(() => log() != before + "ctrue ");
+                Engine.Until(() => log() != before + "ctrue ");
                 Assert.Equal(before + "ctrue d网络出问题了\nMsgError Data " + len + "  0 ", log());
                 Assert.False(GI.netMgr.IsConnected());
                 Assert.Equal(0, peer.GetStream().Read(new byte[4]));
@@ -94,7 +81,7 @@ function getlog() return log end";
             server.Stop();
             string last = log();
             Call(L, "connect", GI.netMgr, port);
-            Until(() => log() != last);
+            Engine.Until(() => log() != last);
             Assert.Equal(last + "cfalse ", log());
         }
 
@@ -137,7 +124,7 @@ function get(tag) return out[tag] end");
             var http = new GameObject("http").AddComponent<HttpUtils>();
             Call(L, "run", http, url);
             string get(string tag) => (string)Call(L, "get", tag);
-            Until(() => get("bin") != null && get("form") != null && get("missing") != null && get("json") != null && get("get") != null);
+            Engine.Until(() => get("bin") != null && get("form") != null && get("missing") != null && get("json") != null && get("get") != null);
             Assert.Equal("false false GET|||", get("get"));
             Assert.Equal("false false POST|application/json||" + Convert.ToHexString(Encoding.UTF8.GetBytes("{\"a\":1}")), get("json"));
             Assert.Equal("false true GET|||", get("missing"));

@@ -15,14 +15,6 @@ namespace Tests
 {
     public class Issue7SceneTests
     {
-        // A fresh engine (with its flat navmesh) and the managers joined as GameStart.Awake joins them.
-        static SceneObjectMgr Boot()
-        {
-            Engine.Reset();
-            Engine.StartManagers();
-            return GI.soMgr;
-        }
-
         // A body with a capsule, as the prefabs have, parked in the scene GameObject pool under url.
         static GameObject Body(string url)
         {
@@ -41,18 +33,6 @@ namespace Tests
             return mo;
         }
 
-        static void MainCamera(Vector3 pos)
-        {
-            var go = new GameObject("cam") { tag = "MainCamera" };
-            go.transform.position = pos;
-            go.AddComponent<Camera>();
-        }
-
-        static void Near(Vector3 want, Vector3 got, float eps = 0.05f)
-        {
-            Assert.True(Vector3.Distance(want, got) <= eps, $"want {want}, got {got}");
-        }
-
         // The engine's message to a script, e.g. OnTriggerEnter(collider).
         static void Send(UnityEngine.Component c, string msg, object arg = null)
         {
@@ -62,7 +42,8 @@ namespace Tests
         [Fact]
         public void SceneObjectsListAreaQueriesAndGoPool()
         {
-            var mgr = Boot();
+            Engine.Boot();
+            var mgr = GI.soMgr;
             mgr.OnSceneLoaded(0, 100, 0, 100);
             int maxID = mgr.maxID;
             var so = mgr.GetFreeObj<SceneObject>();
@@ -119,7 +100,8 @@ namespace Tests
         [Fact]
         public void ComponentsAddTickRemoveAndReuse()
         {
-            var mgr = Boot();
+            Engine.Boot();
+            var mgr = GI.soMgr;
             var so = mgr.GetFreeObj<SceneObject>();
             var c = so.AddComponent<Ticker>("t");
             Assert.Same(c, so.AddComponent<Ticker>("t"));
@@ -143,10 +125,10 @@ namespace Tests
         [Fact]
         public void ModelBodyFromPoolOrBundleRaisesAttached()
         {
-            var mgr = Boot();
+            Engine.Boot();
+            var mgr = GI.soMgr;
             var seen = new List<object>();
-            var body = new GameObject("hero");
-            mgr.RecycleSceneGo("m/hero.prefab", body);
+            var body = Body("m/hero.prefab");
             var mo = mgr.GetFreeObj<ModelObject>();
             mo.Init();
             mo.evtCtrl.On(1001, (v, p) => seen.Add(v));
@@ -156,7 +138,7 @@ namespace Tests
             Assert.Equal(new object[] { mo }, seen);
 
             GI.resMgr.loadCtrl.dataPathBase = Engine.TempDir("i7");
-            File.WriteAllText(Path.Combine(GI.resMgr.loadCtrl.dataPathBase, "m.ab"), "boss\tGameObject\n");
+            Engine.Write(GI.resMgr.loadCtrl.dataPathBase, "m.ab", "boss\tGameObject\n");
             GI.resMgr.SetAbContains(new UnityBase.Res.ResData { obj = "m.ab\n\tm/boss.prefab\n" });
             var mo2 = mgr.GetFreeObj<ModelObject>();
             mo2.Init();
@@ -178,7 +160,8 @@ namespace Tests
         [Fact]
         public void MoveFollowForwardsParabolaAndFlyToMainRole()
         {
-            var mgr = Boot();
+            Engine.Boot();
+            var mgr = GI.soMgr;
             var ground = new GameObject("ground") { layer = 8 };
             ground.transform.position = new Vector3(0, -0.5f, 0);
             ground.AddComponent<BoxCollider>().size = new Vector3(400, 1, 400);
@@ -189,7 +172,7 @@ namespace Tests
             a.AddComponent<FollowComponent>("f").SetTargetSo(b);
             b.SetPos(10, 0, 5);
             Engine.Frames(1);
-            Near(new Vector3(8, 0, 4), a.position);
+            Engine.Near(new Vector3(8, 0, 4), a.position);
 
             Body("walker");
             var walker = mgr.GetFreeObj<ModelObject>();
@@ -202,7 +185,7 @@ namespace Tests
             mf.speed = 2;
             mf.MoveForward(new Vector3(3, 0, 4));
             Engine.Frames(30);
-            Near(new Vector3(1.2f, 1, 1.6f), walker.position);
+            Engine.Near(new Vector3(1.2f, 1, 1.6f), walker.position);
 
             var p = mgr.GetFreeObj<SceneObject>();
             p.id = 7;
@@ -216,7 +199,7 @@ namespace Tests
             }
             Assert.Equal(7, ended);
             Assert.Equal(2f, top, 0.05f);
-            Near(new Vector3(10, 0, 0), p.position, 0.5f);
+            Engine.Near(new Vector3(10, 0, 0), p.position, 0.5f);
 
             var mr = mgr.GetFreeObj<SceneObject>();
             mr.SetPos(10, 0, 0);
@@ -225,7 +208,7 @@ namespace Tests
             var fly = coin.AddComponent<Fly2MainroleComp>("fly");
             fly.Start();
             Engine.Frames(15);
-            Near(new Vector3(0, 3, 0), coin.position);
+            Engine.Near(new Vector3(0, 3, 0), coin.position);
             Engine.Frames(21);
             Assert.InRange(coin.x, 1f, 9f);
             Engine.Frames(24);
@@ -235,7 +218,8 @@ namespace Tests
         [Fact]
         public void MoveOnTheNavMeshMonsterAndRoleFollow()
         {
-            var mgr = Boot();
+            Engine.Boot();
+            var mgr = GI.soMgr;
             var target = new GameObject("target").transform;
             target.position = new Vector3(5, 0, 0);
             var m = Model("monster");
@@ -249,20 +233,20 @@ namespace Tests
             Assert.False(mm.IsArrive());
             Engine.Frames(45);
             Assert.True(mm.IsArrive());
-            Near(target.position, m.position);
+            Engine.Near(target.position, m.position);
             mm.SetDest(new Vector3(0, 0, -3));
             Engine.Frames(2);
             Assert.False(mm.IsArrive());
             Engine.Frames(60);
             Assert.True(mm.IsArrive());
-            Near(new Vector3(0, 0, -3), m.position);
+            Engine.Near(new Vector3(0, 0, -3), m.position);
 
             var leader = new GameObject("leader").transform;
             var r = Model("role");
             var rf = r.AddComponent<RoleFollowComp>("rf");
             rf.speed = 2;
             rf.SetFollowTarget(leader, new Vector2(1, -2), true);
-            Near(new Vector3(1, 0, -2), r.position);
+            Engine.Near(new Vector3(1, 0, -2), r.position);
             leader.position = new Vector3(10, 0, 0);
             leader.eulerAngles = new Vector3(0, 90, 0);
             Engine.Frames(1);
@@ -270,30 +254,31 @@ namespace Tests
             int arrived = 0;
             rf.OnLeaderEndMove(() => arrived++);
             Engine.Frames(90);
-            Near(new Vector3(8, 0, -1), r.position);
+            Engine.Near(new Vector3(8, 0, -1), r.position);
             Assert.Equal(1, arrived);
         }
 
         [Fact]
         public void MoveFormationsRoleFollow2AndMultiRoles()
         {
-            var mgr = Boot();
+            Engine.Boot();
+            var mgr = GI.soMgr;
             var tgt = new GameObject("tgt").transform;
             var anchor = mgr.GetFreeObj<SceneObject>();
             var rf2 = anchor.AddComponent<RoleFollowComp2>("rf2");
             rf2.Init(tgt, 2, 3, 5);
-            Near(new Vector3(0, 0, -2), anchor.position);
+            Engine.Near(new Vector3(0, 0, -2), anchor.position);
             var role = Model("r");
             rf2.AddRole(role, new Vector3(1, 0, 0));
-            Near(new Vector3(1, 0, 0), role.position);
+            Engine.Near(new Vector3(1, 0, 0), role.position);
             tgt.position = new Vector3(0, 0, 10);
             tgt.eulerAngles = new Vector3(0, 90, 0);
             Engine.Frames(1);
-            Near(new Vector3(-2, 0, 10), anchor.position);
+            Engine.Near(new Vector3(-2, 0, 10), anchor.position);
             Assert.Equal(15f, anchor.eulerAnglesY, 0.1f);
-            Near(anchor.position + anchor.rotation * new Vector3(1, 0, 2), role.position);
+            Engine.Near(anchor.position + anchor.rotation * new Vector3(1, 0, 2), role.position);
 
-            MainCamera(new Vector3(0, 10, -10));
+            Engine.MainCamera(new Vector3(0, 10, -10));
             var center = mgr.GetFreeObj<SceneObject>();
             var mr = center.AddComponent<MultiRolesMoveComp>("mr");
             mr.Init(2, 3, 5);
@@ -310,9 +295,9 @@ namespace Tests
             Vector3 Slot(int i) => center.position + new Vector3(2 * Mathf.Cos(i * Mathf.PI / 2), 0, 2 * Mathf.Sin(i * Mathf.PI / 2));
             for (int i = 0; i < 4; i++)
             {
-                Near(Slot(i), roles[i].position);
+                Engine.Near(Slot(i), roles[i].position);
             }
-            Near(new Vector3(0, 0, -1), roles[1].forward);
+            Engine.Near(new Vector3(0, 0, -1), roles[1].forward);
             mr.OnMove(1, 0);
             Engine.Frames(30);
             Assert.InRange(center.x, 2.5f, 3.5f);
@@ -321,7 +306,7 @@ namespace Tests
             Engine.Frames(60);
             for (int i = 0; i < 4; i++)
             {
-                Near(Slot(i), roles[i].position, 0.11f);
+                Engine.Near(Slot(i), roles[i].position, 0.11f);
             }
             center.RemoveComponent("mr");
             Assert.Equal("", mr.compName);
@@ -330,7 +315,8 @@ namespace Tests
         [Fact]
         public void RotateFixedSpeedTimedAroundAndAuto()
         {
-            var mgr = Boot();
+            Engine.Boot();
+            var mgr = GI.soMgr;
             var a = mgr.GetFreeObj<SceneObject>();
             var fixedRot = a.AddComponent<FixedSpeedRotateComp>("r");
             fixedRot.SetForward(new Vector3(0, 0, -1));
@@ -339,7 +325,7 @@ namespace Tests
             Assert.Equal(100f, Vector3.Angle(Vector3.forward, a.forward), 2f);
             Engine.Frames(3);
             Assert.False(fixedRot.isRun);
-            Near(new Vector3(0, 0, -1), a.forward, 0.01f);
+            Engine.Near(new Vector3(0, 0, -1), a.forward, 0.01f);
 
             var b = mgr.GetFreeObj<SceneObject>();
             var timed = b.AddComponent<RotateComponent>("r");
@@ -349,7 +335,7 @@ namespace Tests
             Assert.Equal(75f, Vector3.Angle(Vector3.forward, b.forward), 2f);
             Engine.Frames(1);
             Assert.False(timed.isRun);
-            Near(new Vector3(1, 0, 0), b.forward, 0.01f);
+            Engine.Near(new Vector3(1, 0, 0), b.forward, 0.01f);
 
             var c = mgr.GetFreeObj<SceneObject>();
             c.SetPos(5, 0, 0);
@@ -363,7 +349,7 @@ namespace Tests
             var t = new GameObject("t").transform;
             t.position = new Vector3(1, 0, 0);
             around.RotateAroundByPointByDistance(t, Vector3.zero, Vector3.up, 3, 90);
-            Near(new Vector3(0, 0, -3), t.position);
+            Engine.Near(new Vector3(0, 0, -3), t.position);
 
             var auto = new GameObject("auto").AddComponent<AutoRotateComp>();
             Engine.Frames(6);
@@ -373,8 +359,9 @@ namespace Tests
         [Fact]
         public void GuidesEdgeArrowOverheadLabelAndPathMarkers()
         {
-            var mgr = Boot();
-            MainCamera(new Vector3(0, 0, -10));
+            Engine.Boot();
+            var mgr = GI.soMgr;
+            Engine.MainCamera(new Vector3(0, 0, -10));
             var root = new GameObject("UIRoot", typeof(RectTransform));
             root.AddComponent<Canvas>();
             root.AddComponent<CanvasScaler>().referenceResolution = new Vector2(720, 1280);
@@ -394,11 +381,11 @@ namespace Tests
             Engine.Frames(1);
             Assert.True(arrow.activeSelf);
             Assert.Equal(0f, turn.localEulerAngles.z, 0.5f);
-            Near(new Vector3(360 - 40 * 1.5f * 720 / 1280, 0, 0), arrow.transform.localPosition);
+            Engine.Near(new Vector3(360 - 40 * 1.5f * 720 / 1280, 0, 0), arrow.transform.localPosition);
             target.position = new Vector3(-100, 0, 0);
             Engine.Frames(1);
             Assert.Equal(180f, turn.localEulerAngles.z, 0.5f);
-            Near(new Vector3(-360 + 40 * 1.5f * 720 / 1280, 0, 0), arrow.transform.localPosition);
+            Engine.Near(new Vector3(-360 + 40 * 1.5f * 720 / 1280, 0, 0), arrow.transform.localPosition);
 
             var label = new GameObject("label", typeof(RectTransform));
             label.transform.SetParent(root.transform);
@@ -407,10 +394,10 @@ namespace Tests
             head.SetOffset(0, 2, 0);
             Engine.Frames(1);
             float unit = 640 / (10 * Mathf.Tan(30 * Mathf.Deg2Rad));
-            Near(new Vector3(0, 2 * unit, 0), label.transform.localPosition, 0.5f);
+            Engine.Near(new Vector3(0, 2 * unit, 0), label.transform.localPosition, 0.5f);
             so.SetPos(1, 0, 0);
             Engine.Frames(1);
-            Near(new Vector3(unit, 2 * unit, 0), label.transform.localPosition, 0.5f);
+            Engine.Near(new Vector3(unit, 2 * unit, 0), label.transform.localPosition, 0.5f);
 
             var marks = Enumerable.Range(0, 6).Select(i => Body("mark")).ToList();
             var path = Model("guide").AddComponent<PathGuideComp>("path");
@@ -423,7 +410,7 @@ namespace Tests
             Assert.Equal(4, shown.Count);
             foreach (var (want, got) in new[] { 1.3f, 2.6f, 3.9f, 4f }.Zip(shown))
             {
-                Near(new Vector3(want, 0.5f, 0), got);
+                Engine.Near(new Vector3(want, 0.5f, 0), got);
             }
             path.Stop();
             Assert.All(marks, m => Assert.Equal(("GoPool", false), (m.transform.parent.name, m.activeSelf)));
@@ -432,7 +419,8 @@ namespace Tests
         [Fact]
         public void TriggerAreasRaiseTheirEventsForTheMainRole()
         {
-            var mgr = Boot();
+            Engine.Boot();
+            var mgr = GI.soMgr;
             var got = new List<(int id, object v)>();
             foreach (int id in new[] { 2001, 2002, 2003, 2004, 2005, 2006, 9999 })
             {
@@ -515,7 +503,7 @@ namespace Tests
         [Fact]
         public void SceneLoadCallsBackAndRandomPointsLieOnTheNavMesh()
         {
-            Boot();
+            Engine.Boot();
             NavMesh.triangulation = new NavMeshTriangulation
             {
                 vertices = new[] { new Vector3(0, 0, 0), new Vector3(1, 0, 0), new Vector3(0, 0, 1), new Vector3(10, 0, 10), new Vector3(11, 0, 10), new Vector3(10, 0, 11) },

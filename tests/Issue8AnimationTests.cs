@@ -9,12 +9,6 @@ namespace Tests
 {
     public class Issue8AnimationTests
     {
-        static void Boot()
-        {
-            Engine.Reset();
-            Engine.StartManagers();
-        }
-
         // A pooled body under url "hero" with an Animation holding clips of the given lengths.
         static GameObject PoolBody(params (string name, float len)[] clips)
         {
@@ -42,7 +36,7 @@ namespace Tests
         [Fact]
         public void AnimationObjectPlaysClipsAndRaisesEvents()
         {
-            Boot();
+            Engine.Boot();
             var obj = GI.soMgr.GetFreeObj<AnimationObject>();
             obj.Init();
             var log = Record(obj);
@@ -78,7 +72,7 @@ namespace Tests
         [Fact]
         public void AnimationCompRepeatsLockAndReshow()
         {
-            Boot();
+            Engine.Boot();
             var obj = GI.soMgr.GetFreeObj<AnimationObject>();
             obj.Init();
             PoolBody(("idle", 1f), ("attack", 0.45f));
@@ -111,7 +105,7 @@ namespace Tests
         [Fact]
         public void VertexAnimationObjectForwardsToItsPlayer()
         {
-            Boot();
+            Engine.Boot();
             var obj = GI.soMgr.GetFreeObj<Game.Scene.VertexAni.AnimationObject>();
             obj.Init();
             var body = new GameObject("hero");
@@ -156,19 +150,11 @@ namespace Tests
             Assert.StartsWith(cycle + cycle, seen);
         }
 
-        static GameObject MainCamera()
-        {
-            var cam = new GameObject("Main Camera");
-            cam.tag = "MainCamera";
-            cam.AddComponent<Camera>();
-            return cam;
-        }
-
         [Fact]
         public void FightAnimatorPicksRunByFacingAndPlaysEachNameOnce()
         {
-            Boot();
-            MainCamera();
+            Engine.Boot();
+            Engine.MainCamera(Vector3.zero);
             var role = new GameObject("role");
             var animator = role.AddComponent<Animator>();
             var fa = role.AddComponent<FightAnimator>();
@@ -190,7 +176,7 @@ namespace Tests
         [Fact]
         public void PersonControllerFallsMovesAndPlaysRunThenIdle()
         {
-            Boot();
+            Engine.Boot();
             var man = new GameObject("man");
             var animator = man.AddComponent<Animator>();
             man.AddComponent<FightAnimator>();
@@ -229,7 +215,7 @@ namespace Tests
         [Fact]
         public void JoystickRaisesStartMoveAndEnd()
         {
-            Boot();
+            Engine.Boot();
             var log = new List<string>();
             var go = new GameObject("joy");
             var stick = go.AddComponent<ETCJoystick>();
@@ -249,7 +235,7 @@ namespace Tests
         [Fact]
         public void JoystickKeysRaiseStartOnceMovePerFrameAndEndOnRelease()
         {
-            Boot();
+            Engine.Boot();
             var log = new List<int>();
             var go = new GameObject("joy");
             var joy = go.AddComponent<Game.Comp.Joystick>();

@@ -15,8 +15,7 @@ namespace Tests
             string dir = EngineSettings.persistentDataPath = Engine.TempDir("i9");
             for (int i = 0; i < files.Length; i += 2)
             {
-                Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(dir, files[i])));
-                File.WriteAllText(Path.Combine(dir, files[i]), files[i + 1]);
+                Engine.Write(dir, files[i], files[i + 1]);
             }
             Engine.StartManagers();
         }
