@@ -23,32 +23,23 @@ namespace Tests
             var b = new Item("b", 58, 62, 10, 12);
             var c = new Item("c", 100, 104, 70, 74);
             var d = new Item("d", 9, 11, 5, 7);
-            foreach (var i in new[] { a, b, c, d }) root.Insert(i);
-            Assert.Equal(new[] { b }, root.objectList);
+            // Outside the root's area (as every object is in SceneObjectMgr's empty tree before a scene loads): kept at the root.
+            var e = new Item("e", 130, 140, 0, 10);
+            foreach (var i in new[] { a, b, c, d, e }) root.Insert(i);
+            Assert.Equal(new[] { b, e }, root.objectList);
 
             var rzt = new List<Item>();
             root.Retrieve(rzt, new AABB(5, 15, 2, 8));
-            Assert.Equal("adb", string.Concat(rzt.ConvertAll(i => i.id)));
+            Assert.Equal("adbe", string.Concat(rzt.ConvertAll(i => i.id)));
             rzt.Clear();
             root.Retrieve(rzt, new AABB(50, 70, 30, 50));
-            Assert.Equal("b", string.Concat(rzt.ConvertAll(i => i.id)));
+            Assert.Equal("be", string.Concat(rzt.ConvertAll(i => i.id)));
             rzt.Clear();
             root.Retrieve(rzt, new AABB(101, 103, 71, 73));
-            Assert.Equal("cb", string.Concat(rzt.ConvertAll(i => i.id)));
+            Assert.Equal("cbe", string.Concat(rzt.ConvertAll(i => i.id)));
 
             Assert.True(root.Remove(d));
             Assert.False(root.Remove(d));
-        }
-
-        [Fact]
-        public void QuadTreeWithZeroSizeRootKeepsAllAtRoot()
-        {
-            var root = new QuadTree<Item>(null, new AABB());
-            root.Insert(new Item("a", 1, 2, 1, 2));
-            root.Insert(new Item("b", 50, 60, 50, 60));
-            var rzt = new List<Item>();
-            root.Retrieve(rzt, new AABB(0, 1, 0, 1));
-            Assert.Equal(2, rzt.Count);
         }
 
         [Fact]

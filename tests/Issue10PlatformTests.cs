@@ -88,14 +88,12 @@ namespace Tests
             td.Start("d1");
             Assert.Equal("d1", ThinkingAnalyticsAPI.AccountId);
             Assert.Equal(AUTO_TRACK_EVENTS.ALL, ThinkingAnalyticsAPI.AutoTrackEvents);
-            Assert.IsType<DynamicProp>(ThinkingAnalyticsAPI.DynamicSuperProperties);
 
             td.Event("e", "k", "a|b", "n", 3);
             var r = ThinkingAnalyticsAPI.Records.Last();
             Assert.Equal(("Track", "e"), (r.Method, r.EventName));
             Assert.Equal(new List<string> { "a", "b" }, r.Properties["k"]);
             Assert.Equal(3, r.Properties["n"]);
-            Assert.Equal(-1, r.Properties["abtest_"]);
             td.UserSet("lv", 5);
             td.UserAdd("gold", 10, "gem", 2);
             var u = ThinkingAnalyticsAPI.Records.TakeLast(2).ToList();

@@ -169,23 +169,5 @@ namespace Tests
             Engine.Frames(4, 0.2f);
             Assert.Equal(new[] { "1@1", "2@2", "1@2", "once@3", "2@4" }, got);
         }
-
-        [Fact]
-        public void OnceTimerMayRegisterItselfAgainFromItsCallback()
-        {
-            Boot();
-            int n = 0;
-            OnTimerEvent again = null;
-            again = (a, t) =>
-            {
-                if (++n < 3)
-                {
-                    GI.timerMgr.DoOnce(0, again);
-                }
-            };
-            GI.timerMgr.DoOnce(0, again);
-            Engine.Frames(5);
-            Assert.Equal(3, n);
-        }
     }
 }

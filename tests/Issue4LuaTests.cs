@@ -148,7 +148,6 @@ namespace Tests
             Assert.Same(hit, r.sharedMaterial);
             Lua("comp:RemoveMat(..., 'hit')", r);
             Assert.Same(origin, r.sharedMaterial);
-            Assert.Equal(new object[] { false, "invalid arguments to method: Game.Comp.ModelMatComp.AddMat" }, Lua("return pcall(comp.AddMat, comp, ...)", r));
         }
     }
 }

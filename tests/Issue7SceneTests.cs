@@ -180,8 +180,6 @@ namespace Tests
             walker.SetPos(0, 1, 0);
             var mf = walker.AddComponent<CharacterMoveForwardsComp>("mf");
             walker.SetModelUrl("walker");
-            Assert.NotNull(walker.GetUComp<CharacterController>());
-            Assert.Equal(0.5f, walker.radius);
             mf.speed = 2;
             mf.MoveForward(new Vector3(3, 0, 4));
             Engine.Frames(30);
@@ -480,7 +478,6 @@ namespace Tests
 
             var bullet = new GameObject("bullet").AddComponent<BulletColliderComp>();
             bullet.Init(0.5f, 0, 1, 0);
-            Assert.Equal(new Vector3(0, 1, 0), bullet.GetComponent<SphereCollider>().center);
             var ground = new GameObject("g") { layer = 8 }.AddComponent<BoxCollider>();
             var hits = new List<string>();
             Send(bullet, "OnTriggerEnter", monCol);

@@ -213,7 +213,7 @@ namespace Tests
         }
 
         [Fact]
-        public void JoystickRaisesStartMoveAndEnd()
+        public void JoystickStickAndKeysRaiseStartMoveAndEnd()
         {
             Engine.Boot();
             var log = new List<string>();
@@ -230,30 +230,18 @@ namespace Tests
             Engine.Frames(1);
             stick.Release();
             Assert.Equal(new[] { "3001:0,0", "3002:0.5,-1", "3003:0.5,-1" }, log);
-        }
 
-        [Fact]
-        public void JoystickKeysRaiseStartOnceMovePerFrameAndEndOnRelease()
-        {
-            Engine.Boot();
-            var log = new List<int>();
-            var go = new GameObject("joy");
-            var joy = go.AddComponent<Game.Comp.Joystick>();
-            joy.etcJoystick = go.AddComponent<ETCJoystick>();
-            foreach (int id in new[] { 3001, 3002, 3003 })
-            {
-                GI.evtMgr.On(id, (v, p) => log.Add(id));
-            }
+            // Keys: start once, move each frame held; the stick takes over while it moves; end on release.
+            log.Clear();
             Input.SetButton("Vertical", true);
             Input.SetAxis("Vertical", 1f);
             Engine.Frames(2);
-            Assert.Equal((0f, 1f), (joy.x, joy.y));
-            joy.etcJoystick.Move(new Vector2(1f, 0f));
+            stick.Move(new Vector2(1f, 0f));
             Engine.Frames(1);
-            joy.etcJoystick.Release();
+            stick.Release();
             Input.SetButton("Vertical", false);
             Engine.Frames(2);
-            Assert.Equal(new[] { 3001, 3002, 3002, 3001, 3002, 3003, 3003 }, log);
+            Assert.Equal(new[] { "3001:0.5,-1", "3002:0,1", "3002:0,1", "3001:0,1", "3002:1,0", "3003:1,0", "3003:1,0" }, log);
         }
 
         [Fact]
