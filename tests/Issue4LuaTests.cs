@@ -104,7 +104,7 @@ namespace Tests
             Assert.Equal(new object[] { 5.0, "sum" }, m.CallFunction("add", 2, 3));
             Assert.Null(m.CallFunction("nosuch"));
 
-            WeakReference held = Hold(m);
+            WeakReference held = Hold();
             Lua("weak = setmetatable({ {} }, { __mode = 'v' }) kept = nil");
             m.LuaGC();
             GC.Collect();
@@ -113,7 +113,7 @@ namespace Tests
             Assert.False(held.IsAlive);
         }
 
-        static WeakReference Hold(LuaMgr m)
+        static WeakReference Hold()
         {
             var o = new NetC.NetMsgInterface();
             Lua("kept = ...", o);

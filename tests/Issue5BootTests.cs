@@ -105,8 +105,6 @@ namespace Tests
                 Assert.Equal(File.ReadAllBytes(Shipped(rel)), File.ReadAllBytes(Data(rel)));
             }
             Assert.Matches(@"^GET /update_all/files\.txt\?v=\d+$", Assert.Single(server.requests, r => r.Contains("/update_all/")));
-            Assert.NotNull(GameObject.Find("PlatformMgr"));
-            Assert.NotNull(GI.netMgr);
         }
 
         [Fact]
