@@ -1,100 +1,48 @@
 // Stand-in for the Unity engine's asset loading (Resources, TextAsset, AssetBundle): prefabs are JSON, bundles are asset lists.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
-using System.Text;
 using System.Text.Json;
 
 namespace UnityEngine
 {
-    public class TextAsset : Object
-    {
-        byte[] m_Bytes = new byte[0];
+    public class TextAsset : Object { }
 
-        public TextAsset() { }
-        public TextAsset(string text) { m_Bytes = Encoding.UTF8.GetBytes(text ?? ""); }
-        internal TextAsset(byte[] bytes) { m_Bytes = bytes; }
-
-        public string text => Encoding.UTF8.GetString(m_Bytes);
-        public byte[] bytes => m_Bytes;
-    }
-
+    // Resources.Load reads dataPath/Resources/<path>.prefab for a GameObject and <path>.asset for any other type, both JSON.
     public static class Resources
     {
         static readonly Dictionary<string, Object> s_Cache = new Dictionary<string, Object>();
 
         internal static void Drop() { s_Cache.Clear(); }
 
-        public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
-        public static Object Load(string path) { return Load(path, typeof(Object)); }
-
-        public static Object Load(string path, Type type)
+        public static T Load<T>(string path) where T : Object
         {
-            string dir = Path.Combine(EngineSettings.dataPath, "Resources", Path.GetDirectoryName(path) ?? "");
-            string baseName = Path.GetFileName(path);
-            if (!Directory.Exists(dir))
+            bool prefab = typeof(T) == typeof(GameObject);
+            string file = Path.Combine(EngineSettings.dataPath, "Resources", path + (prefab ? ".prefab" : ".asset"));
+            if (!s_Cache.TryGetValue(file, out Object asset) || asset == null)
             {
-                return null;
-            }
-            string[] files = Directory.GetFiles(dir, baseName + ".*");
-            bool wantPrefab = type == typeof(Object) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type);
-            string file = Pick(files, wantPrefab ? ".prefab" : null) ?? Pick(files, typeof(TextAsset).IsAssignableFrom(type) ? null : ".asset")
-                ?? Pick(files, wantPrefab || !typeof(TextAsset).IsAssignableFrom(type) ? ".json" : null) ?? (files.Length > 0 ? files[0] : null);
-            if (file == null)
-            {
-                return null;
-            }
-            string ext = Path.GetExtension(file).ToLowerInvariant();
-            bool prefab = ext == ".prefab" || (ext == ".json" && (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type)));
-            string key = file + "|" + (prefab ? "prefab" : type.FullName);
-            if (!s_Cache.TryGetValue(key, out Object asset) || asset == null)
-            {
-                if (prefab)
+                if (!File.Exists(file))
                 {
-                    asset = Prefab.Load(File.ReadAllText(file), baseName);
+                    return null;
                 }
-                else if (type.IsAssignableFrom(typeof(TextAsset)) && ext != ".asset")
-                {
-                    asset = new TextAsset(File.ReadAllBytes(file));
-                }
-                else
-                {
-                    asset = Prefab.LoadObject(File.ReadAllText(file), type);
-                }
+                string name = Path.GetFileName(path);
+                asset = prefab ? Prefab.Load(File.ReadAllText(file), name) : Prefab.LoadObject(File.ReadAllText(file), typeof(T));
                 if (asset == null)
                 {
                     return null;
                 }
-                asset.name = asset is GameObject ? asset.name : baseName;
-                s_Cache[key] = asset;
-            }
-            if (asset is GameObject go && typeof(Component).IsAssignableFrom(type))
-            {
-                return go.GetComponent(type);
-            }
-            return type.IsInstanceOfType(asset) ? asset : null;
-        }
-
-        static string Pick(string[] files, string ext)
-        {
-            if (ext == null)
-            {
-                return null;
-            }
-            foreach (string f in files)
-            {
-                if (Path.GetExtension(f).Equals(ext, StringComparison.OrdinalIgnoreCase))
+                if (!prefab)
                 {
-                    return f;
+                    asset.name = name;
                 }
+                s_Cache[file] = asset;
             }
-            return null;
+            return asset as T;
         }
     }
 
-    // Prefab JSON: {"name", "active", "layer", "tag", "components": [{"type": "X", member: value...}], "children": [...]}.
+    // Prefab JSON: {"name", "active", "components": ["X" or {"type": "X", member: value...}], "children": [...]}.
     internal static class Prefab
     {
         static readonly Dictionary<string, Type> s_Types = new Dictionary<string, Type>();
@@ -141,13 +89,7 @@ namespace UnityEngine
             try
             {
                 using JsonDocument doc = JsonDocument.Parse(json, s_Options);
-                var late = new List<Action<GameObject>>();
-                GameObject root = Build(doc.RootElement, null, late, name);
-                foreach (Action<GameObject> a in late)
-                {
-                    a(root);
-                }
-                return root;
+                return Build(doc.RootElement, null, name);
             }
             finally
             {
@@ -157,40 +99,19 @@ namespace UnityEngine
 
         public static Object LoadObject(string json, Type type)
         {
-            using JsonDocument doc = JsonDocument.Parse(json.Trim().Length == 0 ? "{}" : json, s_Options);
-            JsonElement e = doc.RootElement;
-            if (e.ValueKind == JsonValueKind.Object && e.TryGetProperty("type", out JsonElement tn))
-            {
-                type = FindType(tn.GetString(), type) ?? type;
-            }
-            if (type.IsAbstract)
-            {
-                return null;
-            }
+            using JsonDocument doc = JsonDocument.Parse(json, s_Options);
             var obj = (Object)Activator.CreateInstance(type, true);
-            Assign(obj, e, null);
+            Assign(obj, doc.RootElement);
             return obj;
         }
 
-        static GameObject Build(JsonElement e, Transform parent, List<Action<GameObject>> late, string defaultName)
+        static GameObject Build(JsonElement e, Transform parent, string defaultName)
         {
             var go = new GameObject(e.TryGetProperty("name", out JsonElement n) ? n.GetString() : defaultName);
-            if (parent != null)
-            {
-                go.transform.m_Parent = parent;
-                parent.m_Children.Add(go.transform);
-            }
+            go.transform.SetParent(parent, false);
             if (e.TryGetProperty("active", out JsonElement act))
             {
                 go.m_ActiveSelf = act.GetBoolean();
-            }
-            if (e.TryGetProperty("layer", out JsonElement layer))
-            {
-                go.layer = layer.GetInt32();
-            }
-            if (e.TryGetProperty("tag", out JsonElement tag))
-            {
-                go.tag = tag.GetString();
             }
             if (e.TryGetProperty("components", out JsonElement comps))
             {
@@ -204,9 +125,9 @@ namespace UnityEngine
                         continue;
                     }
                     Component comp = t == typeof(Transform) ? go.transform : go.GetComponent(t) is Component had && (t == typeof(RectTransform) || had.GetType() == t) ? had : go.AddComponent(t);
-                    if (comp != null && c.ValueKind == JsonValueKind.Object)
+                    if (comp != null)
                     {
-                        Assign(comp, c, late);
+                        Assign(comp, c);
                     }
                 }
             }
@@ -214,13 +135,14 @@ namespace UnityEngine
             {
                 foreach (JsonElement c in children.EnumerateArray())
                 {
-                    Build(c, go.transform, late, "GameObject");
+                    Build(c, go.transform, "GameObject");
                 }
             }
             return go;
         }
 
-        static void Assign(object target, JsonElement e, List<Action<GameObject>> late)
+        // Sets the members named in a JSON object (all but "type"): strings, numbers, bools, enums (by name or number) and nested objects.
+        static void Assign(object target, JsonElement e)
         {
             if (e.ValueKind != JsonValueKind.Object)
             {
@@ -228,15 +150,14 @@ namespace UnityEngine
             }
             foreach (JsonProperty p in e.EnumerateObject())
             {
-                if (p.Name == "type")
+                if (p.Name != "type")
                 {
-                    continue;
+                    SetMember(target, p.Name, p.Value);
                 }
-                SetMember(target, p.Name, p.Value, late);
             }
         }
 
-        static void SetMember(object target, string name, JsonElement value, List<Action<GameObject>> late)
+        static void SetMember(object target, string name, JsonElement value)
         {
             const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
             for (Type t = target.GetType(); t != null; t = t.BaseType)
@@ -244,37 +165,17 @@ namespace UnityEngine
                 PropertyInfo prop = t.GetProperty(name, flags);
                 if (prop != null && prop.SetMethod != null && prop.GetIndexParameters().Length == 0)
                 {
-                    SetValue(target, prop.PropertyType, value, late, v => prop.SetValue(target, v));
+                    prop.SetValue(target, Convert(value, prop.PropertyType));
                     return;
                 }
                 FieldInfo field = t.GetField(name, flags);
                 if (field != null)
                 {
-                    SetValue(target, field.FieldType, value, late, v => field.SetValue(target, v));
+                    field.SetValue(target, Convert(value, field.FieldType));
                     return;
                 }
             }
             Debug.LogWarning("Prefab: no member " + name + " on " + target.GetType().Name);
-        }
-
-        static void SetValue(object target, Type type, JsonElement value, List<Action<GameObject>> late, Action<object> set)
-        {
-            if (late != null && value.ValueKind == JsonValueKind.String && (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type)))
-            {
-                string path = value.GetString();
-                late.Add(root =>
-                {
-                    Transform t = path.Length == 0 || path == "." ? root.transform : root.transform.Find(path);
-                    if (t == null)
-                    {
-                        Debug.LogWarning("Prefab " + root.name + ": no object at " + path);
-                        return;
-                    }
-                    set(type == typeof(GameObject) ? t.gameObject : t.gameObject.GetComponent(type));
-                });
-                return;
-            }
-            set(Convert(value, type));
         }
 
         static object Convert(JsonElement e, Type type)
@@ -282,11 +183,6 @@ namespace UnityEngine
             if (e.ValueKind == JsonValueKind.Null)
             {
                 return null;
-            }
-            Type under = Nullable.GetUnderlyingType(type);
-            if (under != null)
-            {
-                type = under;
             }
             if (type == typeof(string))
             {
@@ -300,56 +196,12 @@ namespace UnityEngine
             {
                 return e.ValueKind == JsonValueKind.String ? Enum.Parse(type, e.GetString(), true) : Enum.ToObject(type, e.GetInt64());
             }
-            if (type.IsPrimitive || type == typeof(decimal))
+            if (type.IsPrimitive)
             {
                 return System.Convert.ChangeType(e.GetDouble(), type);
             }
-            if (typeof(Object).IsAssignableFrom(type))
-            {
-                if (e.ValueKind != JsonValueKind.String)
-                {
-                    return null;
-                }
-                var o = (Object)Activator.CreateInstance(type, true);
-                o.name = e.GetString();
-                return o;
-            }
-            if (type.IsArray)
-            {
-                Type et = type.GetElementType();
-                var list = new List<JsonElement>(e.EnumerateArray());
-                var arr = Array.CreateInstance(et, list.Count);
-                for (int i = 0; i < list.Count; i++)
-                {
-                    arr.SetValue(Convert(list[i], et), i);
-                }
-                return arr;
-            }
             object obj = Activator.CreateInstance(type, true);
-            if (obj is IList ilist && type.IsGenericType)
-            {
-                Type et = type.GetGenericArguments()[0];
-                foreach (JsonElement x in e.EnumerateArray())
-                {
-                    ilist.Add(Convert(x, et));
-                }
-                return obj;
-            }
-            if (e.ValueKind == JsonValueKind.Array)
-            {
-                FieldInfo[] fields = type.GetFields(BindingFlags.Instance | BindingFlags.Public);
-                int i = 0;
-                foreach (JsonElement x in e.EnumerateArray())
-                {
-                    if (i < fields.Length)
-                    {
-                        fields[i].SetValue(obj, Convert(x, fields[i].FieldType));
-                        i++;
-                    }
-                }
-                return obj;
-            }
-            Assign(obj, e, null);
+            Assign(obj, e);
             return obj;
         }
     }
@@ -385,11 +237,6 @@ namespace UnityEngine
     public class AssetBundleCreateRequest : AsyncOperation
     {
         public AssetBundle assetBundle { get; internal set; }
-    }
-
-    public class AssetBundleRequest : AsyncOperation
-    {
-        public Object asset { get; internal set; }
     }
 
     // Bundle file: one asset per line "name<TAB>TypeName"; "depends<TAB>bundle<TAB>dep..." lines feed the manifest; '#' starts a comment.
@@ -478,19 +325,6 @@ namespace UnityEngine
             }
             return null;
         }
-
-        public AssetBundleRequest LoadAssetAsync(string name, Type type)
-        {
-            var req = new AssetBundleRequest();
-            EngineLoop.RunNextFrame(() =>
-            {
-                req.asset = this ? LoadAsset(name, type) : null;
-                req.SetDone();
-            });
-            return req;
-        }
-
-        public AssetBundleRequest LoadAssetAsync<T>(string name) where T : Object { return LoadAssetAsync(name, typeof(T)); }
 
         public void Unload(bool unloadAllLoadedObjects)
         {

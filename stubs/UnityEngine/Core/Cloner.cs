@@ -39,8 +39,7 @@ namespace UnityEngine
             Transform rt = root.transform;
             if (parent != null)
             {
-                rt.m_Parent = parent;
-                parent.m_Children.Add(rt);
+                rt.SetParent(parent, false);
             }
             else if (src.transform.m_Parent != null)
             {
@@ -53,7 +52,7 @@ namespace UnityEngine
                 CopyFields(s, d, map);
             }
             var all = new List<GameObject>();
-            Walk(rt, all);
+            EngineLoop.Subtree(rt, all);
             foreach (GameObject g in all)
             {
                 if (g.activeInHierarchy)
@@ -65,15 +64,6 @@ namespace UnityEngine
                 }
             }
             return root;
-        }
-
-        static void Walk(Transform t, List<GameObject> list)
-        {
-            list.Add(t.gameObject);
-            foreach (Transform c in t.m_Children)
-            {
-                Walk(c, list);
-            }
         }
 
         static GameObject Build(GameObject src, Dictionary<Object, Object> map, List<(Component, Component)> pairs)
@@ -104,9 +94,7 @@ namespace UnityEngine
             }
             foreach (Transform child in src.transform.m_Children)
             {
-                GameObject cc = Build(child.gameObject, map, pairs);
-                cc.transform.m_Parent = go.transform;
-                go.transform.m_Children.Add(cc.transform);
+                Build(child.gameObject, map, pairs).transform.SetParent(go.transform, false);
             }
             return go;
         }

@@ -18,12 +18,7 @@ namespace UnityEngine
         public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
         public static string version = "1.0.0";
         public static int screenWidth = 720, screenHeight = 1280;
-        public static ScreenOrientation orientation = ScreenOrientation.Portrait;
-        public static Rect? safeArea;
         public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
-        public static bool isDebugBuild = true;
-        // Called by SceneManager.LoadSceneAsync with the scene name, after the old scene's objects are gone, to build the new one.
-        public static Action<string> onSceneLoad;
 
         static string FindSrc()
         {
@@ -166,13 +161,7 @@ namespace UnityEngine
 
         public static void Reset()
         {
-            foreach (GameObject go in Objects)
-            {
-                if (go.transform.m_Parent == null)
-                {
-                    DestroyNow(go);
-                }
-            }
+            DestroyRoots(true);
             s_Objects.Clear();
             s_Coroutines.Clear();
             s_PendingDestroy.Clear();
@@ -283,7 +272,19 @@ namespace UnityEngine
             }
         }
 
-        static void Subtree(Transform t, List<GameObject> list)
+        // Destroys the root objects now: all of them, or those not marked DontDestroyOnLoad.
+        internal static void DestroyRoots(bool all)
+        {
+            foreach (GameObject go in Objects)
+            {
+                if (go.transform.m_Parent == null && (all || !go.m_DontDestroy))
+                {
+                    DestroyNow(go);
+                }
+            }
+        }
+
+        internal static void Subtree(Transform t, List<GameObject> list)
         {
             list.Add(t.gameObject);
             foreach (Transform c in t.m_Children)
@@ -319,11 +320,19 @@ namespace UnityEngine
                     {
                         Awaken(c);
                     }
-                    else if (c.m_Awoken && c is Behaviour b && b.enabled)
+                    else
                     {
-                        Send(c, "OnDisable");
+                        Disable(c);
                     }
                 }
+            }
+        }
+
+        static void Disable(Component c)
+        {
+            if (c.m_Awoken && c is Behaviour b && b.enabled)
+            {
+                Send(c, "OnDisable");
             }
         }
 
@@ -351,10 +360,7 @@ namespace UnityEngine
                     {
                         foreach (Component c in g.m_Components.ToArray())
                         {
-                            if (c.m_Awoken && c is Behaviour b && b.enabled)
-                            {
-                                Send(c, "OnDisable");
-                            }
+                            Disable(c);
                         }
                     }
                 }
@@ -381,10 +387,9 @@ namespace UnityEngine
                     Debug.LogError("Destroying the transform component is not permitted.");
                     return;
                 }
-                bool active = c.gameObject.activeInHierarchy;
-                if (active && c.m_Awoken && c is Behaviour b && b.enabled)
+                if (c.gameObject.activeInHierarchy)
                 {
-                    Send(c, "OnDisable");
+                    Disable(c);
                 }
                 if (c.m_Awoken)
                 {

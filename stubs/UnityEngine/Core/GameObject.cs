@@ -91,12 +91,9 @@ namespace UnityEngine
             }
             foreach (RequireComponent req in type.GetCustomAttributes<RequireComponent>(true))
             {
-                foreach (Type r in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
+                if (GetComponent(req.m_Type0) == null)
                 {
-                    if (r != null && GetComponent(r) == null)
-                    {
-                        AddComponent(r);
-                    }
+                    AddComponent(req.m_Type0);
                 }
             }
             var c = (Component)Activator.CreateInstance(type, true);
@@ -108,23 +105,11 @@ namespace UnityEngine
             return c;
         }
 
-        public T GetComponent<T>()
+        Component First(Func<Component, bool> match)
         {
             foreach (Component c in m_Components)
             {
-                if (c is T t && !c.m_Destroyed)
-                {
-                    return t;
-                }
-            }
-            return default;
-        }
-
-        public Component GetComponent(Type type)
-        {
-            foreach (Component c in m_Components)
-            {
-                if (type.IsInstanceOfType(c) && !c.m_Destroyed)
+                if (!c.m_Destroyed && match(c))
                 {
                     return c;
                 }
@@ -132,21 +117,12 @@ namespace UnityEngine
             return null;
         }
 
-        public Component GetComponent(string type)
-        {
-            foreach (Component c in m_Components)
-            {
-                if ((c.GetType().Name == type || c.GetType().FullName == type) && !c.m_Destroyed)
-                {
-                    return c;
-                }
-            }
-            return null;
-        }
+        public T GetComponent<T>() { return First(c => c is T) is T t ? t : default; }
+        public Component GetComponent(Type type) { return First(type.IsInstanceOfType); }
+        public Component GetComponent(string type) { return First(c => c.GetType().Name == type || c.GetType().FullName == type); }
 
-        public T[] GetComponents<T>()
+        void AddComponentsTo<T>(List<T> list)
         {
-            var list = new List<T>();
             foreach (Component c in m_Components)
             {
                 if (c is T x && !c.m_Destroyed)
@@ -154,6 +130,12 @@ namespace UnityEngine
                     list.Add(x);
                 }
             }
+        }
+
+        public T[] GetComponents<T>()
+        {
+            var list = new List<T>();
+            AddComponentsTo(list);
             return list.ToArray();
         }
 
@@ -190,13 +172,7 @@ namespace UnityEngine
             {
                 return;
             }
-            foreach (Component c in t.gameObject.m_Components)
-            {
-                if (c is T x && !c.m_Destroyed)
-                {
-                    list.Add(x);
-                }
-            }
+            t.gameObject.AddComponentsTo(list);
             foreach (Transform child in t.m_Children)
             {
                 Collect(child, includeInactive, list);

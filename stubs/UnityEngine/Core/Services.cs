@@ -1,35 +1,30 @@
 // Stand-in for the Unity engine's static services (Debug, Application, PlayerPrefs, Screen, Input...): written from src/'s calls.
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Globalization;
 using System.IO;
+using System.Reflection;
 using System.Text.Json;
 
 namespace UnityEngine
 {
-    public enum LogType { Error = 0, Assert = 1, Warning = 2, Log = 3, Exception = 4 }
+    public enum LogType { Error = 0, Warning = 2, Log = 3, Exception = 4 }
 
-    public enum RuntimePlatform
-    {
-        OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8,
-        Android = 11, LinuxPlayer = 13, LinuxEditor = 16, WebGLPlayer = 17
-    }
+    public enum RuntimePlatform { OSXEditor = 0, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16 }
 
-    public enum NetworkReachability { NotReachable = 0, ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2 }
+    public enum NetworkReachability { NotReachable = 0, ReachableViaLocalAreaNetwork = 2 }
 
-    public enum ScreenOrientation { Unknown = 0, Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, LandscapeRight = 4, AutoRotation = 5 }
+    public enum ScreenOrientation { Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, LandscapeRight = 4 }
 
-    public enum TouchPhase { Began = 0, Moved = 1, Stationary = 2, Ended = 3, Canceled = 4 }
+    public enum TouchPhase { Moved = 1 }
 
-    public enum KeyCode
-    {
-        None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
-        KeypadMinus = 269, KeypadPlus = 270, UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276
-    }
+    public enum KeyCode { Escape = 27, KeypadMinus = 269, KeypadPlus = 270 }
 
     public static class Debug
     {
-        public static bool isDebugBuild => EngineSettings.isDebugBuild;
+        // A development build: the stand-ins were built without optimizations (the Debug configuration).
+        public static bool isDebugBuild { get; } = typeof(Debug).Assembly.GetCustomAttribute<DebuggableAttribute>()?.IsJITOptimizerDisabled == true;
 
         public static void Log(object message) { Write(LogType.Log, message?.ToString() ?? "Null", ""); }
         public static void LogWarning(object message) { Write(LogType.Warning, message?.ToString() ?? "Null", ""); }
@@ -94,7 +89,6 @@ namespace UnityEngine
         public static bool HasKey(string key) { return Values.ContainsKey(key); }
         public static void DeleteKey(string key) { Values.Remove(key); }
         public static void SetInt(string key, int value) { Values[key] = "i:" + value.ToString(CultureInfo.InvariantCulture); }
-        public static void SetFloat(string key, float value) { Values[key] = "f:" + value.ToString("R", CultureInfo.InvariantCulture); }
         public static int GetInt(string key) { return GetInt(key, 0); }
         public static int GetInt(string key, int defaultValue) { string v = Get(key, 'i'); return v == null ? defaultValue : int.Parse(v, CultureInfo.InvariantCulture); }
         public static float GetFloat(string key, float defaultValue) { string v = Get(key, 'f'); return v == null ? defaultValue : float.Parse(v, CultureInfo.InvariantCulture); }
@@ -112,8 +106,8 @@ namespace UnityEngine
         public static int width => EngineSettings.screenWidth;
         public static int height => EngineSettings.screenHeight;
         public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
-        public static ScreenOrientation orientation { get => EngineSettings.orientation; set => EngineSettings.orientation = value; }
-        public static Rect safeArea => EngineSettings.safeArea ?? new Rect(0, 0, width, height);
+        public static ScreenOrientation orientation => width > height ? ScreenOrientation.LandscapeLeft : ScreenOrientation.Portrait;
+        public static Rect safeArea => new Rect(0, 0, width, height);
     }
 
     public static class Cursor
@@ -130,37 +124,26 @@ namespace UnityEngine
     {
         public int fingerId { get; set; }
         public TouchPhase phase { get; set; }
-        public Vector2 position { get; set; }
     }
 
-    // Input reads a static state that the start program or tests set between frames; edges (down/up) last one frame.
+    // Input reads a static state that the start program or tests set between frames; a button-up edge lasts one frame.
     public static class Input
     {
-        static readonly bool[] s_Mouse = new bool[3], s_MouseDown = new bool[3], s_MouseUp = new bool[3];
+        static readonly bool[] s_Mouse = new bool[3];
         static readonly Dictionary<string, float> s_Axes = new Dictionary<string, float>();
         static readonly HashSet<string> s_Buttons = new HashSet<string>(), s_ButtonsUp = new HashSet<string>();
-        static readonly HashSet<KeyCode> s_KeysDown = new HashSet<KeyCode>();
         static Touch[] s_Touches = new Touch[0];
 
         public static Vector3 mousePosition { get; set; }
         public static int touchCount => s_Touches.Length;
         public static Touch GetTouch(int index) { return s_Touches[index]; }
         public static bool GetMouseButton(int button) { return s_Mouse[button]; }
-        public static bool GetMouseButtonDown(int button) { return s_MouseDown[button]; }
-        public static bool GetMouseButtonUp(int button) { return s_MouseUp[button]; }
         public static float GetAxis(string axisName) { return s_Axes.TryGetValue(axisName, out float v) ? v : 0f; }
         public static bool GetButton(string buttonName) { return s_Buttons.Contains(buttonName); }
         public static bool GetButtonUp(string buttonName) { return s_ButtonsUp.Contains(buttonName); }
-        public static bool GetKeyDown(KeyCode key) { return s_KeysDown.Contains(key); }
-
-        public static void SetMouseButton(int button, bool held)
-        {
-            if (s_Mouse[button] != held)
-            {
-                (held ? s_MouseDown : s_MouseUp)[button] = true;
-            }
-            s_Mouse[button] = held;
-        }
+        // No keyboard here: no key is ever pressed.
+        public static bool GetKeyDown(KeyCode key) { return false; }
+        public static void SetMouseButton(int button, bool held) { s_Mouse[button] = held; }
 
         public static void SetAxis(string axisName, float value) { s_Axes[axisName] = value; }
 
@@ -176,16 +159,9 @@ namespace UnityEngine
             }
         }
 
-        public static void PressKey(KeyCode key) { s_KeysDown.Add(key); }
         public static void SetTouches(params Touch[] touches) { s_Touches = touches ?? new Touch[0]; }
 
-        internal static void EndFrame()
-        {
-            Array.Clear(s_MouseDown);
-            Array.Clear(s_MouseUp);
-            s_ButtonsUp.Clear();
-            s_KeysDown.Clear();
-        }
+        internal static void EndFrame() { s_ButtonsUp.Clear(); }
 
         internal static void ResetState()
         {
@@ -203,20 +179,13 @@ namespace UnityEngine.SceneManagement
 {
     public static class SceneManager
     {
-        // Completes on the next frame: root objects not marked DontDestroyOnLoad are destroyed, onSceneLoad runs, then completed is raised.
+        // No scene files here: on the next frame the root objects not marked DontDestroyOnLoad are destroyed, then completed is raised.
         public static AsyncOperation LoadSceneAsync(string sceneName)
         {
             var op = new AsyncOperation();
             EngineLoop.RunNextFrame(() =>
             {
-                foreach (GameObject go in EngineLoop.Objects)
-                {
-                    if (go.transform.m_Parent == null && !go.m_DontDestroy && !go.m_Destroyed)
-                    {
-                        EngineLoop.DestroyNow(go);
-                    }
-                }
-                EngineSettings.onSceneLoad?.Invoke(sceneName);
+                EngineLoop.DestroyRoots(false);
                 op.SetDone();
             });
             return op;
