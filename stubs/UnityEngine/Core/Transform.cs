@@ -68,7 +68,6 @@ namespace UnityEngine
             return Div(Quaternion.Inverse(m_LocalRotation) * (p - GetLP()), m_LocalScale);
         }
 
-        public Vector3 TransformPoint(Vector3 p) { return ToWorld(p); }
         public Vector3 InverseTransformPoint(Vector3 p) { return ToLocal(p); }
 
         public void SetPositionAndRotation(Vector3 position, Quaternion rotation)

@@ -1,27 +1,21 @@
 // Stand-in for the Unity engine's legacy WWW (over the UnityWebRequest stand-in): written from src/'s calls.
-using System;
 using UnityEngine.Networking;
 
 namespace UnityEngine
 {
-    public class WWW : CustomYieldInstruction, IDisposable
+    public class WWW : CustomYieldInstruction
     {
         private readonly UnityWebRequest m_Request;
 
         public WWW(string url)
         {
-            this.url = url;
             m_Request = UnityWebRequest.Get(url);
             m_Request.SendWebRequest();
         }
 
-        public string url { get; private set; }
         public bool isDone { get { return m_Request.isDone; } }
         public override bool keepWaiting { get { return !m_Request.isDone; } }
-        public float progress { get { return m_Request.downloadProgress; } }
-        public string error { get { return m_Request.isDone ? m_Request.error : null; } }
         public byte[] bytes { get { return m_Request.isDone ? m_Request.downloadHandler.data ?? new byte[0] : new byte[0]; } }
         public string text { get { return m_Request.isDone ? m_Request.downloadHandler.text ?? "" : ""; } }
-        public void Dispose() { m_Request.Dispose(); }
     }
 }
