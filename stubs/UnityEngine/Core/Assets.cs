@@ -83,18 +83,27 @@ namespace UnityEngine
             return found;
         }
 
-        public static GameObject Load(string json, string name)
+        // Objects made inside are assets: not in the scene, never awoken.
+        public static GameObject AsAsset(Func<GameObject> make)
         {
             EngineLoop.buildingAsset++;
             try
             {
-                using JsonDocument doc = JsonDocument.Parse(json, s_Options);
-                return Build(doc.RootElement, null, name);
+                return make();
             }
             finally
             {
                 EngineLoop.buildingAsset--;
             }
+        }
+
+        public static GameObject Load(string json, string name)
+        {
+            return AsAsset(() =>
+            {
+                using JsonDocument doc = JsonDocument.Parse(json, s_Options);
+                return Build(doc.RootElement, null, name);
+            });
         }
 
         public static Object LoadObject(string json, Type type)
@@ -355,15 +364,7 @@ namespace UnityEngine
             string shortName = Path.GetFileNameWithoutExtension(assetName);
             if (t == typeof(GameObject))
             {
-                EngineLoop.buildingAsset++;
-                try
-                {
-                    return new GameObject(shortName);
-                }
-                finally
-                {
-                    EngineLoop.buildingAsset--;
-                }
+                return Prefab.AsAsset(() => new GameObject(shortName));
             }
             var obj = (Object)Activator.CreateInstance(t, true);
             obj.name = shortName;

@@ -100,8 +100,7 @@ namespace UnityEngine
             {
                 Guard(a);
             }
-            List<Component> comps = Snapshot();
-            foreach (Component c in comps)
+            foreach (Component c in Snapshot())
             {
                 if (!c.m_Started && IsLive(c))
                 {
@@ -109,36 +108,16 @@ namespace UnityEngine
                     Send(c, "Start");
                 }
             }
-            comps = Snapshot();
-            foreach (Component c in comps)
-            {
-                if (c.m_Started && IsLive(c))
-                {
-                    Send(c, "Update");
-                }
-            }
+            SendToStarted("Update");
             RunCoroutines(false);
             foreach (Component c in Snapshot())
             {
                 if (!c.m_Destroyed && c.gameObject.activeInHierarchy)
                 {
-                    try
-                    {
-                        c.EngineTick(dt);
-                    }
-                    catch (Exception e)
-                    {
-                        Debug.LogException(e);
-                    }
+                    Guard(() => c.EngineTick(dt));
                 }
             }
-            foreach (Component c in Snapshot())
-            {
-                if (c.m_Started && IsLive(c))
-                {
-                    Send(c, "LateUpdate");
-                }
-            }
+            SendToStarted("LateUpdate");
             RunCoroutines(true);
             while (s_PendingDestroy.Count > 0)
             {
@@ -186,6 +165,17 @@ namespace UnityEngine
                 if (c.m_Awoken && !c.m_Destroyed && c.gameObject.activeInHierarchy)
                 {
                     Send(c, message, args);
+                }
+            }
+        }
+
+        static void SendToStarted(string message)
+        {
+            foreach (Component c in Snapshot())
+            {
+                if (c.m_Started && IsLive(c))
+                {
+                    Send(c, message);
                 }
             }
         }

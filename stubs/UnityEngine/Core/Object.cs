@@ -50,20 +50,9 @@ namespace UnityEngine
         {
             foreach (GameObject go in EngineLoop.Objects)
             {
-                if (!go.activeInHierarchy)
+                if (go.activeInHierarchy && go.GetComponent(type) is Component c)
                 {
-                    continue;
-                }
-                if (type.IsInstanceOfType(go))
-                {
-                    return go;
-                }
-                foreach (Component c in go.m_Components)
-                {
-                    if (type.IsInstanceOfType(c))
-                    {
-                        return c;
-                    }
+                    return c;
                 }
             }
             return null;

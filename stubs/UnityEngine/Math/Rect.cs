@@ -116,10 +116,6 @@ namespace UnityEngine
 
         public static int GetMask(params string[] names)
         {
-            if (names == null)
-            {
-                throw new ArgumentNullException(nameof(names));
-            }
             int mask = 0;
             foreach (string n in names)
             {
