@@ -28,10 +28,6 @@ namespace UnityEngine
                 }
                 string name = Path.GetFileName(path);
                 asset = prefab ? Prefab.Load(File.ReadAllText(file), name) : Prefab.LoadObject(File.ReadAllText(file), typeof(T));
-                if (asset == null)
-                {
-                    return null;
-                }
                 if (!prefab)
                 {
                     asset.name = name;
@@ -248,7 +244,7 @@ namespace UnityEngine
         public AssetBundle assetBundle { get; internal set; }
     }
 
-    // Bundle file: one asset per line "name<TAB>TypeName"; "depends<TAB>bundle<TAB>dep..." lines feed the manifest; '#' starts a comment.
+    // Bundle file: one asset per line "name<TAB>TypeName"; "depends<TAB>bundle<TAB>dep..." lines feed the manifest.
     public class AssetBundle : Object
     {
         static readonly Dictionary<string, AssetBundle> s_Loaded = new Dictionary<string, AssetBundle>();
@@ -276,7 +272,7 @@ namespace UnityEngine
             foreach (string raw in File.ReadAllLines(path))
             {
                 string line = raw.Trim();
-                if (line.Length == 0 || line.StartsWith("#"))
+                if (line.Length == 0)
                 {
                     continue;
                 }
@@ -321,7 +317,7 @@ namespace UnityEngine
                     continue;
                 }
                 Type t = Prefab.FindType(tn, typeof(Object));
-                if (t == null || !(type.IsAssignableFrom(t) || (t == typeof(GameObject) && typeof(Component).IsAssignableFrom(type))))
+                if (t == null || !type.IsAssignableFrom(t))
                 {
                     continue;
                 }
@@ -330,7 +326,7 @@ namespace UnityEngine
                     obj = Create(an, t);
                     m_Objects[an] = obj;
                 }
-                return obj is GameObject go && typeof(Component).IsAssignableFrom(type) ? go.GetComponent(type) : obj;
+                return obj;
             }
             return null;
         }

@@ -44,8 +44,8 @@ namespace UnityEngine
         {
             get
             {
-                Matrix4x4 m = Matrix4x4.TRS(GetLP(), m_LocalRotation, m_LocalScale);
-                return m_Parent == null ? m : m_Parent.localToWorldMatrix * m;
+                Vector3 o = ToWorld(Vector3.zero);
+                return new Matrix4x4(ToWorld(Vector3.right) - o, ToWorld(Vector3.up) - o, ToWorld(Vector3.forward) - o, o);
             }
         }
 
