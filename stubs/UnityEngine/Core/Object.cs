@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine.Object and the component model): written from src/'s calls.
 using System;
 using System.Collections;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {

@@ -45,8 +45,8 @@ namespace UnityEngine.Networking
         private volatile string m_Error;
         private volatile int m_ResponseCode;
 
-        public string method { get; set; }
-        public string url { get; set; }
+        public string method { get; }
+        public string url { get; }
         public int timeout { get; set; }
         public UploadHandler uploadHandler { get; set; }
         public DownloadHandler downloadHandler { get; set; }
@@ -82,10 +82,6 @@ namespace UnityEngine.Networking
 
         public void SetRequestHeader(string name, string value)
         {
-            if (string.IsNullOrEmpty(name))
-            {
-                throw new ArgumentException("Cannot set a request header with a null or empty name");
-            }
             m_Headers.RemoveAll(h => string.Equals(h.Key, name, StringComparison.OrdinalIgnoreCase));
             m_Headers.Add(new KeyValuePair<string, string>(name, value));
         }
@@ -119,7 +115,6 @@ namespace UnityEngine.Networking
             Task.Run(() => RunAsync(cts.Token)).ContinueWith(_ =>
             {
                 m_Done = true;
-                Thread.MemoryBarrier();
                 EngineLoop.RunNextFrame(op.SetDone);
             });
             return op;
@@ -158,7 +153,7 @@ namespace UnityEngine.Networking
 
         private HttpRequestMessage BuildMessage(Uri u)
         {
-            HttpRequestMessage msg = new HttpRequestMessage(new HttpMethod(method ?? kHttpVerbGET), u);
+            HttpRequestMessage msg = new HttpRequestMessage(new HttpMethod(method), u);
             if (uploadHandler != null && uploadHandler.data != null)
             {
                 msg.Content = new ByteArrayContent(uploadHandler.data);

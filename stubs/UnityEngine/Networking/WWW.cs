@@ -14,7 +14,7 @@ namespace UnityEngine
         }
 
         public bool isDone { get { return m_Request.isDone; } }
-        public override bool keepWaiting { get { return !m_Request.isDone; } }
+        public override bool keepWaiting { get { return !isDone; } }
         public byte[] bytes { get { return m_Request.isDone ? m_Request.downloadHandler.data ?? new byte[0] : new byte[0]; } }
         public string text { get { return m_Request.isDone ? m_Request.downloadHandler.text ?? "" : ""; } }
     }
