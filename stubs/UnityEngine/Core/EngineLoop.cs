@@ -18,12 +18,7 @@ namespace UnityEngine
         public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
         public static string version = "1.0.0";
         public static int screenWidth = 720, screenHeight = 1280;
-        public static ScreenOrientation orientation = ScreenOrientation.Portrait;
-        public static Rect? safeArea;
         public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
-        public static bool isDebugBuild = true;
-        // Called by SceneManager.LoadSceneAsync with the scene name, after the old scene's objects are gone, to build the new one.
-        public static Action<string> onSceneLoad;
 
         static string FindSrc()
         {
@@ -105,8 +100,7 @@ namespace UnityEngine
             {
                 Guard(a);
             }
-            List<Component> comps = Snapshot();
-            foreach (Component c in comps)
+            foreach (Component c in Snapshot())
             {
                 if (!c.m_Started && IsLive(c))
                 {
@@ -114,36 +108,16 @@ namespace UnityEngine
                     Send(c, "Start");
                 }
             }
-            comps = Snapshot();
-            foreach (Component c in comps)
-            {
-                if (c.m_Started && IsLive(c))
-                {
-                    Send(c, "Update");
-                }
-            }
+            SendToStarted("Update");
             RunCoroutines(false);
             foreach (Component c in Snapshot())
             {
                 if (!c.m_Destroyed && c.gameObject.activeInHierarchy)
                 {
-                    try
-                    {
-                        c.EngineTick(dt);
-                    }
-                    catch (Exception e)
-                    {
-                        Debug.LogException(e);
-                    }
+                    Guard(() => c.EngineTick(dt));
                 }
             }
-            foreach (Component c in Snapshot())
-            {
-                if (c.m_Started && IsLive(c))
-                {
-                    Send(c, "LateUpdate");
-                }
-            }
+            SendToStarted("LateUpdate");
             RunCoroutines(true);
             while (s_PendingDestroy.Count > 0)
             {
@@ -166,13 +140,7 @@ namespace UnityEngine
 
         public static void Reset()
         {
-            foreach (GameObject go in Objects)
-            {
-                if (go.transform.m_Parent == null)
-                {
-                    DestroyNow(go);
-                }
-            }
+            DestroyRoots(true);
             s_Objects.Clear();
             s_Coroutines.Clear();
             s_PendingDestroy.Clear();
@@ -197,6 +165,17 @@ namespace UnityEngine
                 if (c.m_Awoken && !c.m_Destroyed && c.gameObject.activeInHierarchy)
                 {
                     Send(c, message, args);
+                }
+            }
+        }
+
+        static void SendToStarted(string message)
+        {
+            foreach (Component c in Snapshot())
+            {
+                if (c.m_Started && IsLive(c))
+                {
+                    Send(c, message);
                 }
             }
         }
@@ -283,7 +262,19 @@ namespace UnityEngine
             }
         }
 
-        static void Subtree(Transform t, List<GameObject> list)
+        // Destroys the root objects now: all of them, or those not marked DontDestroyOnLoad.
+        internal static void DestroyRoots(bool all)
+        {
+            foreach (GameObject go in Objects)
+            {
+                if (go.transform.m_Parent == null && (all || !go.m_DontDestroy))
+                {
+                    DestroyNow(go);
+                }
+            }
+        }
+
+        internal static void Subtree(Transform t, List<GameObject> list)
         {
             list.Add(t.gameObject);
             foreach (Transform c in t.m_Children)
@@ -319,11 +310,19 @@ namespace UnityEngine
                     {
                         Awaken(c);
                     }
-                    else if (c.m_Awoken && c is Behaviour b && b.enabled)
+                    else
                     {
-                        Send(c, "OnDisable");
+                        Disable(c);
                     }
                 }
+            }
+        }
+
+        static void Disable(Component c)
+        {
+            if (c.m_Awoken && c is Behaviour b && b.enabled)
+            {
+                Send(c, "OnDisable");
             }
         }
 
@@ -351,10 +350,7 @@ namespace UnityEngine
                     {
                         foreach (Component c in g.m_Components.ToArray())
                         {
-                            if (c.m_Awoken && c is Behaviour b && b.enabled)
-                            {
-                                Send(c, "OnDisable");
-                            }
+                            Disable(c);
                         }
                     }
                 }
@@ -381,10 +377,9 @@ namespace UnityEngine
                     Debug.LogError("Destroying the transform component is not permitted.");
                     return;
                 }
-                bool active = c.gameObject.activeInHierarchy;
-                if (active && c.m_Awoken && c is Behaviour b && b.enabled)
+                if (c.gameObject.activeInHierarchy)
                 {
-                    Send(c, "OnDisable");
+                    Disable(c);
                 }
                 if (c.m_Awoken)
                 {
