@@ -104,14 +104,6 @@ namespace UnityEngine
             {
                 return;
             }
-            for (Transform t = p; t != null; t = t.m_Parent)
-            {
-                if (t == this)
-                {
-                    Debug.LogError("SetParent: a transform can't be parented under itself or its children.");
-                    return;
-                }
-            }
             Vector3 pos = position, scale = LossyScale;
             Quaternion rot = rotation;
             var before = EngineLoop.CaptureActive(gameObject);
