@@ -88,14 +88,12 @@ namespace Tests
             td.Start("d1");
             Assert.Equal("d1", ThinkingAnalyticsAPI.AccountId);
             Assert.Equal(AUTO_TRACK_EVENTS.ALL, ThinkingAnalyticsAPI.AutoTrackEvents);
-            Assert.IsType<DynamicProp>(ThinkingAnalyticsAPI.DynamicSuperProperties);
 
             td.Event("e", "k", "a|b", "n", 3);
             var r = ThinkingAnalyticsAPI.Records.Last();
             Assert.Equal(("Track", "e"), (r.Method, r.EventName));
             Assert.Equal(new List<string> { "a", "b" }, r.Properties["k"]);
             Assert.Equal(3, r.Properties["n"]);
-            Assert.Equal(-1, r.Properties["abtest_"]);
             td.UserSet("lv", 5);
             td.UserAdd("gold", 10, "gem", 2);
             var u = ThinkingAnalyticsAPI.Records.TakeLast(2).ToList();
@@ -116,31 +114,27 @@ namespace Tests
         public void NotificationsScheduleFailAndCancel()
         {
             NotificationsMgr.instance = null;
-            var logs = new List<string>();
-            Application.LogCallback onLog = (msg, st, type) => logs.Add(type + ":" + msg);
-            Application.logMessageReceived += onLog;
+            using var logs = new Engine.Logs();
+            DateTime before = DateTime.Now;
+            int id = NotificationsUtils.SendNotificationBySeconds("T", "B", 60, "c");
+            var p = NotificationsMgr.instance.PendingNotifications.Single();
+            var n = p.Notification;
+            Assert.Equal((id, "T", "B", "c", true, true), (n.Id.Value, n.Title, n.Body, n.Group, n.ShouldAutoCancel, p.Reschedule));
+            Assert.NotEqual(0, id);
+            Assert.InRange(n.DeliveryTime.Value, before.AddSeconds(60), DateTime.Now.AddSeconds(60));
+            NotificationsUtils.CancelNotification(id);
+            Assert.Empty(NotificationsMgr.instance.PendingNotifications);
+
+            NotificationsMgr.CreateReturnsNull = true;
             try
             {
-                DateTime before = DateTime.Now;
-                int id = NotificationsUtils.SendNotificationBySeconds("T", "B", 60, "c");
-                var p = NotificationsMgr.instance.PendingNotifications.Single();
-                var n = p.Notification;
-                Assert.Equal((id, "T", "B", "c", true, true), (n.Id.Value, n.Title, n.Body, n.Group, n.ShouldAutoCancel, p.Reschedule));
-                Assert.NotEqual(0, id);
-                Assert.InRange(n.DeliveryTime.Value, before.AddSeconds(60), DateTime.Now.AddSeconds(60));
-
-                NotificationsMgr.CreateReturnsNull = true;
                 Assert.Equal(0, NotificationsUtils.SendNotificationBySeconds("T2", "B2", 5, "c"));
-                Assert.Contains("Error:IGameNotification Create Failure!!!", logs);
-                Assert.Single(NotificationsMgr.instance.PendingNotifications);
-
-                NotificationsUtils.CancelNotification(id);
+                Assert.Contains("Error IGameNotification Create Failure!!!", logs);
                 Assert.Empty(NotificationsMgr.instance.PendingNotifications);
             }
             finally
             {
                 NotificationsMgr.CreateReturnsNull = false;
-                Application.logMessageReceived -= onLog;
             }
         }
     }

@@ -9,12 +9,6 @@ namespace Tests
 {
     public class Issue8AnimationTests
     {
-        static void Boot()
-        {
-            Engine.Reset();
-            Engine.StartManagers();
-        }
-
         // A pooled body under url "hero" with an Animation holding clips of the given lengths.
         static GameObject PoolBody(params (string name, float len)[] clips)
         {
@@ -42,7 +36,7 @@ namespace Tests
         [Fact]
         public void AnimationObjectPlaysClipsAndRaisesEvents()
         {
-            Boot();
+            Engine.Boot();
             var obj = GI.soMgr.GetFreeObj<AnimationObject>();
             obj.Init();
             var log = Record(obj);
@@ -78,7 +72,7 @@ namespace Tests
         [Fact]
         public void AnimationCompRepeatsLockAndReshow()
         {
-            Boot();
+            Engine.Boot();
             var obj = GI.soMgr.GetFreeObj<AnimationObject>();
             obj.Init();
             PoolBody(("idle", 1f), ("attack", 0.45f));
@@ -111,7 +105,7 @@ namespace Tests
         [Fact]
         public void VertexAnimationObjectForwardsToItsPlayer()
         {
-            Boot();
+            Engine.Boot();
             var obj = GI.soMgr.GetFreeObj<Game.Scene.VertexAni.AnimationObject>();
             obj.Init();
             var body = new GameObject("hero");
@@ -156,19 +150,11 @@ namespace Tests
             Assert.StartsWith(cycle + cycle, seen);
         }
 
-        static GameObject MainCamera()
-        {
-            var cam = new GameObject("Main Camera");
-            cam.tag = "MainCamera";
-            cam.AddComponent<Camera>();
-            return cam;
-        }
-
         [Fact]
         public void FightAnimatorPicksRunByFacingAndPlaysEachNameOnce()
         {
-            Boot();
-            MainCamera();
+            Engine.Boot();
+            Engine.MainCamera(Vector3.zero);
             var role = new GameObject("role");
             var animator = role.AddComponent<Animator>();
             var fa = role.AddComponent<FightAnimator>();
@@ -190,7 +176,7 @@ namespace Tests
         [Fact]
         public void PersonControllerFallsMovesAndPlaysRunThenIdle()
         {
-            Boot();
+            Engine.Boot();
             var man = new GameObject("man");
             var animator = man.AddComponent<Animator>();
             man.AddComponent<FightAnimator>();
@@ -227,9 +213,9 @@ namespace Tests
         }
 
         [Fact]
-        public void JoystickRaisesStartMoveAndEnd()
+        public void JoystickStickAndKeysRaiseStartMoveAndEnd()
         {
-            Boot();
+            Engine.Boot();
             var log = new List<string>();
             var go = new GameObject("joy");
             var stick = go.AddComponent<ETCJoystick>();
@@ -244,30 +230,18 @@ namespace Tests
             Engine.Frames(1);
             stick.Release();
             Assert.Equal(new[] { "3001:0,0", "3002:0.5,-1", "3003:0.5,-1" }, log);
-        }
 
-        [Fact]
-        public void JoystickKeysRaiseStartOnceMovePerFrameAndEndOnRelease()
-        {
-            Boot();
-            var log = new List<int>();
-            var go = new GameObject("joy");
-            var joy = go.AddComponent<Game.Comp.Joystick>();
-            joy.etcJoystick = go.AddComponent<ETCJoystick>();
-            foreach (int id in new[] { 3001, 3002, 3003 })
-            {
-                GI.evtMgr.On(id, (v, p) => log.Add(id));
-            }
+            // Keys: start once, move each frame held; the stick takes over while it moves; end on release.
+            log.Clear();
             Input.SetButton("Vertical", true);
             Input.SetAxis("Vertical", 1f);
             Engine.Frames(2);
-            Assert.Equal((0f, 1f), (joy.x, joy.y));
-            joy.etcJoystick.Move(new Vector2(1f, 0f));
+            stick.Move(new Vector2(1f, 0f));
             Engine.Frames(1);
-            joy.etcJoystick.Release();
+            stick.Release();
             Input.SetButton("Vertical", false);
             Engine.Frames(2);
-            Assert.Equal(new[] { 3001, 3002, 3002, 3001, 3002, 3003, 3003 }, log);
+            Assert.Equal(new[] { "3001:0.5,-1", "3002:0,1", "3002:0,1", "3001:0,1", "3002:1,0", "3003:1,0", "3003:1,0" }, log);
         }
 
         [Fact]
