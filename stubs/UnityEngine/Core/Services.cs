@@ -126,10 +126,10 @@ namespace UnityEngine
         public TouchPhase phase { get; set; }
     }
 
-    // Input reads a static state that the start program or tests set between frames; a button-up edge lasts one frame.
+    // Input reads a static state that the start program or tests set between frames; edges (mouse down/up, button up) last one frame.
     public static class Input
     {
-        static readonly bool[] s_Mouse = new bool[3];
+        static readonly bool[] s_Mouse = new bool[3], s_MouseDown = new bool[3], s_MouseUp = new bool[3];
         static readonly Dictionary<string, float> s_Axes = new Dictionary<string, float>();
         static readonly HashSet<string> s_Buttons = new HashSet<string>(), s_ButtonsUp = new HashSet<string>();
         static Touch[] s_Touches = new Touch[0];
@@ -138,12 +138,22 @@ namespace UnityEngine
         public static int touchCount => s_Touches.Length;
         public static Touch GetTouch(int index) { return s_Touches[index]; }
         public static bool GetMouseButton(int button) { return s_Mouse[button]; }
+        public static bool GetMouseButtonDown(int button) { return s_MouseDown[button]; }
+        public static bool GetMouseButtonUp(int button) { return s_MouseUp[button]; }
         public static float GetAxis(string axisName) { return s_Axes.TryGetValue(axisName, out float v) ? v : 0f; }
         public static bool GetButton(string buttonName) { return s_Buttons.Contains(buttonName); }
         public static bool GetButtonUp(string buttonName) { return s_ButtonsUp.Contains(buttonName); }
         // No keyboard here: no key is ever pressed.
         public static bool GetKeyDown(KeyCode key) { return false; }
-        public static void SetMouseButton(int button, bool held) { s_Mouse[button] = held; }
+
+        public static void SetMouseButton(int button, bool held)
+        {
+            if (s_Mouse[button] != held)
+            {
+                (held ? s_MouseDown : s_MouseUp)[button] = true;
+            }
+            s_Mouse[button] = held;
+        }
 
         public static void SetAxis(string axisName, float value) { s_Axes[axisName] = value; }
 
@@ -161,7 +171,12 @@ namespace UnityEngine
 
         public static void SetTouches(params Touch[] touches) { s_Touches = touches ?? new Touch[0]; }
 
-        internal static void EndFrame() { s_ButtonsUp.Clear(); }
+        internal static void EndFrame()
+        {
+            Array.Clear(s_MouseDown);
+            Array.Clear(s_MouseUp);
+            s_ButtonsUp.Clear();
+        }
 
         internal static void ResetState()
         {

@@ -52,14 +52,6 @@ namespace UnityEngine
 
         public static Color operator *(Color x, float d) { return new Color(x.r * d, x.g * d, x.b * d, x.a * d); }
 
-        public static bool operator ==(Color x, Color y)
-        {
-            float r = x.r - y.r, g = x.g - y.g, b = x.b - y.b, a = x.a - y.a;
-            return r * r + g * g + b * b + a * a < 1e-10f;
-        }
-
-        public static bool operator !=(Color x, Color y) { return !(x == y); }
-
         public bool Equals(Color o) { return r == o.r && g == o.g && b == o.b && a == o.a; }
         public override bool Equals(object o) { return o is Color c && Equals(c); }
         public override int GetHashCode() { return HashCode.Combine(r, g, b, a); }
