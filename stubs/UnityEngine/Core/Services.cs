@@ -126,7 +126,7 @@ namespace UnityEngine
         public TouchPhase phase { get; set; }
     }
 
-    // Input reads a static state that the start program or tests set between frames; a press or release edge lasts one frame.
+    // Input reads a static state that the start program or tests set between frames; edges (mouse down/up, button up) last one frame.
     public static class Input
     {
         static readonly bool[] s_Mouse = new bool[3], s_MouseDown = new bool[3], s_MouseUp = new bool[3];
@@ -145,10 +145,13 @@ namespace UnityEngine
         public static bool GetButtonUp(string buttonName) { return s_ButtonsUp.Contains(buttonName); }
         // No keyboard here: no key is ever pressed.
         public static bool GetKeyDown(KeyCode key) { return false; }
+
         public static void SetMouseButton(int button, bool held)
         {
-            s_MouseDown[button] = held && !s_Mouse[button];
-            s_MouseUp[button] = !held && s_Mouse[button];
+            if (s_Mouse[button] != held)
+            {
+                (held ? s_MouseDown : s_MouseUp)[button] = true;
+            }
             s_Mouse[button] = held;
         }
 
@@ -170,9 +173,9 @@ namespace UnityEngine
 
         internal static void EndFrame()
         {
-            s_ButtonsUp.Clear();
             Array.Clear(s_MouseDown);
             Array.Clear(s_MouseUp);
+            s_ButtonsUp.Clear();
         }
 
         internal static void ResetState()
