@@ -77,6 +77,25 @@ namespace Tests
             so.visible = false;
             Assert.False(so.renderObject.activeSelf);
 
+            // Objects carrying components are recycled too (an AnimationObject adds its AnimationComp).
+            var anim = mgr.GetFreeObj<Game.Scene.Ani.AnimationObject>();
+            anim.Init();
+            anim.id = 2;
+            var monster = Model("m/monster.prefab");
+            monster.id = 3;
+            monster.AddComponent<MonsterMoveComp>("move");
+            mgr.AddObjToList(anim);
+            mgr.AddObjToList(monster);
+            mgr.RemoveObjFromList(2);
+            mgr.RemoveObjFromList(3);
+            var again = mgr.GetFreeObj<ModelObject>();
+            Assert.Same(monster, again);
+            var seen = new List<object>();
+            again.evtCtrl.On(1001, (v, p) => seen.Add(v));
+            Body("m/monster.prefab");
+            again.SetModelUrl("m/monster.prefab");
+            Assert.Equal(new object[] { again }, seen);
+
             var go = new GameObject("b");
             mgr.RecycleSceneGo("b.prefab", go);
             Assert.Equal(("GoPool", false), (go.transform.parent.name, go.activeSelf));

@@ -81,7 +81,6 @@ namespace SceneBase.SceneObjects
             m_vWorldForwardY = 0;
             eulerAnglesY = 0;
             m_posIsChange = false;
-            DiposeEvt();
             id = 0;
             tag = null;
             transform.localScale = Vector3.one;
@@ -100,6 +99,8 @@ namespace SceneBase.SceneObjects
             m_MainBodyOffectPos = Vector3.zero;
             m_MainBodyEulerAngles = Vector3.zero;
             base.ResetData();
+            // After the components' Removed, which take their handlers off the controller.
+            DiposeEvt();
         }
 
         public override void GiveUp()
