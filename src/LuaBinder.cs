@@ -1,4 +1,5 @@
-// Stand-in for the tolua-generated LuaBinder: registers every *Wrap.cs in src/ under its namespace module.
+// Stand-in for the tolua-generated LuaBinder: registers every *Wrap.cs in src/ under its namespace module
+// (a base class before the classes that derive from it).
 using LuaInterface;
 
 public static class LuaBinder
@@ -15,6 +16,11 @@ public static class LuaBinder
         L.BeginModule("CustomUI");
         CustomUI_EUIMessageWrap.Register(L);
         CustomUI_UIEventListenerWrap.Register(L);
+        L.EndModule();
+        L.BeginModule("UnityBase");
+        L.BeginModule("UAct");
+        UnityBase_UAct_InputMgrWrap.Register(L);
+        L.EndModule();
         L.EndModule();
         L.BeginModule("Game");
         L.BeginModule("Comp");

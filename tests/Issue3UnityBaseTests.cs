@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using SceneBase.SceneObjects;
-using UnityBase.Event;
 using UnityBase.Res;
 using UnityBase.Timer;
 using UnityBase.UAct;
@@ -72,22 +71,26 @@ namespace Tests
             ground.layer = 8;
             ground.AddComponent<BoxCollider>().size = new Vector3(100, 1, 100);
             GI.inputMgr.rayCastLayerMask = -1;
-            var evt = (EvtCtrl)typeof(InputMgr).GetField("m_clickEvt", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GI.inputMgr);
-            var got = new List<string>();
-            foreach (int id in new[] { 101, 103, 1, 2, 3, 4, 5 })
-            {
-                evt.On(id, (v, p) => got.Add(p + "=" + (v is RaycastHit h ? h.collider.name : v)), id);
-            }
+            // Lua listens as the game does, through inputMgr:On with the GInputEvtType ids (and the raw 101 and 103).
+            GI.luaMgr.lua.DoString(@"local E = Game.UAct.GInputEvtType
+                local ids = { 101, 103, E.SceneClickDown:ToInt(), E.SceneClickUp:ToInt(), E.MapClick:ToInt(), E.SceneObjClick:ToInt(), E.SceneOtherClick:ToInt() }
+                got = {}
+                local function rec(v, id)
+                    got[#got + 1] = string.format('%d=', id) .. (type(v) == 'table' and string.format('%.1f %.1f %.1f', v.x, v.y, v.z) or type(v) == 'number' and v or type(v))
+                end
+                function Listen(mgr, on) for _, id in ipairs(ids) do if on then mgr:On(id, rec, id) else mgr:Off(id, rec) end end end
+                function Take() local s = table.concat(got, ',') got = {} return s end", "test");
+            GI.luaMgr.CallFunction("Listen", GI.inputMgr, true);
             Input.mousePosition = new Vector3(360, 640, 0);
-            void Click()
+            string Click()
             {
                 Input.SetMouseButton(0, true);
                 Engine.Frames(1);
                 Input.SetMouseButton(0, false);
                 Engine.Frames(1);
+                return (string)GI.luaMgr.CallFunction("Take")[0];
             }
-            Click();
-            Assert.Equal(new[] { "101=" + Input.mousePosition, "1=" + Input.mousePosition, "3=" + new Vector3(0, 0.5f, 0), "103=" + Input.mousePosition, "2=" + Input.mousePosition }, got);
+            Assert.Equal("101=360.0 640.0 0.0,1=360.0 640.0 0.0,3=0.0 0.5 0.0,103=360.0 640.0 0.0,2=360.0 640.0 0.0", Click());
 
             var so = GI.soMgr.GetFreeObj<SceneObject>();
             so.id = 7;
@@ -98,18 +101,17 @@ namespace Tests
             var other = new GameObject("wall");
             other.transform.position = new Vector3(0, 4, 0);
             other.AddComponent<BoxCollider>();
-            got.Clear();
-            Click();
+            Assert.Contains("5=userdata", Click());
             other.SetActive(false);
-            Click();
-            Assert.Equal(new[] { "5=wall", "4=7" }, got.FindAll(s => s[0] == '4' || s[0] == '5'));
+            Assert.Contains("4=7", Click());
 
             // A touch over the UI gets only the raw event.
             new GameObject("es").AddComponent<EventSystem>().pointerOverUI = true;
             Input.SetTouches(new Touch { fingerId = 0 });
-            got.Clear();
-            Click();
-            Assert.Equal(new[] { "101", "103" }, got.ConvertAll(s => s.Split('=')[0]));
+            Assert.Equal("101=360.0 640.0 0.0,103=360.0 640.0 0.0", Click());
+
+            GI.luaMgr.CallFunction("Listen", GI.inputMgr, false);
+            Assert.Equal("", Click());
         }
 
         [Fact]

@@ -27,7 +27,7 @@ namespace Tests
                 + "Game.Comp.Fly2MainroleComp Game.Comp.FollowComponent Game.Comp.GenMonsterTriggerComp Game.Comp.Joystick "
                 + "Game.Comp.ModelMatComp Game.Comp.MultiRolesMoveComp Game.ThinkData.ThinkDataMgr Game.UAct.GInputEvtType "
                 + "Game.UAct.GInputMgr NetC.HttpUtils NetC.NetMgr NetC.NetMsgInterface SceneBase.SceneObjects.SceneObjectMgr "
-                + "ThinkingAnalytics.ThinkingAnalyticsAPI UnityEngine.FontStyle UnityEngine.Events.UnityEvent_string "
+                + "ThinkingAnalytics.ThinkingAnalyticsAPI UnityBase.UAct.InputMgr UnityEngine.FontStyle UnityEngine.Events.UnityEvent_string "
                 + "UnityEngine.Events.UnityEvent_string_string_UnityEngine_Vector2 UnityEngine.Experimental.Rendering.DefaultFormat";
             object[] missing = Lua(@"local miss = {}
                 for name in (...):gmatch('%S+') do

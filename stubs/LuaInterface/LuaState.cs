@@ -236,9 +236,18 @@ return wrap, newclass, endclass, traceback
             lua.Pop(1);
         }
 
+        // Every enum value gets ToInt, as tolua's System.Enum gives it.
         public int BeginEnum(Type t)
         {
-            return BeginClass(t, null);
+            int r = BeginClass(t, null);
+            RegFunction("ToInt", EnumToInt);
+            return r;
+        }
+
+        static int EnumToInt(IntPtr L)
+        {
+            LuaDLL.lua_pushinteger(L, Convert.ToInt64(ToLua.ToObject(L, 1)));
+            return 1;
         }
 
         public void EndEnum()

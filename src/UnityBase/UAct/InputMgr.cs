@@ -86,7 +86,7 @@ namespace UnityBase.UAct
 
     /// <summary>
     /// Polls its input sources every frame (from Init on) and sends what they report as events
-    /// of m_clickEvt.
+    /// of m_clickEvt, to which On and Off add and remove listeners.
     /// </summary>
     public class InputMgr
     {
@@ -111,6 +111,16 @@ namespace UnityBase.UAct
             T source = new T();
             m_sources.Add(source);
             return source;
+        }
+
+        public void On(int id, EvtCallback func, object attachParam = null)
+        {
+            m_clickEvt.On(id, func, attachParam);
+        }
+
+        public void Off(int id, EvtCallback func)
+        {
+            m_clickEvt.Off(id, func);
         }
 
         public virtual void EventClick(IClickSource source, int typeNum, object value = null)
