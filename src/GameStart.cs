@@ -9,6 +9,7 @@ public class GameStart : MonoBehaviour
         GI.InstMgrs();
         GI.Init();
         GI.timerMgr.StartUpdate();
+        NetC.HttpUtils.Instance = gameObject.AddComponent<NetC.HttpUtils>();
         // Runs after the managers exist and the timer is updating; the preload callbacks may
         // depend on the timer ticking.
         DoGameInit();

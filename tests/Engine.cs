@@ -96,6 +96,26 @@ namespace Tests
             GI.timerMgr.StartUpdate();
         }
 
+        /// <summary>
+        /// Starts the game as GameInit does, by adding GameStart (its Awake creates and starts every manager),
+        /// over a fresh run folder holding the shipped files given as (path, text).
+        /// </summary>
+        public static void BootGame(params (string path, string text)[] files)
+        {
+            Reset();
+            string dir = TempDir("game");
+            EngineSettings.streamingAssetsPath = Path.Combine(dir, "sa");
+            EngineSettings.persistentDataPath = Path.Combine(dir, "data");
+            Directory.CreateDirectory(EngineSettings.persistentDataPath);
+            Write(EngineSettings.streamingAssetsPath, "lua/lua1/LuaInit.lua", "");
+            foreach (var f in files)
+            {
+                Write(EngineSettings.streamingAssetsPath, f.path, f.text);
+            }
+            ClearManagers();
+            new GameObject("GameStart").AddComponent<GameStart>();
+        }
+
         public static void Boot()
         {
             Reset();

@@ -13,28 +13,10 @@ namespace Tests
 {
     public class Issue3UnityBaseTests
     {
-        // Starts the game as GameInit does, by adding GameStart (its Awake creates and starts every manager),
-        // over a fresh run folder holding the shipped files given as (path, text).
-        private static void Boot(params (string path, string text)[] files)
-        {
-            Engine.Reset();
-            string dir = Engine.TempDir("i3");
-            EngineSettings.streamingAssetsPath = Path.Combine(dir, "sa");
-            EngineSettings.persistentDataPath = Path.Combine(dir, "data");
-            Directory.CreateDirectory(EngineSettings.persistentDataPath);
-            Engine.Write(EngineSettings.streamingAssetsPath, "lua/lua1/LuaInit.lua", "");
-            foreach (var f in files)
-            {
-                Engine.Write(EngineSettings.streamingAssetsPath, f.path, f.text);
-            }
-            Engine.ClearManagers();
-            new GameObject("GameStart").AddComponent<GameStart>();
-        }
-
         [Fact]
         public void GameStartRunsManagersAndLuaInit()
         {
-            Boot(("lua/ToLua/list.lua", "return {}"), ("lua/lua1/LuaInit.lua", "local x = require('lua2/x') function Booted() return x end"),
+            Engine.BootGame(("lua/ToLua/list.lua", "return {}"), ("lua/lua1/LuaInit.lua", "local x = require('lua2/x') function Booted() return x end"),
                 ("lua/lua2/x.lua", "return 'x2'"));
             Engine.Frames(5);
             foreach (FieldInfo fi in typeof(GI).GetFields(BindingFlags.Public | BindingFlags.Static))
@@ -50,7 +32,7 @@ namespace Tests
         [Fact]
         public void AppLifecycleRaisesEvents4To6()
         {
-            Boot();
+            Engine.BootGame();
             var got = new List<string>();
             foreach (int id in new[] { 4, 5, 6 })
             {
@@ -65,7 +47,7 @@ namespace Tests
         [Fact]
         public void WorldClickRaisesActTypesAndRaycastClicks()
         {
-            Boot();
+            Engine.BootGame();
             Engine.MainCamera(new Vector3(0, 10, 0)).transform.rotation = Quaternion.Euler(90, 0, 0);
             var ground = new GameObject("ground");
             ground.layer = 8;
@@ -117,7 +99,7 @@ namespace Tests
         [Fact]
         public void ResourceTablesOfGResMgr()
         {
-            Boot(("abcontains.txt", "ui/b1\n\tui/icon/a.png\n\tui/p/Main.prefab\nsound/s1\r\n\tsound/x.wav\n"),
+            Engine.BootGame(("abcontains.txt", "ui/b1\n\tui/icon/a.png\n\tui/p/Main.prefab\nsound/s1\r\n\tsound/x.wav\n"),
                 ("uidepends.txt", "ui/main|ui/atlas1\nui/main|ui/atlas2\nbad\n"),
                 ("ui/b1", "a\tSprite\nMain\tGameObject\n"), ("sound/s1", "x\tAudioClip\n"), ("lua/ToLua/list.lua", "return 1"));
             Engine.Frames(3);
@@ -141,7 +123,7 @@ namespace Tests
         [Fact]
         public void ResourceErrorPathsUnknownIdAndMissingFile()
         {
-            Boot(("abcontains.txt", "ui/gone\n\tui/icon/b.png\n"));
+            Engine.BootGame(("abcontains.txt", "ui/gone\n\tui/icon/b.png\n"));
             Engine.Frames(2);
             using var errors = new Engine.Logs();
             var res = GI.resMgr;
@@ -157,7 +139,7 @@ namespace Tests
         [Fact]
         public void TimersAsCallersUseThem()
         {
-            Boot();
+            Engine.BootGame();
             var got = new List<string>();
             OnTimerEvent every2 = (a, t) => got.Add("2@" + Time.frameCount);
             OnTimerEvent every1 = (a, t) => got.Add("1@" + Time.frameCount);

@@ -109,20 +109,22 @@ function getlog() return log end";
                     ctx.Response.Close();
                 }
             });
-            var L = BootLua(@"
+            // LuaInit uses the HttpUtils instance that the game's start made.
+            Engine.BootGame(("lua/lua1/LuaInit.lua", @"
 out = {}
 local function cb(tag) return function(ne, he, text) out[tag] = tostring(ne) .. ' ' .. tostring(he) .. ' ' .. text end end
-function run(http, base)
+function run(base)
+    local http = NetC.HttpUtils.Instance
     http:Get(base .. 'get', 5, cb('get'))
     http:PostJson(base .. 'json', 5, '{""a"":1}', cb('json'))
     http:Get(base .. 'missing', 5, cb('missing'))
     http:Post(base .. 'form', 5, {'k1', 'v 1', 'k2', 'v2'}, cb('form'))
     http:PostBinary(base .. 'bin', 5, '\0\1\255', {'X-Tok', 't1'}, 'application/x-test', cb('bin'))
 end
-function get(tag) return out[tag] end");
-            // Lua adds the component through the engine's GameObject wrap, which src/ lacks; the test adds it.
-            var http = new GameObject("http").AddComponent<HttpUtils>();
-            Call(L, "run", http, url);
+function get(tag) return out[tag] end"));
+            Engine.Frames(3);
+            var L = GI.luaMgr.lua;
+            Call(L, "run", url);
             string get(string tag) => (string)Call(L, "get", tag);
             Engine.Until(() => get("bin") != null && get("form") != null && get("missing") != null && get("json") != null && get("get") != null);
             Assert.Equal("false false GET|||", get("get"));
