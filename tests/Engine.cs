@@ -23,6 +23,8 @@ namespace Tests
             EngineSettings.streamingAssetsPath = streaming0;
             EngineSettings.screenWidth = width0;
             EngineSettings.screenHeight = height0;
+            EngineSettings.safeArea = null;
+            AndroidJavaObject.answer = null;
             UnityEngine.AI.NavMesh.triangulation = UnityEngine.AI.NavMesh.DefaultSquare();
         }
 
@@ -49,6 +51,15 @@ namespace Tests
             string path = Path.Combine(dir, rel);
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             File.WriteAllText(path, text);
+        }
+
+        // A left click: pressed for one frame, released the next.
+        public static void Click()
+        {
+            Input.SetMouseButton(0, true);
+            Frames(1);
+            Input.SetMouseButton(0, false);
+            Frames(1);
         }
 
         public static GameObject MainCamera(Vector3 pos)

@@ -30,21 +30,22 @@ namespace Tests
             Assert.Equal("abc", got);
             Assert.Throws<FormatException>(() => GI.platformMgr.OnRecvPlatformMsg("x|y"));
 
+            var activity = new AndroidJavaObject("activity");
             AndroidJavaObject.calls.Clear();
-            AndroidJavaObject.answer = c => c.method == "GetChannel" ? "ch1" : null;
-            try
-            {
-                Assert.Equal("ch1", GI.platformMgr.CallStringMethod("GetChannel", "arg"));
-                var call = AndroidJavaObject.calls.Last();
-                Assert.Equal(("call", "GetChannel", "arg"), (call.kind, call.method, (string)call.args.Single()));
-                Assert.Equal("currentActivity", AndroidJavaObject.calls[^2].method);
-                AndroidJavaObject.answer = c => c.method == "GetChannel" ? throw new InvalidOperationException("java") : null;
-                Assert.Equal("", GI.platformMgr.CallStringMethod("GetChannel", "arg"));
-            }
-            finally
-            {
-                AndroidJavaObject.answer = null;
-            }
+            AndroidJavaObject.answer = c => c.method == "GetChannel" ? "ch1" : activity;
+            Assert.Equal("ch1", GI.platformMgr.CallStringMethod("GetChannel", "arg"));
+            var call = AndroidJavaObject.calls.Last();
+            Assert.Equal(("call", "GetChannel", "arg"), (call.kind, call.method, (string)call.args.Single()));
+            Assert.Equal("currentActivity", AndroidJavaObject.calls[^2].method);
+            AndroidJavaObject.answer = c => c.method == "GetChannel" ? throw new InvalidOperationException("java") : activity;
+            Assert.Equal("", GI.platformMgr.CallStringMethod("GetChannel", "arg"));
+
+            // On Android P the notch height is the safe area's inset, not the Java value.
+            EngineSettings.safeArea = new Rect(0, 0, 720, 1200);
+            AndroidJavaObject.answer = c => c.method == "GetNotchData" ? 30 : c.method == "IsAndroidP" ? true : activity;
+            float notch = -1;
+            UI.Common.NotchUtils.GetNotchHeight(h => notch = h);
+            Assert.Equal(80f, notch);
         }
 
         [Fact]

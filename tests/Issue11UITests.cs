@@ -272,6 +272,11 @@ namespace Tests
         {
             Engine.Boot();
             Assert.Equal(10f, GI.util.BezierFloat(0.5f, new float[] { 0, 10, 20 }));
+            var java = new AndroidJavaObject("java");
+            AndroidJavaObject.answer = c => c.method == "getDefaultSensor" ? null : java;
+            Assert.True(GI.util.isSimulator());
+            AndroidJavaObject.answer = c => java;
+            Assert.False(GI.util.isSimulator());
 
             var vals = new List<int>();
             int ended = 0;

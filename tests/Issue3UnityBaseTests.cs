@@ -53,9 +53,9 @@ namespace Tests
             ground.layer = 8;
             ground.AddComponent<BoxCollider>().size = new Vector3(100, 1, 100);
             GI.inputMgr.rayCastLayerMask = -1;
-            // Lua listens as the game does, through inputMgr:On with the GInputEvtType ids (and the raw 101 and 103).
+            // Lua listens as the game does, through inputMgr:On with the GInputEvtType ids (and the raw 101, 103 and back key 201).
             GI.luaMgr.lua.DoString(@"local E = Game.UAct.GInputEvtType
-                local ids = { 101, 103, E.SceneClickDown:ToInt(), E.SceneClickUp:ToInt(), E.MapClick:ToInt(), E.SceneObjClick:ToInt(), E.SceneOtherClick:ToInt() }
+                local ids = { 101, 103, 201, E.SceneClickDown:ToInt(), E.SceneClickUp:ToInt(), E.MapClick:ToInt(), E.SceneObjClick:ToInt(), E.SceneOtherClick:ToInt() }
                 got = {}
                 local function rec(v, id)
                     got[#got + 1] = string.format('%d=', id) .. (type(v) == 'table' and string.format('%.1f %.1f %.1f', v.x, v.y, v.z) or type(v) == 'number' and v or type(v))
@@ -66,10 +66,7 @@ namespace Tests
             Input.mousePosition = new Vector3(360, 640, 0);
             string Click()
             {
-                Input.SetMouseButton(0, true);
-                Engine.Frames(1);
-                Input.SetMouseButton(0, false);
-                Engine.Frames(1);
+                Engine.Click();
                 return (string)GI.luaMgr.CallFunction("Take")[0];
             }
             Assert.Equal("101=360.0 640.0 0.0,1=360.0 640.0 0.0,3=0.0 0.5 0.0,103=360.0 640.0 0.0,2=360.0 640.0 0.0", Click());
@@ -91,6 +88,9 @@ namespace Tests
             new GameObject("es").AddComponent<EventSystem>().pointerOverUI = true;
             Input.SetTouches(new Touch { fingerId = 0 });
             Assert.Equal("101=360.0 640.0 0.0,103=360.0 640.0 0.0", Click());
+            Input.SetKey(KeyCode.Escape, true);
+            Engine.Frames(2);
+            Assert.Equal("201=nil", GI.luaMgr.CallFunction("Take")[0]);
 
             GI.luaMgr.CallFunction("Listen", GI.inputMgr, false);
             Assert.Equal("", Click());

@@ -178,6 +178,8 @@ namespace Tests
             EngineSettings.platform = RuntimePlatform.Android;
             Put("apk/Version.txt", "9.9.9\n" + server.url + "g.apk\n");
             Put("g.apk", "apk");
+            var activity = new AndroidJavaObject("activity");
+            AndroidJavaObject.answer = c => c.method == "currentActivity" ? activity : null;
             BootScene.Create();
             Engine.Until(() => AndroidJavaObject.calls.Any(c => c.method == "InstallAPK"));
             string path = GameInit.m_DataPath + "g.apk";

@@ -508,11 +508,16 @@ namespace Tests
             Assert.Equal(new[] { "creature5", "ground" }, hits);
 
             new GameObject("events").AddComponent<EventSystem>();
+            // A click on the box's collider, under a camera looking down at it.
             var box = new GameObject("box").AddComponent<BoxColliderClickHandle>();
-            Send(box, "OnMouseDown");
+            box.gameObject.AddComponent<BoxCollider>();
+            box.transform.position = new Vector3(0, 5, 0);
+            Engine.MainCamera(new Vector3(0, 10, 0)).transform.rotation = Quaternion.Euler(90, 0, 0);
+            Input.mousePosition = new Vector3(360, 640, 0);
+            Engine.Click();
             Assert.Equal((9999, (object)box.gameObject), got.Last());
             EventSystem.current.pointerOverUI = true;
-            Send(box, "OnMouseDown");
+            Engine.Click();
             Assert.Equal(9, got.Count);
         }
 

@@ -44,7 +44,11 @@ namespace Tests
             PoolBody(("idle", 1f), ("attack", 0.45f));
             obj.SetModelUrl("hero");
             Assert.Empty(log);
-            Engine.Frames(2, 0.1f);
+            using (var engineLog = new Engine.Logs())
+            {
+                Engine.Frames(2, 0.1f);
+                Assert.Empty(engineLog);
+            }
             Assert.Equal(new[] { "start >idle", "change >idle" }, log);
             Assert.True(obj.GetAnimation().IsPlaying("idle"));
 
@@ -197,6 +201,12 @@ namespace Tests
             Engine.Frames(1, 0.1f);
             Assert.Equal("idle", animator.lastPlayedState);
             Assert.Equal(0.06f, man.transform.position.x, 4);
+
+            // KeypadPlus raises the speed by 5 once, after that frame's step: 0.06 + 0.21.
+            Input.SetKey(KeyCode.KeypadPlus, true);
+            Input.SetButton("Horizontal", true);
+            Engine.Frames(2, 0.1f);
+            Assert.Equal(0.33f, man.transform.position.x, 4);
         }
 
         [Fact]

@@ -18,6 +18,8 @@ namespace UnityEngine
         public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
         public static string version = "1.0.0";
         public static int screenWidth = 720, screenHeight = 1280;
+        // The screen's safe area; null means the whole screen.
+        public static Rect? safeArea;
         public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 
         static string FindSrc()
@@ -108,6 +110,7 @@ namespace UnityEngine
                     Send(c, "Start");
                 }
             }
+            SendMouse();
             SendToStarted("Update");
             RunCoroutines(false);
             foreach (Component c in Snapshot())
@@ -137,6 +140,34 @@ namespace UnityEngine
         }
 
         static bool s_QuitSent;
+        static GameObject s_MouseTarget;
+
+        // OnMouseDown goes to the object whose collider lies under the pointer (a ray from Camera.main) when the left
+        // button goes down; OnMouseUp goes to the same object on release.
+        static void SendMouse()
+        {
+            if (Input.GetMouseButtonDown(0) && Camera.main != null && Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out RaycastHit hit))
+            {
+                s_MouseTarget = hit.collider.gameObject;
+                SendToObject(s_MouseTarget, "OnMouseDown");
+            }
+            if (Input.GetMouseButtonUp(0) && s_MouseTarget != null)
+            {
+                SendToObject(s_MouseTarget, "OnMouseUp");
+                s_MouseTarget = null;
+            }
+        }
+
+        static void SendToObject(GameObject go, string message)
+        {
+            foreach (Component c in go.m_Components.ToArray())
+            {
+                if (IsLive(c))
+                {
+                    Send(c, message);
+                }
+            }
+        }
 
         public static void Reset()
         {
@@ -151,6 +182,7 @@ namespace UnityEngine
             Time.deltaTime = Time.unscaledDeltaTime = Time.time = 0f;
             Time.frameCount = 0;
             quitRequested = s_QuitSent = false;
+            s_MouseTarget = null;
             Input.ResetState();
             PlayerPrefs.Drop();
             Resources.Drop();
@@ -207,7 +239,8 @@ namespace UnityEngine
             }
         }
 
-        static MethodInfo FindMethod(Type type, string name)
+        // A message sent with no value (Start, Update...) takes only a method without parameters.
+        static MethodInfo FindMethod(Type type, string name, int argc)
         {
             if (s_Methods.TryGetValue((type, name), out MethodInfo m))
             {
@@ -217,7 +250,7 @@ namespace UnityEngine
             {
                 foreach (MethodInfo mi in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (mi.Name == name && !mi.ContainsGenericParameters && mi.GetParameters().Length <= 1)
+                    if (mi.Name == name && !mi.ContainsGenericParameters && mi.GetParameters().Length <= Math.Min(argc, 1))
                     {
                         m = mi;
                         break;
@@ -234,7 +267,7 @@ namespace UnityEngine
 
         internal static void Send(Component c, string message, params object[] args)
         {
-            MethodInfo m = FindMethod(c.GetType(), message);
+            MethodInfo m = FindMethod(c.GetType(), message, args.Length);
             if (m == null)
             {
                 return;

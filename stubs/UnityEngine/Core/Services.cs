@@ -107,7 +107,7 @@ namespace UnityEngine
         public static int height => EngineSettings.screenHeight;
         public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
         public static ScreenOrientation orientation => width > height ? ScreenOrientation.LandscapeLeft : ScreenOrientation.Portrait;
-        public static Rect safeArea => new Rect(0, 0, width, height);
+        public static Rect safeArea => EngineSettings.safeArea ?? new Rect(0, 0, width, height);
     }
 
     public static class Cursor
@@ -126,12 +126,13 @@ namespace UnityEngine
         public TouchPhase phase { get; set; }
     }
 
-    // Input reads a static state that the start program or tests set between frames; edges (mouse down/up, button up) last one frame.
+    // Input reads a static state that the start program or tests set between frames; edges (mouse down/up, button up, key down) last one frame.
     public static class Input
     {
         static readonly bool[] s_Mouse = new bool[3], s_MouseDown = new bool[3], s_MouseUp = new bool[3];
         static readonly Dictionary<string, float> s_Axes = new Dictionary<string, float>();
         static readonly HashSet<string> s_Buttons = new HashSet<string>(), s_ButtonsUp = new HashSet<string>();
+        static readonly HashSet<KeyCode> s_Keys = new HashSet<KeyCode>(), s_KeysDown = new HashSet<KeyCode>();
         static Touch[] s_Touches = new Touch[0];
 
         public static Vector3 mousePosition { get; set; }
@@ -143,8 +144,7 @@ namespace UnityEngine
         public static float GetAxis(string axisName) { return s_Axes.TryGetValue(axisName, out float v) ? v : 0f; }
         public static bool GetButton(string buttonName) { return s_Buttons.Contains(buttonName); }
         public static bool GetButtonUp(string buttonName) { return s_ButtonsUp.Contains(buttonName); }
-        // No keyboard here: no key is ever pressed.
-        public static bool GetKeyDown(KeyCode key) { return false; }
+        public static bool GetKeyDown(KeyCode key) { return s_KeysDown.Contains(key); }
 
         public static void SetMouseButton(int button, bool held)
         {
@@ -153,6 +153,18 @@ namespace UnityEngine
                 (held ? s_MouseDown : s_MouseUp)[button] = true;
             }
             s_Mouse[button] = held;
+        }
+
+        public static void SetKey(KeyCode key, bool held)
+        {
+            if (held && s_Keys.Add(key))
+            {
+                s_KeysDown.Add(key);
+            }
+            else if (!held)
+            {
+                s_Keys.Remove(key);
+            }
         }
 
         public static void SetAxis(string axisName, float value) { s_Axes[axisName] = value; }
@@ -176,6 +188,7 @@ namespace UnityEngine
             Array.Clear(s_MouseDown);
             Array.Clear(s_MouseUp);
             s_ButtonsUp.Clear();
+            s_KeysDown.Clear();
         }
 
         internal static void ResetState()
@@ -184,6 +197,7 @@ namespace UnityEngine
             Array.Clear(s_Mouse);
             s_Axes.Clear();
             s_Buttons.Clear();
+            s_Keys.Clear();
             s_Touches = new Touch[0];
             mousePosition = default;
         }

@@ -10,7 +10,8 @@ namespace UnityEngine
         public object[] args;
     }
 
-    // Records every call in AndroidJavaObject.calls and answers default values; answer, if set, may supply a result.
+    // Records every call in AndroidJavaObject.calls and answers default values (null for a Java object); answer, if set, may
+    // supply a result, and a null answer stays null.
     public class AndroidJavaObject
     {
         public static readonly List<AndroidJavaCall> calls = new List<AndroidJavaCall>();
@@ -38,16 +39,7 @@ namespace UnityEngine
 
         private static T Result<T>(AndroidJavaCall call)
         {
-            object r = answer?.Invoke(call);
-            if (r is T t)
-            {
-                return t;
-            }
-            if (typeof(T) == typeof(AndroidJavaObject))
-            {
-                return (T)(object)new AndroidJavaObject();
-            }
-            return default;
+            return answer?.Invoke(call) is T t ? t : default;
         }
     }
 
