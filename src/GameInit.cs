@@ -287,12 +287,12 @@ public class GameInit : MonoBehaviour
                         string destDir = Path.GetDirectoryName(destFilepath);
                         Debug.Log("正在解包文件:>" + destFilepath);
 
-
+                        int count = curCount;
                         Loom.Current.QueueOnMainThread(() =>
                         {
                             if (m_PrgExtractResEvent != null)
                             {
-                                m_PrgExtractResEvent(String.Format(m_ExtractTxt, curCount, totalCount), ((float)curCount) / (float)totalCount);
+                                m_PrgExtractResEvent(String.Format(m_ExtractTxt, count, totalCount), ((float)count) / (float)totalCount);
                             }
                         });
 
@@ -326,11 +326,12 @@ public class GameInit : MonoBehaviour
                     var bytes = File.ReadAllBytes(obj);
                     string dest = obj.Replace(resPath, dataPath);
                     Debug.Log("正在解包文件:>" + dest);
+                    int count = curCount;
                     Loom.Current.QueueOnMainThread(() =>
                     {
                         if (m_PrgExtractResEvent != null)
                         {
-                            m_PrgExtractResEvent(string.Format(m_ExtractTxt, curCount, totalCount), (float)curCount / (float)totalCount);
+                            m_PrgExtractResEvent(string.Format(m_ExtractTxt, count, totalCount), (float)count / (float)totalCount);
                         }
                     });
                     var destDir = Path.GetDirectoryName(dest);

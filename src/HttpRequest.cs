@@ -71,8 +71,9 @@ public class HttpRequest
             fileRequestState.mResponse = (HttpWebResponse)fileReq.EndGetResponse(result);
             if (mNote != null)
             {
-                // On a ranged request this is the remaining length, not the whole file size.
-                mNote.size = fileRequestState.mResponse.ContentLength;
+                // The whole file's size: on a resumed (ranged) request the response holds only the
+                // rest, after the bytes already on disk.
+                mNote.size = fileRequestState.mResponse.ContentLength + (mFileStream == null ? 0 : mFileStream.Length);
             }
             Stream responseStream = fileRequestState.mResponse.GetResponseStream();
             fileRequestState.mStreamResponse = responseStream;

@@ -28,9 +28,13 @@ public abstract class MonoSingleton<T> : MonoBehaviour where T : MonoSingleton<T
                 m_Instance = FindObjectOfType(typeof(T)) as T;
                 if (m_Instance == null)
                 {
+                    // Awake registers the new instance and runs its Init.
                     m_Instance = new GameObject("SingletonOf" + typeof(T).ToString(), typeof(T)).GetComponent<T>();
                 }
-                m_Instance.Init();
+                else
+                {
+                    m_Instance.Init();
+                }
             }
             return m_Instance;
         }

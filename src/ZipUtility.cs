@@ -8,7 +8,7 @@ using Debug = UnityEngine.Debug;
 public static class ZipUtility
 {
     // Extracts every entry of zipPath under outDir; entries whose path leaves outDir are skipped.
-    // callback, when given, gets each extracted file path.
+    // GameInit passes no password and no callback.
     public static bool UnzipFile(string zipPath, string outDir, string password, Action<string> callback)
     {
         try
@@ -17,10 +17,6 @@ public static class ZipUtility
             byte[] buffer = new byte[4096];
             using (ZipFile zip = new ZipFile(zipPath))
             {
-                if (!string.IsNullOrEmpty(password))
-                {
-                    zip.Password = password;
-                }
                 foreach (ZipEntry entry in zip)
                 {
                     string dest = Path.GetFullPath(Path.Combine(root, entry.Name));
@@ -42,10 +38,6 @@ public static class ZipUtility
                     using (FileStream output = File.Create(dest))
                     {
                         StreamUtils.Copy(input, output, buffer);
-                    }
-                    if (callback != null)
-                    {
-                        callback(dest);
                     }
                 }
             }

@@ -223,7 +223,8 @@ namespace Tests
             Put("empty.bin", new byte[0]);
             string file = Path.Combine(root, "f.bin"), empty = Path.Combine(root, "empty.bin");
             File.WriteAllBytes(file, body[..4000]);
-            Assert.Equal(6000, Download(server.url + "f.bin", file).size);
+            var note = Download(server.url + "f.bin", file);
+            Assert.Equal((10000L, 1f), (note.size, note.percent));
             Assert.Equal(body, File.ReadAllBytes(file));
             Assert.Contains("GET /f.bin bytes=4000-", server.requests);
             Download(server.url + "empty.bin", empty);
@@ -233,7 +234,7 @@ namespace Tests
         static NotiData Download(string url, string path)
         {
             var done = new TaskCompletionSource<NotiData>();
-            new HttpRequest(url, path, new NotiData(path, null), n => done.TrySetResult(n), null, e => done.TrySetException(e)).StartDownloadAsyn();
+            new HttpRequest(url, path, new NotiData(path, null), n => done.TrySetResult(n), (n, size) => { }, e => done.TrySetException(e)).StartDownloadAsyn();
             Assert.True(done.Task.Wait(10000));
             return done.Task.Result;
         }
