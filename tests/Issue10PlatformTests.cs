@@ -84,6 +84,11 @@ namespace Tests
         {
             Setup();
             ThinkingAnalyticsAPI.ClearRecords();
+            // After Init alone the dynamic properties are registered when first set.
+            var viaInit = new ThinkDataMgr();
+            viaInit.Init("u0");
+            viaInit.SetDynamicProps(1, 2.5, 3, 4, 5, 6, 7, 8);
+            Assert.Equal(3, ThinkingAnalyticsAPI.DynamicSuperProperties.GetDynamicSuperProperties()["level_"]);
             var td = ThinkDataMgr.Instance;
             td.Init("u1");
             td.Start("d1");

@@ -84,8 +84,9 @@ namespace Tests
             other.SetActive(false);
             Assert.Contains("4=7", Click());
 
-            // A touch over the UI gets only the raw event.
+            // The mouse, then a touch, over the UI gets only the raw event.
             new GameObject("es").AddComponent<EventSystem>().pointerOverUI = true;
+            Assert.Equal("101=360.0 640.0 0.0,103=360.0 640.0 0.0", Click());
             Input.SetTouches(new Touch { fingerId = 0 });
             Assert.Equal("101=360.0 640.0 0.0,103=360.0 640.0 0.0", Click());
             Input.SetKey(KeyCode.Escape, true);
@@ -100,7 +101,7 @@ namespace Tests
         public void ResourceTablesOfGResMgr()
         {
             Engine.BootGame(("abcontains.txt", "ui/b1\n\tui/icon/a.png\n\tui/p/Main.prefab\nsound/s1\r\n\tsound/x.wav\n"),
-                ("uidepends.txt", "ui/main|ui/atlas1\nui/main|ui/atlas2\nbad\n"),
+                ("uidepends.txt", "ui/atlas1|ui/main\nui/atlas2|ui/main\nbad\n"),
                 ("ui/b1", "a\tSprite\nMain\tGameObject\n"), ("sound/s1", "x\tAudioClip\n"), ("lua/ToLua/list.lua", "return 1"));
             Engine.Frames(3);
             var res = GI.resMgr;

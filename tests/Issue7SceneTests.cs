@@ -217,6 +217,15 @@ namespace Tests
             Assert.Equal(7, ended);
             Assert.Equal(2f, top, 0.05f);
             Engine.Near(new Vector3(10, 0, 0), p.position, 0.5f);
+            // With no time given the move takes its time from the default speed of 1.
+            var q = mgr.GetFreeObj<SceneObject>();
+            q.id = 8;
+            q.AddComponent<ParabolaMoveComp>("p").MoveTo(new Vector3(2, 0, 0), 1, callBack: (id, ok) => ended = id);
+            Engine.Frames(30);
+            Assert.Equal(7, ended);
+            Engine.Frames(32);
+            Assert.Equal(8, ended);
+            Engine.Near(new Vector3(2, 0, 0), q.position, 0.1f);
 
             var mr = mgr.GetFreeObj<SceneObject>();
             mr.SetPos(10, 0, 0);
@@ -294,6 +303,10 @@ namespace Tests
             Engine.Near(new Vector3(-2, 0, 10), anchor.position);
             Assert.Equal(15f, anchor.eulerAnglesY, 0.1f);
             Engine.Near(anchor.position + anchor.rotation * new Vector3(1, 0, 2), role.position);
+            // Across 0/360 the anchor turns the short way.
+            tgt.eulerAngles = new Vector3(0, -10, 0);
+            Engine.Frames(1);
+            Assert.Equal(15f - 25f * 5 / 30, anchor.eulerAnglesY, 0.1f);
 
             Engine.MainCamera(new Vector3(0, 10, -10));
             var center = mgr.GetFreeObj<SceneObject>();
@@ -324,6 +337,21 @@ namespace Tests
             for (int i = 0; i < 4; i++)
             {
                 Engine.Near(Slot(i), roles[i].position, 0.11f);
+            }
+            // The leader (the last role, whose slot holds the input) leaves mid-move; the three left share the ring.
+            mr.OnMove(0, -1);
+            using (var logs = new Engine.Logs())
+            {
+                Engine.Frames(1);
+                mr.RemoveRole(roles[3]);
+                Engine.Frames(20);
+                Assert.Empty(logs);
+            }
+            mr.OnEndMove();
+            Engine.Frames(90);
+            for (int i = 0; i < 3; i++)
+            {
+                Engine.Near(center.position + new Vector3(2 * Mathf.Cos(i * 2 * Mathf.PI / 3), 0, 2 * Mathf.Sin(i * 2 * Mathf.PI / 3)), roles[i].position, 0.11f);
             }
             center.RemoveComponent("mr");
             Assert.Equal("", mr.compName);
@@ -357,16 +385,19 @@ namespace Tests
             var c = mgr.GetFreeObj<SceneObject>();
             c.SetPos(5, 0, 0);
             var around = c.AddComponent<RotateAroundComponent>("r");
-            around.SetAroundTarget(new GameObject("centre").transform, 2, 90);
+            var centre = new GameObject("centre").transform;
+            centre.position = new Vector3(0, 3, 0);
+            around.SetAroundTarget(centre, 2, 90);
             Engine.Frames(20);
-            Assert.Equal(2f, c.position.magnitude, 0.01f);
+            Assert.Equal(2f, (c.position - centre.position).magnitude, 0.01f);
+            Assert.Equal(3f, c.y, 0.01f);
             float before = Mathf.Atan2(c.z, c.x) * Mathf.Rad2Deg;
             Engine.Frames(1);
             Assert.Equal(3f, Mathf.Abs(Mathf.Atan2(c.z, c.x) * Mathf.Rad2Deg - before), 0.1f);
             var t = new GameObject("t").transform;
             t.position = new Vector3(1, 0, 0);
-            around.RotateAroundByPointByDistance(t, Vector3.zero, Vector3.up, 3, 90);
-            Engine.Near(new Vector3(0, 0, -3), t.position);
+            around.RotateAroundByPointByDistance(t, new Vector3(0, 2, 0), Vector3.up, 3, 90);
+            Engine.Near(new Vector3(0, 2, -3), t.position);
 
             var auto = new GameObject("auto").AddComponent<AutoRotateComp>();
             Engine.Frames(6);
@@ -403,6 +434,14 @@ namespace Tests
             Engine.Frames(1);
             Assert.Equal(180f, turn.localEulerAngles.z, 0.5f);
             Engine.Near(new Vector3(-360 + 40 * 1.5f * 720 / 1280, 0, 0), arrow.transform.localPosition);
+            // Above the screen in its left half: the left edge, at the top margin.
+            target.position = new Vector3(-1, 100, 0);
+            Engine.Frames(1);
+            Engine.Near(new Vector3(-360 + 40 * 1.5f * 720 / 1280, 640 - 40 * 1.8f * 1280 / 720, 0), arrow.transform.localPosition);
+            // Behind the camera on the left: the arrow points left.
+            target.position = new Vector3(-100, 0, -20);
+            Engine.Frames(1);
+            Assert.Equal(180f, turn.localEulerAngles.z, 0.5f);
 
             var label = new GameObject("label", typeof(RectTransform));
             label.transform.SetParent(root.transform);

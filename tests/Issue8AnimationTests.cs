@@ -55,7 +55,7 @@ namespace Tests
             log.Clear();
             obj.PlayOnceAnimation("attack");
             obj.PlayAnimation("fly", 0.1f);
-            Engine.Frames(6, 0.1f);
+            Engine.Frames(8, 0.1f);
             Assert.Equal(new[] { "start idle>attack", "change idle>attack", "missing fly", "end idle>attack" }, log);
 
             log.Clear();
@@ -104,6 +104,19 @@ namespace Tests
             obj.visible = true;
             Assert.NotSame(queued, obj.CurQueuedAnimationState);
             Assert.True(obj.CurQueuedAnimationState.enabled);
+
+            // The factor keeps a reverse play reversed, and a forward play ends the reverse.
+            obj.PlayBackAnimation("attack", 0.1f);
+            obj.animComp.SetPlayAnimationSpeed(3f);
+            Assert.Equal((-3f, 3f), (anim["attack"].speed, anim["idle"].speed));
+            obj.PlayAnimation("idle", 0.1f);
+            Assert.Equal(3f, obj.animComp.GetPlayAnimationSpeed());
+
+            // A creature's attack holds its last frame.
+            obj.AddComponent<CreatureAniComp>("creature").PlayAttackAnimation();
+            Engine.Frames(10, 0.1f);
+            Assert.True(anim["attack"].enabled);
+            Assert.Equal(0.45f, anim["attack"].time, 3);
         }
 
         [Fact]

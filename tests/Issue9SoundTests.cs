@@ -92,13 +92,16 @@ namespace Tests
             Assert.True(sound.isPlaying);
             Engine.Frames(25, 0.1f);
             Assert.True(sound.isPlaying);
+            // The stopped music channel, given another url, lets its old bundle go.
+            music.url = "sound/a.wav";
+            Assert.Equal((0, 2), (GI.resMgr.GetResData("sound/m").refCount, GI.resMgr.GetResData("sound/a").refCount));
         }
 
         [Fact]
         public void UIPrefabAndAtlasReferencesReturnToStart()
         {
             Setup("ui/panel/bag", "Bag\tGameObject", "ui/spriteatlas/common", "common\tSpriteAtlas",
-                "prefab_depends.txt", "ui/panel/bag|ui/spriteatlas/common\n");
+                "prefab_depends.txt", "ui/spriteatlas/common|ui/panel/bag\n");
             GI.resMgr.SetUIDepends(GI.resMgr.PreLoad<ResData>("prefab_depends.txt"));
             var bag = GI.resMgr.GetResData<AbData>("ui/panel/bag");
             var atlas = GI.resMgr.GetResData<AbData>("ui/spriteatlas/common");

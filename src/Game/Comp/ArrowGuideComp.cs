@@ -58,9 +58,9 @@ namespace Game.Comp
             arrows.gameObject.SetActive(true);
             if (targetDir.z < 0)
             {
-                // A point behind the camera projects mirrored, so negating it makes the arrow
-                // point the correct way.
-                targetDir *= -1;
+                // A point behind the camera projects mirrored through the screen centre, so mirroring
+                // it back makes the arrow point the correct way.
+                targetDir = new Vector3(Screen.width - targetDir.x, Screen.height - targetDir.y, -targetDir.z);
             }
             //获取屏幕中央的位置
             Vector3 centerPos = new Vector3(Screen.width / 2f, Screen.height / 2f, 0);
@@ -75,7 +75,7 @@ namespace Game.Comp
 
             var spriteW = arrows.GetComponent<RectTransform>().sizeDelta.x;
             Vector3 pos;
-            if (targetDir.x < 0)
+            if (targetDir.x < centerPos.x)
             {
                 pos = GetNode(targetDir, centerPos, spriteW * 0.5f);
                 // x is pinned to the left or right edge of the reference resolution, inset by the

@@ -69,6 +69,7 @@ namespace Game.Comp
             _ccs.Clear();
             _roles.Clear();
             _animators.Clear();
+            _speeds.Clear();
             _returnDirs.Clear();
             _returnPoses.Clear();
             base.ResetData();
@@ -103,6 +104,9 @@ namespace Game.Comp
             _ccs.Clear();
             _roles.Clear();
             _animators.Clear();
+            _speeds.Clear();
+            _returnDirs.Clear();
+            _returnPoses.Clear();
             for (int i = 0; i < roles.Length; i++)
             {
                 SceneObject role = roles[i];
@@ -124,8 +128,6 @@ namespace Game.Comp
                 _ccs.Add(cc);
                 _roles.Add(role);
                 _animators.Add(role.mainBody.GetComponent<FightAnimator>());
-                // _speeds and the return lists are not cleared above, so repeated calls leave
-                // extra entries after the new roles.
                 _speeds.Add(_speed);
                 _returnDirs.Add(Vector3.zero);
                 _returnPoses.Add(Vector3.zero);
@@ -146,6 +148,25 @@ namespace Game.Comp
                 _speeds.RemoveAt(index);
                 _returnDirs.RemoveAt(index);
                 _returnPoses.RemoveAt(index);
+                // The slots are shared again among the roles left, and the leader index follows its
+                // role; with the leader gone the whole group moves.
+                if (index < _leaderIndex)
+                {
+                    _leaderIndex--;
+                }
+                else if (index == _leaderIndex)
+                {
+                    _leaderIndex = 0;
+                    if (_state == 1)
+                    {
+                        _state = 2;
+                    }
+                }
+                if (_roles.Count > 0)
+                {
+                    _halfPerAngle = Mathf.PI / _roles.Count;
+                    _perAngle = 2 * _halfPerAngle;
+                }
             }
         }
 
@@ -205,7 +226,8 @@ namespace Game.Comp
                 {
                     _returnDirs[i] = (_returnPoses[i] - _roles[i].position).normalized;
                     _animators[i].Move(_returnDirs[i].x, _returnDirs[i].z);
-                    _ccs[i].Move(_returnDirs[i] * Time.deltaTime * speed);
+                    // The step stops at the slot, so a long step cannot carry the role past it.
+                    _ccs[i].Move(_returnDirs[i] * Mathf.Clamp(Time.deltaTime * speed, 0f, (_returnPoses[i] - _roles[i].position).magnitude));
                     if ((_roles[i].position - _returnPoses[i]).sqrMagnitude <= 0.01f)
                     {
                         _roles[i].position = _returnPoses[i];
@@ -421,6 +443,9 @@ namespace Game.Comp
             _ccs.Clear();
             _roles.Clear();
             _animators.Clear();
+            _speeds.Clear();
+            _returnDirs.Clear();
+            _returnPoses.Clear();
         }
     }
 }

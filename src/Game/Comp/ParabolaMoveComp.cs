@@ -70,8 +70,12 @@ namespace Game.Comp
             GI.util.tv3.Set(m_startPos.x - m_targetPos.x, 0, m_startPos.z - m_targetPos.z);
             m_dis = GI.util.tv3.magnitude;
 
-            // moveTime must be above zero; zero gives an infinite speed and NaN angles in Update.
-            m_MoveSpeed = m_dis / moveTime;
+            // With no move time given, the move takes its time from the default speed MOVE_SPEED.
+            if (moveTime <= 0f)
+            {
+                m_moveTime = m_dis / MOVE_SPEED;
+            }
+            m_MoveSpeed = m_dis / m_moveTime;
             ChangePoint();
         }
 

@@ -55,9 +55,9 @@ namespace Game.Comp
             }
             // The anchor sits _r units behind the target, and its yaw eases toward the target's
             // yaw by deltaTime times the rotate speed of the remaining difference each frame. The
-            // difference is not wrapped, so it can turn the long way around.
+            // difference is wrapped into -180..180, so it turns the short way around.
             _so.position = _target.position - _target.forward * _r;
-            float agl = _target.eulerAngles.y - _so.eulerAnglesY;
+            float agl = Mathf.DeltaAngle(_so.eulerAnglesY, _target.eulerAngles.y);
             _so.eulerAnglesY += agl * Time.deltaTime * _rotateSpeed;
         }
 

@@ -88,9 +88,9 @@ namespace Game.Comp
                 if (t >= 1) t = 1; ;
                 // Angle per frame is speed times frame time, so speed is in degrees per second.
                 Quaternion q = Quaternion.AngleAxis(m_Speed * Time.deltaTime, Vector3.up);
-                // Flattens own position to y 0 so the radius is measured on the ground plane;
-                // target y still enters the subtraction.
-                UB.ubUtil.tv3.Set(_rotateTransform.position.x, 0, _rotateTransform.position.z);
+                // Own position is taken at the target's height, so the radius is measured on the
+                // horizontal plane through the target.
+                UB.ubUtil.tv3.Set(_rotateTransform.position.x, m_TargetTrasform.position.y, _rotateTransform.position.z);
                 Vector3 A = Vector3.Normalize(UB.ubUtil.tv3 - m_TargetTrasform.position) * m_Radius;
                 Vector3 targetPos = q * A + m_TargetTrasform.position + _offset;
                 // t stays 1 after the ramp, so from then on the position snaps to the ring each
@@ -104,9 +104,9 @@ namespace Game.Comp
         public void RotateAroundByPointByDistance(Transform selfTrans, Vector3 point, Vector3 axis, float distance, float angle)
         {
             Quaternion q = Quaternion.AngleAxis(angle, axis);
-            UB.ubUtil.tv3.Set(selfTrans.position.x, 0, selfTrans.position.z);
-            // Same flattening as Update; if the flattened point equals point, the direction
-            // normalises to zero and the object lands on point plus offset.
+            UB.ubUtil.tv3.Set(selfTrans.position.x, point.y, selfTrans.position.z);
+            // Same flattening as Update, at the point's height; if the flattened point equals point,
+            // the direction normalises to zero and the object lands on point plus offset.
             Vector3 A = Vector3.Normalize(UB.ubUtil.tv3 - point) * distance;
             selfTrans.position = q * A + point + _offset;
         }

@@ -100,13 +100,16 @@ namespace Game.Platform
 
         AndroidJavaObject GetCurAndroidActivity()
         {
-            AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            return jc.GetStatic<AndroidJavaObject>("currentActivity");
+            // The Java handles are released once used.
+            using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+            {
+                return jc.GetStatic<AndroidJavaObject>("currentActivity");
+            }
         }
 
         public void CallMethod(string methodName, string args = null)
         {
-            AndroidJavaObject curActivity = GetCurAndroidActivity();
+            using AndroidJavaObject curActivity = GetCurAndroidActivity();
             try
             {
                 // A null or empty args calls the Java method with no parameters, so an empty
@@ -124,7 +127,7 @@ namespace Game.Platform
         }
         public int CallIntMethod(string methodName, string args = null)
         {
-            AndroidJavaObject curActivity = GetCurAndroidActivity();
+            using AndroidJavaObject curActivity = GetCurAndroidActivity();
             try
             {
                 return string.IsNullOrEmpty(args) ?
@@ -140,7 +143,7 @@ namespace Game.Platform
         }
         public bool CallBoolMethod(string methodName, string args = null)
         {
-            AndroidJavaObject curActivity = GetCurAndroidActivity();
+            using AndroidJavaObject curActivity = GetCurAndroidActivity();
             try
             {
                 return string.IsNullOrEmpty(args) ?
@@ -156,7 +159,7 @@ namespace Game.Platform
         }
         public string CallStringMethod(string methodName, string args = null)
         {
-            AndroidJavaObject curActivity = GetCurAndroidActivity();
+            using AndroidJavaObject curActivity = GetCurAndroidActivity();
             try
             {
                 return string.IsNullOrEmpty(args) ?

@@ -65,8 +65,9 @@ namespace Game.Res
         {
             Dictionary<string, List<string>> dic = new Dictionary<string, List<string>>();
 
-            // Each line reads key|value; lines with fewer than two fields are skipped, and
-            // repeated keys collect all their values in order.
+            // Each line reads atlas|prefab; lines with fewer than two fields are skipped. The table
+            // is keyed by prefab, as GetDepends looks it up, and a prefab collects all its atlases
+            // in order.
             string[] lines = (resData.obj as string).Split(new string[] { "\n", "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
             for (int i = 0; i < lines.Length; i++)
             {
@@ -78,12 +79,12 @@ namespace Game.Res
                 string atlasName = items[0];
                 string uiPrefab = items[1];
                 List<string> uiList;
-                if (!dic.TryGetValue(atlasName, out uiList))
+                if (!dic.TryGetValue(uiPrefab, out uiList))
                 {
                     uiList = new List<string>();
-                    dic[atlasName] = uiList;
+                    dic[uiPrefab] = uiList;
                 }
-                uiList.Add(uiPrefab);
+                uiList.Add(atlasName);
             }
             foreach (var subDic in dic)
             {

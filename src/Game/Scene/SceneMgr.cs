@@ -36,9 +36,13 @@ namespace Game.Scene
         {
             m_cueSceneName = sceneName;
             m_endFunc = endFunc;
-            m_loadOp = SceneManager.LoadSceneAsync(sceneName);
             // Only the most recent load's callback and scene name are kept. A second call before
-            // the first one completes overwrites them.
+            // the first one completes overwrites them, and the first load's end is no longer heard.
+            if (m_loadOp != null)
+            {
+                m_loadOp.completed -= SceneLoaded;
+            }
+            m_loadOp = SceneManager.LoadSceneAsync(sceneName);
             m_loadOp.completed += SceneLoaded;
         }
 

@@ -174,8 +174,12 @@ namespace Game.Sound
         
         protected virtual void DoLoad()
         {
-            m_ab = GI.resMgr.GetResData<AbData>(m_abNode.bundleUrl);
-            m_ab.AddResRefer();
+            // The new bundle is referenced before the old one is let go, so a bundle shared by both
+            // stays loaded.
+            AbData ab = GI.resMgr.GetResData<AbData>(m_abNode.bundleUrl);
+            ab.AddResRefer();
+            TryRemoveResRefer();
+            m_ab = ab;
             m_ab.Load(OnLoadEnd);
         }
 

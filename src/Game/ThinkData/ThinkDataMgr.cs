@@ -171,6 +171,12 @@ namespace Game.ThinkData
         /// <param name="args"></param>
         public void SetDynamicProps(params object[] args)
         {
+            // After Init alone the properties are not registered yet; they are made here then.
+            if (_dynamicProp == null)
+            {
+                _dynamicProp = new DynamicProp();
+                ThinkingAnalyticsAPI.SetDynamicSuperProperties(_dynamicProp);
+            }
             _dynamicProp.SetDynamicSuperProperties(args);
         }
     }

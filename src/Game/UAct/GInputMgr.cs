@@ -28,14 +28,14 @@ namespace Game.UAct
         //判断鼠标是否点击在UGUI上
         private bool CanClickEvent()
         {
-            // No event system, or no touch at all (mouse input), counts as a click on the world;
-            // only the first touch is checked against the UI.
-            if (EventSystem.current == null || Input.touchCount == 0)
+            // No event system counts as a click on the world. The mouse pointer, or the first
+            // touch, is checked against the UI.
+            if (EventSystem.current == null)
             {
                 return true;
             }
 
-            if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId))
+            if (EventSystem.current.IsPointerOverGameObject(Input.touchCount == 0 ? -1 : Input.GetTouch(0).fingerId))
             {
                 return false;
             }

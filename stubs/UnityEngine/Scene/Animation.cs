@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum WrapMode { Default = 0, Once = 1, Loop = 2 }
+    public enum WrapMode { Default = 0, Once = 1, Loop = 2, ClampForever = 8 }
     public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
     public enum AnimationCullingType { AlwaysAnimate = 0, BasedOnRenderers = 1, BasedOnClipBounds = 2, BasedOnUserBounds = 3 }
 
@@ -194,6 +194,11 @@ namespace UnityEngine
                     {
                         s.time = ((s.time % len) + len) % len;
                     }
+                }
+                else if (s.wrapMode == WrapMode.ClampForever)
+                {
+                    // Holds the end frame and goes on playing.
+                    s.time = Mathf.Clamp(s.time, 0f, len);
                 }
                 else if ((s.speed >= 0f && s.time >= len) || (s.speed < 0f && s.time <= 0f))
                 {

@@ -12,7 +12,7 @@ namespace UnityEngine
 
     // Records every call in AndroidJavaObject.calls and answers default values (null for a Java object); answer, if set, may
     // supply a result, and a null answer stays null.
-    public class AndroidJavaObject
+    public class AndroidJavaObject : System.IDisposable
     {
         public static readonly List<AndroidJavaCall> calls = new List<AndroidJavaCall>();
         public static System.Func<AndroidJavaCall, object> answer;
@@ -29,6 +29,7 @@ namespace UnityEngine
         public void CallStatic(string methodName, params object[] args) => Record("static", methodName, args);
         public T CallStatic<T>(string methodName, params object[] args) => Result<T>(Record("static", methodName, args));
         public T GetStatic<T>(string fieldName) => Result<T>(Record("get", fieldName, new object[0]));
+        public void Dispose() { }
 
         private AndroidJavaCall Record(string kind, string method, object[] args)
         {

@@ -31,6 +31,7 @@ namespace Game.Scene.Ani
         private float m_speed = 1;
         protected string m_PreAnimName = "";
         protected float m_AniSpeed = 1.0f;
+        private bool m_bEndRaised = false;
 
         public AnimationComp()
         {
@@ -92,10 +93,15 @@ namespace Game.Scene.Ani
             {
                 if (m_CurAnimState != null)
                 {
-                    // The end event fires on every frame while the current state is disabled, not
-                    // only once.
-                    if (!m_CurAnimState.enabled)
+                    // The end event fires once when the current state becomes disabled, and again
+                    // only after it has played once more.
+                    if (m_CurAnimState.enabled)
                     {
+                        m_bEndRaised = false;
+                    }
+                    else if (!m_bEndRaised)
+                    {
+                        m_bEndRaised = true;
                         WrapMode preWrapMode = WrapMode.Default;
                         AnimationState preStatus = m_PreAnimState;
                         if(preStatus!=null)
@@ -103,8 +109,6 @@ namespace Game.Scene.Ani
                             preWrapMode = preStatus.wrapMode;
                         }
                         // The arguments are passed as previous name, then current name.
-                        // OnAnimationEnd reads them as nowAnimName and preAnimName, so they may
-                        // arrive swapped.
                         m_AnimObject.evtCtrl.Event(AnimationEvent.AnimationEnd, GBEventData.G(m_AnimObject, preAnimName, animName, preWrapMode));
                     }
                 }
@@ -129,6 +133,7 @@ namespace Game.Scene.Ani
             m_CurAnimState = null;
             m_PreAnimState = null;
             m_bLockAnimation = false;
+            m_bEndRaised = false;
             m_curQueuedAnimationState = null;
             GI.timerMgr.ClearUpdateTimer(RePlayAnimation);
             m_AnimObject = null;
@@ -173,7 +178,8 @@ namespace Game.Scene.Ani
             {
                 return;
             }
-            
+            // A forward play ends any reverse play, for the replay after attach as well.
+            m_bIsPlayback = false;
             
             // With no body yet, only the last request is stored, including its speed. The
             // frame-next replay plays it after attach.
@@ -338,8 +344,7 @@ namespace Game.Scene.Ani
                 return;
             }
 
-            // m_bIsPlayback is never cleared here, so once anything has played in reverse, later
-            // replays also play in reverse.
+            // m_bIsPlayback tells which of the two kinds of play was asked for last.
             if (m_bIsPlayback)
             {
                 PlayBackAnimation(m_TryAnimName, m_fTryFadeTime, m_TryWrapMode, m_TryClearPreAnim, m_speed);
@@ -371,10 +376,10 @@ namespace Game.Scene.Ani
                 return;
 
             // The factor is applied to every clip state, which overwrites the per-clip speeds set
-            // by PlayAnimation.
+            // by PlayAnimation; a clip playing in reverse keeps its direction.
             foreach (AnimationState animState in anim)
             {
-                animState.speed = m_AniSpeed;
+                animState.speed = animState.speed < 0 ? -m_AniSpeed : m_AniSpeed;
             }
         }
 

@@ -24,12 +24,12 @@ namespace Game.Scene.Ani
 
 		public virtual void PlayAttackAnimation()
 		{
-			m_AnimObject.PlayAnimation("attack", 0.3f, WrapMode.Once);
+			m_AnimObject.PlayAnimation("attack", 0.3f, WrapMode.ClampForever);
 		}
 
 		public virtual void PlayDeathAnimation()
 		{
-			m_AnimObject.PlayAnimation("death", 0.3f, WrapMode.Once);
+			m_AnimObject.PlayAnimation("death", 0.3f, WrapMode.ClampForever);
 		}
 	}
 }
