@@ -146,11 +146,16 @@ public class HttpRequest
                 mFileStream.Flush();
                 mFileStream.Close();
                 mFileStream.Dispose();
+                responseStream.Close();
+                fileRequestState.mResponse.Close();
                 mEndFunc(mNote);
             }
         }
         catch (Exception exp)
         {
+            // The file and the response are let go, so a retry can open them again.
+            mFileStream?.Close();
+            ((HttpRequestState)result.AsyncState).mResponse?.Close();
             if (mErrorFunc != null)
                 mErrorFunc(exp);
         }
@@ -169,11 +174,12 @@ public class HttpRequest
         {
             mNote.size = contentLength;
         }
+        webResponse.Close();
     }
 
     public void ManualFileStreamDispose()
     {
-        mFileStream.Close();
-        mFileStream.Dispose();
+        mFileStream?.Close();
+        mFileStream?.Dispose();
     }
 }

@@ -30,7 +30,7 @@ public class MD5Helper
 		{
 			// The file must exist. Any failure, including a missing file, surfaces as a plain
 			// Exception carrying only the message.
-			FileStream file = new FileStream(path, FileMode.Open);
+			FileStream file = new FileStream(path, FileMode.Open, FileAccess.Read);
 			MD5 md5 = new MD5CryptoServiceProvider();
 			byte[] retVal = md5.ComputeHash(file);
 			file.Close();

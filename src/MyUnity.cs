@@ -34,19 +34,19 @@ public class MyUnity
 	public static string pathA = "";
 	/// <summary>
 	/// The write runs on a background thread, so the file may not exist yet when this returns. The
-	/// path is relative to dataPathBase and reaches the thread only through pathA. File.CreateText
-	/// overwrites an existing file.
+	/// path is relative to dataPathBase and is handed to the thread with its json, so a later call
+	/// cannot change it. File.CreateText overwrites an existing file.
 	/// </summary>
 	public static string SaveJson(string json, string path)
 	{
 		pathA = path;
-		m_sendThread = new Thread(DoSendMessage);
-		m_sendThread.Start(json);
+		m_sendThread = new Thread(() => DoSendMessage(json, path));
+		m_sendThread.Start();
 		return pathA;
 	}
-	static void DoSendMessage(object json)
+	static void DoSendMessage(object json, string path)
 	{
-		StreamWriter sw = File.CreateText(GI.resMgr.loadCtrl.dataPathBase + "/" + pathA);
+		StreamWriter sw = File.CreateText(GI.resMgr.loadCtrl.dataPathBase + "/" + path);
 		sw.Write(json.ToString());
 		sw.Flush();
 		sw.Close();

@@ -134,6 +134,6 @@ public class ThreadSafeQueue<T>
 
         result = default(T);
         UnityEngine.Debug.LogError("ThreadSafeQueue TryDequeue Failed!");
-        return true;
+        return false;
     }
 }

@@ -286,15 +286,18 @@ namespace Tests
             Engine.Frames(1, 0.125f);
             Assert.Equal(8, vals.Count);
 
-            string file = Path.Combine(GI.resMgr.loadCtrl.dataPathBase, "i11.json"), json = "{\"a\":1}", text = null;
+            // Two saves in a row each write their own file.
+            string file = Path.Combine(GI.resMgr.loadCtrl.dataPathBase, "i11.json"), json = "{\"a\":1}", text = null, text2 = null;
             File.Delete(file);
+            File.Delete(file + "2");
             MyUnity.SaveJson(json, "i11.json");
-            for (int i = 0; i < 100 && text != json; i++)
+            MyUnity.SaveJson("[2]", "i11.json2");
+            for (int i = 0; i < 100 && (text != json || text2 != "[2]"); i++)
             {
                 System.Threading.Thread.Sleep(20);
-                try { text = File.ReadAllText(file); } catch (IOException) { }
+                try { text = File.ReadAllText(file); text2 = File.ReadAllText(file + "2"); } catch (IOException) { }
             }
-            Assert.Equal(json, text);
+            Assert.Equal((json, "[2]"), (text, text2));
         }
 
         [Fact]

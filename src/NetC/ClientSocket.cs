@@ -190,7 +190,8 @@ namespace NetC
             catch (SocketException socketException)
             {
                 // A refused or failed connect leaves the state INVALID with _connectFinish set, so
-                // OnUpdate reports false and closes.
+                // OnUpdate reports false and closes. The socket is closed before it is dropped.
+                ((Socket)ar.AsyncState).Close();
                 _socket = null;
                 _isConnecting = false;
                 _connectFinish = true;
@@ -600,9 +601,10 @@ namespace NetC
         {
             try
             {
-                int size = ((Socket)ar.AsyncState).EndReceive(ar);
+                int size = ((Socket)ar.AsyncState).EndSend(ar);
 
-                if (!IsConnected()) return;
+                // A send left from a socket closed since then does not touch the current one.
+                if (!IsConnected() || ar.AsyncState != _socket) return;
 
                 if (size > 0)
                 {
@@ -630,11 +632,17 @@ namespace NetC
             }
             catch (ObjectDisposedException)
             {
-                _isClosing = true;
+                if (ar.AsyncState == _socket)
+                {
+                    _isClosing = true;
+                }
             }
             catch (SocketException socketException)
             {
-                _isClosing = true;
+                if (ar.AsyncState == _socket)
+                {
+                    _isClosing = true;
+                }
 
                 GI.LogError(socketException.ToString());
             }
@@ -655,7 +663,8 @@ namespace NetC
             {
                 int size = ((Socket)ar.AsyncState).EndReceive(ar);
 
-                if (!IsConnected()) return;
+                // A receive left from a socket closed since then does not touch the current one.
+                if (!IsConnected() || ar.AsyncState != _socket) return;
 
                 if (size > 0)
                 {
@@ -673,11 +682,17 @@ namespace NetC
             }
             catch (ObjectDisposedException)
             {
-                _isClosing = true;
+                if (ar.AsyncState == _socket)
+                {
+                    _isClosing = true;
+                }
             }
             catch (SocketException socketException)
             {
-                _isClosing = true;
+                if (ar.AsyncState == _socket)
+                {
+                    _isClosing = true;
+                }
 
                 GI.LogError(socketException.ToString());
             }

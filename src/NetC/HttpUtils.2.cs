@@ -71,6 +71,7 @@ namespace NetC
             {
                 callback(webRequest.isNetworkError, webRequest.isHttpError, webRequest.downloadHandler.text);
             }
+            webRequest.Dispose();
         }
 
         public void PostJson(string url, int timeout, string jsonStr, HttpTextCallback callback)
@@ -135,6 +136,7 @@ namespace NetC
             webRequest.SendWebRequest().completed += (operation) =>
             {
                 callback(webRequest.isNetworkError, webRequest.isHttpError, webRequest.downloadHandler.data);
+                webRequest.Dispose();
             };
 
         }

@@ -22,6 +22,13 @@ namespace NetC
         public void Release()
         {
             Close(true);
+            // Init starts the loop again.
+            GI.timerMgr.ClearUpdateTimer(OnUpdate);
+            for (int i = 0; i < _socketWaitingForClose.Count; i++)
+            {
+                _socketWaitingForClose[i].Close(true);
+            }
+            _socketWaitingForClose.Clear();
         }
 
         public void Connect(string ip, int port, int timeout, OnConnect onConnect, OnDisconnect onDisconnect, LuaFunction onReceiveMsg)

@@ -98,6 +98,9 @@ namespace UnityEngine.Networking
             return null;
         }
 
+        // The HTTP work frees its own resources when it ends, so there is nothing more to free.
+        public void Dispose() { }
+
         public bool isDone { get { return m_Done; } }
         public bool isNetworkError { get { return m_NetworkError; } }
         public bool isHttpError { get { return !m_NetworkError && m_ResponseCode >= 400; } }
