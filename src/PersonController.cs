@@ -142,6 +142,7 @@ public class PersonController : MonoBehaviour {
     }
     public void MoveStop()
     {
+        if (isDead) return;
         transform.GetComponent<FightAnimator>().PlayAnim("idle", "idle");
     }
 

@@ -39,4 +39,13 @@ public class PostEffectBase : MonoBehaviour
 
         return null;
     }
+
+    private void OnDestroy()
+    {
+        // The DontSave material is not freed with the scene, so it goes with this component.
+        if (_material)
+        {
+            DestroyImmediate(_material);
+        }
+    }
 }

@@ -64,7 +64,8 @@ public class PostEffectCmdBuffer : PostEffectBase
             renderTexture = RenderTexture.GetTemporary(Screen.width >> downSample, Screen.height >> downSample);
         }
         // The buffer is only recorded here and runs each frame from OnRenderImage. Changing the
-        // target means recording it again.
+        // target means recording it again, after the old buffer is released.
+        commandBuffer?.Release();
         commandBuffer = new CommandBuffer();
         commandBuffer.SetRenderTarget(renderTexture);
         commandBuffer.ClearRenderTarget(true, true, Color.black);
@@ -117,9 +118,9 @@ public class PostEffectCmdBuffer : PostEffectBase
     }
     void OnRenderImage(RenderTexture source, RenderTexture destination)
     {
-        // The grey path also needs outlineMaterial. If anything is missing, the frame falls
-        // through to a plain copy or whole-screen grey.
-        if (targetObject != null && _Material && renderTexture && outlineMaterial && commandBuffer != null)
+        // The grey path also needs outlineMaterial. If anything is missing, or whole-screen grey
+        // is asked for, the frame falls through to a plain copy or whole-screen grey.
+        if (effectType != PostEffectType.ScrrenGray && targetObject != null && _Material && renderTexture && outlineMaterial && commandBuffer != null)
         {
             if (effectType == PostEffectType.OutLine)
             {

@@ -148,6 +148,15 @@ public class QTElement : MonoBehaviour, IAABB
         _mat.color = Color.white;
     }
 
+    private void OnDestroy()
+    {
+        // The material instance made by Renderer.material goes with the element.
+        if (_mat != null)
+        {
+            Destroy(_mat);
+        }
+    }
+
     /// <summary>
     ///     更新
     /// </summary>

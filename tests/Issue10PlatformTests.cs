@@ -46,6 +46,10 @@ namespace Tests
             float notch = -1;
             UI.Common.NotchUtils.GetNotchHeight(h => notch = h);
             Assert.Equal(80f, notch);
+            // When the player's activity cannot be read, the callback still gets 0.
+            AndroidJavaObject.answer = c => c.method == "currentActivity" ? throw new InvalidOperationException("no player") : null;
+            UI.Common.NotchUtils.GetNotchHeight(h => notch = h);
+            Assert.Equal(0f, notch);
         }
 
         [Fact]

@@ -335,7 +335,7 @@ namespace Tests
             Assert.DoesNotContain(Graphics.calls, c => c.sourceReleased);
 
             pe.grayFactor = 0.5f;
-            pe.SetOutline(null, 0);
+            pe.SetOutline(target, 0);
             Graphics.calls.Clear();
             cam.Render();
             var gray = Assert.Single(Graphics.calls);

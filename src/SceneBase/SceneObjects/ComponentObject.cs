@@ -107,9 +107,10 @@ namespace SceneBase.SceneObjects
         /// <returns></returns>
         public virtual T AddComponent<T>(string compName) where T : Component, new()
         {
-            T comp = GetComponent<T>(compName);
-            if (comp != null) return comp;
-            comp = GI.soMgr.GetFreeComp <T>();
+            // A name held by a component of another type gives null, with no pooled component taken.
+            IComponent exist = GetComponent(compName);
+            if (exist != null) return exist as T;
+            T comp = GI.soMgr.GetFreeComp <T>();
             return AddComponent(compName, comp) as T;
         }
         public virtual IComponent AddComponent(string compName, Type t)

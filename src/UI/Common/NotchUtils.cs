@@ -24,12 +24,21 @@ namespace UI.Common
         }
 
         /// <summary>
-        /// Reads the static currentActivity field of Unity's player class.
+        /// Reads the static currentActivity field of Unity's player class. Returns null, after
+        /// logging an error, when that fails.
         /// </summary>
         private static AndroidJavaObject getCurAndroidActivity()
         {
-            var unityPlayerClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");       
-            return unityPlayerClass.GetStatic<AndroidJavaObject>("currentActivity");
+            try
+            {
+                var unityPlayerClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");       
+                return unityPlayerClass.GetStatic<AndroidJavaObject>("currentActivity");
+            }
+            catch(Exception err)
+            {
+                UnityEngine.Debug.LogError("getCurAndroidActivity error, error:" + err);
+                return null;
+            }
         }
 
         /// <summary>
@@ -52,9 +61,13 @@ namespace UI.Common
                         notchHeight = getNotchHeightBySafeArea ();
                     }
 
-                    if (callback != null)
+                    // Cleared before the call, so a callback that throws is not called again with
+                    // 0 by the catch below.
+                    Action<float> measured = callback;
+                    callback = null;
+                    if (measured != null)
                     {
-                        callback(notchHeight);
+                        measured(notchHeight);
                     }
                 }
                 catch(Exception err)
@@ -96,9 +109,13 @@ namespace UI.Common
                         notchHeight = getNotchHeightBySafeArea ();
                     }
 
-                    if (callback != null)
+                    // Cleared before the call, so a callback that throws is not called again with
+                    // 0 by the catch below.
+                    Action<float> measured = callback;
+                    callback = null;
+                    if (measured != null)
                     {
-                        callback(notchHeight);
+                        measured(notchHeight);
                     }
                 }
                 catch(Exception err)

@@ -81,6 +81,15 @@ namespace UnityEngine.UI
         public void CreateCamera(Vector3 pos, Vector3 rot, int width, int height, string layerName, float size)
         {
             _basePosition = pos;
+            // A second call replaces the earlier camera and its texture.
+            if (_camera != null)
+            {
+                UnityEngine.Object.Destroy(_camera.gameObject);
+            }
+            if (_renderTexture != null)
+            {
+                RenderTexture.ReleaseTemporary(_renderTexture);
+            }
             // The camera sees only layerName, orthographically. Its clear colour is fully
             // transparent, so the UI behind shows through around the model.
             var camObj = new GameObject("ModelCamera");
@@ -107,6 +116,10 @@ namespace UnityEngine.UI
             // base position.
             modelCamera.transform.position += pos;
             _camera = modelCamera.GetComponent<Camera>();
+            if (_renderTexture != null)
+            {
+                RenderTexture.ReleaseTemporary(_renderTexture);
+            }
             _renderTexture = RenderTexture.GetTemporary(width, height, 8);
             _camera.targetTexture = _renderTexture;
             if (_rawImage != null)
