@@ -66,12 +66,7 @@ namespace Game.Comp
         public override void ResetData()
         {
             _so = null;
-            _ccs.Clear();
-            _roles.Clear();
-            _animators.Clear();
-            _speeds.Clear();
-            _returnDirs.Clear();
-            _returnPoses.Clear();
+            ClearAll();
             base.ResetData();
         }
 
@@ -101,12 +96,7 @@ namespace Game.Comp
         /// </summary>
         public void SetRoles(SceneObject[] roles)
         {
-            _ccs.Clear();
-            _roles.Clear();
-            _animators.Clear();
-            _speeds.Clear();
-            _returnDirs.Clear();
-            _returnPoses.Clear();
+            ClearAll();
             for (int i = 0; i < roles.Length; i++)
             {
                 SceneObject role = roles[i];
