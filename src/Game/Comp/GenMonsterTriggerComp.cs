@@ -1,3 +1,4 @@
+using UnityBase.Event;
 using UnityEngine;
 
 namespace Game.Comp
@@ -46,7 +47,7 @@ namespace Game.Comp
             if(_startTime > 0 && Time.time-_startTime >= _interactiveTime && !_isComplete)
             {
                 _isComplete = true;
-                GI.evtMgr.Event(2006, _triggerID);
+                GI.evtMgr.Event(EvtEnum.GEN_MONSTER_TRIGGER_COMPLETE, _triggerID);
                 // Destroyed so the trigger fires only once.
                 DestroyImmediate(gameObject);
             }
@@ -58,7 +59,7 @@ namespace Game.Comp
             if (GI.soMgr.mainRole != null && GI.soMgr.mainRole.renderObject == other.gameObject)
             {
                 _startTime = Time.time;
-                GI.evtMgr.Event(2004, _triggerID);
+                GI.evtMgr.Event(EvtEnum.GEN_MONSTER_TRIGGER_START, _triggerID);
             }
         }
 
@@ -68,7 +69,7 @@ namespace Game.Comp
             if (GI.soMgr.mainRole != null && GI.soMgr.mainRole.renderObject == other.gameObject)
             {
                 _startTime = 0;
-                GI.evtMgr.Event(2005, _triggerID);
+                GI.evtMgr.Event(EvtEnum.GEN_MONSTER_TRIGGER_BREAK, _triggerID);
             }
         }
     }

@@ -1,6 +1,7 @@
 using UnityEngine;
 using DataCenter;
 using UnityBase;
+using UnityBase.Event;
 using Debug = UnityEngine.Debug;
 
 namespace Game.Comp
@@ -28,20 +29,20 @@ namespace Game.Comp
         private void OnMoveStart()
         {
             _movingByJoystick=true;
-            GI.evtMgr.Event(3001, null);
+            GI.evtMgr.Event(EvtEnum.JOYSTICK_START_MOVE, null);
         }
 
         private void OnMove( Vector2 offset )
         {
             x = offset.x;
             y = offset.y;
-            GI.evtMgr.Event(3002, null);
+            GI.evtMgr.Event(EvtEnum.JOYSTICK_MOVE, null);
         }
 
         private void OnMoveEnd()
         {
             _movingByJoystick=false;
-            GI.evtMgr.Event(3003, null);
+            GI.evtMgr.Event(EvtEnum.JOYSTICK_END_MOVE, null);
         }
 
         private void Update()
@@ -57,12 +58,12 @@ namespace Game.Comp
                 if (!_movingByKey)
                 {
                     // Start event sent only on the first key frame, move sent every frame held.
-                    GI.evtMgr.Event(3001, null);
+                    GI.evtMgr.Event(EvtEnum.JOYSTICK_START_MOVE, null);
                 }
 
                 x = Input.GetAxis("Horizontal");
                 y = Input.GetAxis("Vertical");
-                GI.evtMgr.Event(3002, null);
+                GI.evtMgr.Event(EvtEnum.JOYSTICK_MOVE, null);
 
                 _movingByKey=true;
             }
@@ -71,7 +72,7 @@ namespace Game.Comp
                 if(_movingByKey)
                 {
                     _movingByKey = false;
-                    GI.evtMgr.Event(3003, null);
+                    GI.evtMgr.Event(EvtEnum.JOYSTICK_END_MOVE, null);
                 }
             }
         }

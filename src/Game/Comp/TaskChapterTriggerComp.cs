@@ -1,3 +1,4 @@
+using UnityBase.Event;
 using UnityEngine;
 
 namespace Game.Comp
@@ -45,7 +46,7 @@ namespace Game.Comp
             if (_startTime > 0f && Time.time - _startTime >= _interactiveTime && _isComplete == false)
             {
                 _isComplete = true;
-                GI.evtMgr.Event(2003, _triggerID);
+                GI.evtMgr.Event(EvtEnum.TASK_TRIGGER_COMPLETE, _triggerID);
                 DestroyImmediate(gameObject);
             }
         }
@@ -56,7 +57,7 @@ namespace Game.Comp
                 GI.soMgr.mainRole.renderObject == other.gameObject)
             {
                 _startTime = Time.time;
-                GI.evtMgr.Event(2001, _triggerID);
+                GI.evtMgr.Event(EvtEnum.TASK_TRIGGER_START, _triggerID);
             }
         }
 
@@ -66,7 +67,7 @@ namespace Game.Comp
                 GI.soMgr.mainRole.renderObject == other.gameObject)
             {
                 _startTime = 0f;
-                GI.evtMgr.Event(2002, _triggerID);
+                GI.evtMgr.Event(EvtEnum.TASK_TRIGGER_BREAK, _triggerID);
             }
         }
     }

@@ -1,5 +1,6 @@
 using SceneBase;
 using SceneBase.SceneObjects;
+using UnityBase.Event;
 using UnityEngine;
 
 namespace Game.Comp
@@ -40,7 +41,7 @@ namespace Game.Comp
             {
                 // Events 2007 (enter) and 2008 (exit) are raised on the given object with the id
                 // of the unit that entered or left.
-                _so.evtCtrl.Event(2007, so.id);
+                _so.evtCtrl.Event(EvtEnum.TRAP_TRIGGER_ENTER, so.id);
             }
         }
 
@@ -49,7 +50,7 @@ namespace Game.Comp
             SceneObject so = GI.soMgr.GetObjByMainBody(other.gameObject);
             if (so != null)
             {
-                _so.evtCtrl.Event(2008, so.id);
+                _so.evtCtrl.Event(EvtEnum.TRAP_TRIGGER_EXIT, so.id);
             }
         }
     }
