@@ -106,8 +106,7 @@ namespace Game.Comp
 
             // Rotates the offset by the leader's yaw: offset.x is to the leader's right and
             // offset.y is forward. Example: at yaw 90, offset (1,0) gives (0,-1) in world x,z.
-            var pi = Mathf.PI / 180;
-            float roleAngle = pi * _target.localEulerAngles.y;
+            float roleAngle = Mathf.Deg2Rad * _target.localEulerAngles.y;
             float sinA = Mathf.Sin(roleAngle);
             float cosA = Mathf.Cos(roleAngle);
             float x_ = _offfset.x * cosA + _offfset.y * sinA; //目标点坐标系变换之后在原坐标系的坐标

@@ -85,7 +85,7 @@ namespace Game.Comp
             _animators.Add(role.mainBody.GetComponent<FightAnimator>());
             float px = _target.position.x;
             float py = _target.position.z;
-            float a = 0.017453292f * _target.localEulerAngles.y;
+            float a = Mathf.Deg2Rad * _target.localEulerAngles.y;
             float st = Mathf.Sin(a);
             float ct = Mathf.Cos(a);
             float rx = offset.x * ct + offset.y * st;
