@@ -71,7 +71,7 @@ namespace Game.Comp
             roateTrans.localEulerAngles = new Vector3(0, 0, angle);
 
             //箭头的位置坐标
-            var a1 = (float)Screen.height / Screen.width;
+            var aspect = (float)Screen.height / Screen.width;
 
             var spriteW = arrows.GetComponent<RectTransform>().sizeDelta.x;
             Vector3 pos;
@@ -80,21 +80,21 @@ namespace Game.Comp
                 pos = GetNode(targetDir, centerPos, spriteW * 0.5f);
                 // x is pinned to the left or right edge of the reference resolution, inset by the
                 // sprite width. Only y comes from the projection.
-                pos.x = -UIRoot.Instance.canvasScaler.referenceResolution.x * 0.5f + spriteW * 1.5f / a1;
+                pos.x = -UIRoot.Instance.canvasScaler.referenceResolution.x * 0.5f + spriteW * 1.5f / aspect;
             }
             else
             {
                 pos = GetNode(targetDir, centerPos, Screen.width - spriteW * 0.5f);
-                pos.x = UIRoot.Instance.canvasScaler.referenceResolution.x * 0.5f - spriteW * 1.5f / a1;
+                pos.x = UIRoot.Instance.canvasScaler.referenceResolution.x * 0.5f - spriteW * 1.5f / aspect;
             }
-            // y is clamped inside the UI root height, with a margin of 1.8 sprite widths times a1.
-            if (pos.y <= -UIRoot.Instance.rectTransform().sizeDelta.y * 0.5f + spriteW * 1.8f * a1)
+            // y is clamped inside the UI root height, with a margin of 1.8 sprite widths times aspect.
+            if (pos.y <= -UIRoot.Instance.rectTransform().sizeDelta.y * 0.5f + spriteW * 1.8f * aspect)
             {
-                pos.y = -UIRoot.Instance.rectTransform().sizeDelta.y * 0.5f + spriteW * 1.8f * a1;
+                pos.y = -UIRoot.Instance.rectTransform().sizeDelta.y * 0.5f + spriteW * 1.8f * aspect;
             }
-            else if (pos.y > UIRoot.Instance.rectTransform().sizeDelta.y * 0.5f - spriteW * 1.8f * a1)
+            else if (pos.y > UIRoot.Instance.rectTransform().sizeDelta.y * 0.5f - spriteW * 1.8f * aspect)
             {
-                pos.y = UIRoot.Instance.rectTransform().sizeDelta.y * 0.5f - spriteW * 1.8f * a1;
+                pos.y = UIRoot.Instance.rectTransform().sizeDelta.y * 0.5f - spriteW * 1.8f * aspect;
             }
             arrows.transform.localPosition = pos;
         }

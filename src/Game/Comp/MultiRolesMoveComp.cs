@@ -211,7 +211,7 @@ namespace Game.Comp
             }
             else
             {
-                bool tmp = true;
+                bool allArrived = true;
                 for (int i = 0; i < _roles.Count; i++)
                 {
                     _returnDirs[i] = (_returnPoses[i] - _roles[i].position).normalized;
@@ -225,10 +225,10 @@ namespace Game.Comp
                     }
                     else
                     {
-                        tmp = false;
+                        allArrived = false;
                     }
                 }
-                if (tmp)
+                if (allArrived)
                 {
                     _state = 0;
                 }

@@ -85,7 +85,7 @@ namespace Game.Comp
             {
                 m_PassTime = Time.time - m_StartTime;
                 float t = m_PassTime / m_Duration;
-                if (t >= 1) t = 1; ;
+                if (t >= 1) t = 1;
                 // Angle per frame is speed times frame time, so speed is in degrees per second.
                 Quaternion q = Quaternion.AngleAxis(m_Speed * Time.deltaTime, Vector3.up);
                 // Own position is taken at the target's height, so the radius is measured on the
