@@ -175,8 +175,7 @@ namespace Game.Util
             // and only its yaw is returned.
             Quaternion z2 = Quaternion.AngleAxis((Mathf.Acos(Vector3.Dot(orientation, upRotated)) * Mathf.Rad2Deg), forward);
             Quaternion mainCamRot = Camera.main.transform.rotation;
-            Quaternion quaternion = z2 * qua * mainCamRot;
-            return quaternion.eulerAngles.y;
+            return (z2 * qua * mainCamRot).eulerAngles.y;
         }
 
         public float DistanceOfPoint2Vector(UnityEngine.Vector3 point, UnityEngine.Vector3 startPoint, UnityEngine.Vector3 endPoint)
