@@ -1,5 +1,6 @@
 using UnityEngine;
 using ETCLoader;
+using UnityBase.Event;
 public class GameStart : MonoBehaviour
 {
     private   GameObject cameraGObj;
@@ -40,14 +41,14 @@ public class GameStart : MonoBehaviour
 
     private void OnApplicationFocus(bool focus)
     {
-        GI.evtMgr.Event(5, focus); 
+        GI.evtMgr.Event(EvtEnum.ON_GAME_FOCUS, focus); 
     }
     private void OnApplicationPause(bool pause)
     {
-        GI.evtMgr.Event(4, pause); 
+        GI.evtMgr.Event(EvtEnum.ON_GAME_PAUSE, pause); 
     }
     private void OnApplicationQuit()
     {
-        GI.evtMgr.Event(6, null); 
+        GI.evtMgr.Event(EvtEnum.ON_GAME_QUIT, null); 
     }
 }
