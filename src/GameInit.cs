@@ -214,7 +214,7 @@ public class GameInit : MonoBehaviour
 
     void Start()
     {
-        Application.targetFrameRate = 60;
+        Application.targetFrameRate = GameConst.FRAME_RATE;
         //UI初始化
         Screen.sleepTimeout = SleepTimeout.NeverSleep;
         prgCtrl = new PrgCtrl();
