@@ -776,7 +776,7 @@ public class GameInit : MonoBehaviour
     void OnDownloadPartPackageProFunc(NotiData data, int i)
     {
         Interlocked.Increment(ref countPartPackage);
-        Interlocked.Add(ref hasDownSize, System.Convert.ToInt64(i));
+        Interlocked.Add(ref hasDownSize, i);
         if (countPartPackage > 50)
         {
             countPartPackage = 0;
@@ -784,9 +784,8 @@ public class GameInit : MonoBehaviour
             {
                 if (hasDownSize < totalSize)
                 {
-                    float num = hasDownSize * 1f / totalSize;
-                    var args = (float)num;
-                    GI.evtMgr.Event((int)GameDefine.GameEvent.AsyncDownloadProcess, args);
+                    float progress = hasDownSize * 1f / totalSize;
+                    GI.evtMgr.Event((int)GameDefine.GameEvent.AsyncDownloadProcess, progress);
                 }
             });
         }

@@ -17,8 +17,7 @@ public class MD5Helper
 		{
 			// Pads bytes below 16 to two digits, so the result is 32 lowercase hex characters, the
 			// same form as md5ByFile.
-			string s = Convert.ToString(newBuffer[i], 16).PadLeft(2, '0');
-			str += s;
+			str += Convert.ToString(newBuffer[i], 16).PadLeft(2, '0');
 		}
 		str = str.PadLeft(32, '0');
 		return str;
