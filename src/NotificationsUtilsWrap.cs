@@ -38,9 +38,9 @@ public class NotificationsUtilsWrap
 		int result;
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
+			int count = LuaDLL.lua_gettop(L);
 			// Only the no-argument form is bound, so passing any argument raises a Lua error.
-			if (num == 0)
+			if (count == 0)
 			{
 				NotificationsUtils o = new NotificationsUtils();
 				ToLua.PushObject(L, o);
@@ -68,10 +68,10 @@ public class NotificationsUtilsWrap
 		int result;
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
+			int count = LuaDLL.lua_gettop(L);
 			// Positions are fixed. To pass argument 9, a script must also supply arguments 5
 			// through 8.
-			if (num < 4 || num > 10)
+			if (count < 4 || count > 10)
 			{
 				result = LuaDLL.luaL_throw(L, "invalid arguments to method: NotificationsUtils.SendNotification");
 			}
@@ -82,21 +82,21 @@ public class NotificationsUtilsWrap
 				DateTime fireTime = StackTraits<DateTime>.Check(L, 3);
 				string channel = ToLua.CheckString(L, 4);
 				int id;
-				if (num == 4)
+				if (count == 4)
 				{
 					id = NotificationsUtils.SendNotification(title, text, fireTime, channel);
 				}
 				else
 				{
-					bool flag = LuaDLL.luaL_checkboolean(L, 5);
-					int? firstNumber = num >= 6 ? ToLua.CheckNullable<int>(L, 6) : null;
-					int? secondNumber = num >= 7 ? ToLua.CheckNullable<int>(L, 7) : null;
+					bool shouldAutoCancel = LuaDLL.luaL_checkboolean(L, 5);
+					int? badgeNumber = count >= 6 ? ToLua.CheckNullable<int>(L, 6) : null;
+					int? notificationId = count >= 7 ? ToLua.CheckNullable<int>(L, 7) : null;
 					// If a call stops before argument 8, this flag defaults to true rather than
 					// false.
-					bool secondFlag = num >= 8 ? LuaDLL.luaL_checkboolean(L, 8) : true;
-					string firstExtra = num >= 9 ? ToLua.CheckString(L, 9) : null;
-					string secondExtra = num >= 10 ? ToLua.CheckString(L, 10) : null;
-					id = NotificationsUtils.SendNotification(title, text, fireTime, channel, flag, firstNumber, secondNumber, secondFlag, firstExtra, secondExtra);
+					bool reschedule = count >= 8 ? LuaDLL.luaL_checkboolean(L, 8) : true;
+					string smallIcon = count >= 9 ? ToLua.CheckString(L, 9) : null;
+					string largeIcon = count >= 10 ? ToLua.CheckString(L, 10) : null;
+					id = NotificationsUtils.SendNotification(title, text, fireTime, channel, shouldAutoCancel, badgeNumber, notificationId, reschedule, smallIcon, largeIcon);
 				}
 				// Returns the id from NotificationsUtils as the only Lua result.
 				LuaDLL.lua_pushinteger(L, id);
@@ -116,8 +116,8 @@ public class NotificationsUtilsWrap
 		int result;
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
-			if (num < 4 || num > 10)
+			int count = LuaDLL.lua_gettop(L);
+			if (count < 4 || count > 10)
 			{
 				result = LuaDLL.luaL_throw(L, "invalid arguments to method: NotificationsUtils.SendNotificationByMinutes");
 			}
@@ -130,19 +130,19 @@ public class NotificationsUtilsWrap
 				int minutes = (int)LuaDLL.luaL_checknumber(L, 3);
 				string channel = ToLua.CheckString(L, 4);
 				int id;
-				if (num == 4)
+				if (count == 4)
 				{
 					id = NotificationsUtils.SendNotificationByMinutes(title, text, minutes, channel);
 				}
 				else
 				{
-					bool flag = LuaDLL.luaL_checkboolean(L, 5);
-					int? firstNumber = num >= 6 ? ToLua.CheckNullable<int>(L, 6) : null;
-					int? secondNumber = num >= 7 ? ToLua.CheckNullable<int>(L, 7) : null;
-					bool secondFlag = num >= 8 ? LuaDLL.luaL_checkboolean(L, 8) : true;
-					string firstExtra = num >= 9 ? ToLua.CheckString(L, 9) : null;
-					string secondExtra = num >= 10 ? ToLua.CheckString(L, 10) : null;
-					id = NotificationsUtils.SendNotificationByMinutes(title, text, minutes, channel, flag, firstNumber, secondNumber, secondFlag, firstExtra, secondExtra);
+					bool shouldAutoCancel = LuaDLL.luaL_checkboolean(L, 5);
+					int? badgeNumber = count >= 6 ? ToLua.CheckNullable<int>(L, 6) : null;
+					int? notificationId = count >= 7 ? ToLua.CheckNullable<int>(L, 7) : null;
+					bool reschedule = count >= 8 ? LuaDLL.luaL_checkboolean(L, 8) : true;
+					string smallIcon = count >= 9 ? ToLua.CheckString(L, 9) : null;
+					string largeIcon = count >= 10 ? ToLua.CheckString(L, 10) : null;
+					id = NotificationsUtils.SendNotificationByMinutes(title, text, minutes, channel, shouldAutoCancel, badgeNumber, notificationId, reschedule, smallIcon, largeIcon);
 				}
 				LuaDLL.lua_pushinteger(L, id);
 				result = 1;
@@ -161,8 +161,8 @@ public class NotificationsUtilsWrap
 		int result;
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
-			if (num < 4 || num > 10)
+			int count = LuaDLL.lua_gettop(L);
+			if (count < 4 || count > 10)
 			{
 				result = LuaDLL.luaL_throw(L, "invalid arguments to method: NotificationsUtils.SendNotificationBySeconds");
 			}
@@ -174,19 +174,19 @@ public class NotificationsUtilsWrap
 				int seconds = (int)LuaDLL.luaL_checknumber(L, 3);
 				string channel = ToLua.CheckString(L, 4);
 				int id;
-				if (num == 4)
+				if (count == 4)
 				{
 					id = NotificationsUtils.SendNotificationBySeconds(title, text, seconds, channel);
 				}
 				else
 				{
-					bool flag = LuaDLL.luaL_checkboolean(L, 5);
-					int? firstNumber = num >= 6 ? ToLua.CheckNullable<int>(L, 6) : null;
-					int? secondNumber = num >= 7 ? ToLua.CheckNullable<int>(L, 7) : null;
-					bool secondFlag = num >= 8 ? LuaDLL.luaL_checkboolean(L, 8) : true;
-					string firstExtra = num >= 9 ? ToLua.CheckString(L, 9) : null;
-					string secondExtra = num >= 10 ? ToLua.CheckString(L, 10) : null;
-					id = NotificationsUtils.SendNotificationBySeconds(title, text, seconds, channel, flag, firstNumber, secondNumber, secondFlag, firstExtra, secondExtra);
+					bool shouldAutoCancel = LuaDLL.luaL_checkboolean(L, 5);
+					int? badgeNumber = count >= 6 ? ToLua.CheckNullable<int>(L, 6) : null;
+					int? notificationId = count >= 7 ? ToLua.CheckNullable<int>(L, 7) : null;
+					bool reschedule = count >= 8 ? LuaDLL.luaL_checkboolean(L, 8) : true;
+					string smallIcon = count >= 9 ? ToLua.CheckString(L, 9) : null;
+					string largeIcon = count >= 10 ? ToLua.CheckString(L, 10) : null;
+					id = NotificationsUtils.SendNotificationBySeconds(title, text, seconds, channel, shouldAutoCancel, badgeNumber, notificationId, reschedule, smallIcon, largeIcon);
 				}
 				LuaDLL.lua_pushinteger(L, id);
 				result = 1;
@@ -207,8 +207,8 @@ public class NotificationsUtilsWrap
 		{
 			ToLua.CheckArgsCount(L, 1);
 			// A fractional id is truncated, so 7.8 targets id 7.
-			int d1 = (int)LuaDLL.luaL_checknumber(L, 1);
-			NotificationsUtils.CancelNotification(d1);
+			int notificationId = (int)LuaDLL.luaL_checknumber(L, 1);
+			NotificationsUtils.CancelNotification(notificationId);
 			result = 0;
 		}
 		catch (Exception e)
@@ -243,8 +243,8 @@ public class NotificationsUtilsWrap
 		{
 			ToLua.CheckArgsCount(L, 1);
 			// Truncated like the id in CancelNotification.
-			int d1 = (int)LuaDLL.luaL_checknumber(L, 1);
-			NotificationsUtils.DismissNotification(d1);
+			int notificationId = (int)LuaDLL.luaL_checknumber(L, 1);
+			NotificationsUtils.DismissNotification(notificationId);
 			result = 0;
 		}
 		catch (Exception e)
