@@ -30,7 +30,7 @@ public class MyUnity
 	}
 
 	//存json数据
-	private static Thread m_sendThread;
+	private static Thread m_saveThread;
 	public static string pathA = "";
 	/// <summary>
 	/// The write runs on a background thread, so the file may not exist yet when this returns. The
@@ -40,11 +40,11 @@ public class MyUnity
 	public static string SaveJson(string json, string path)
 	{
 		pathA = path;
-		m_sendThread = new Thread(() => DoSendMessage(json, path));
-		m_sendThread.Start();
+		m_saveThread = new Thread(() => WriteJsonFile(json, path));
+		m_saveThread.Start();
 		return pathA;
 	}
-	static void DoSendMessage(object json, string path)
+	static void WriteJsonFile(object json, string path)
 	{
 		StreamWriter sw = File.CreateText(GI.resMgr.loadCtrl.dataPathBase + "/" + path);
 		sw.Write(json.ToString());
