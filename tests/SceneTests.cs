@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class Issue7SceneTests
+    public class SceneTests
     {
         // A body with a capsule, as the prefabs have, parked in the scene GameObject pool under url.
         static GameObject Body(string url)
@@ -156,7 +156,7 @@ namespace Tests
             Assert.Equal((body, mo.transform, 1f), (mo.mainBody, body.transform.parent, body.transform.localPosition.y));
             Assert.Equal(new object[] { mo }, seen);
 
-            GI.resMgr.loadCtrl.dataPathBase = Engine.TempDir("i7");
+            GI.resMgr.loadCtrl.dataPathBase = Engine.TempDir("scene");
             Engine.Write(GI.resMgr.loadCtrl.dataPathBase, "m.ab", "boss\tGameObject\n");
             GI.resMgr.SetAbContains(new UnityBase.Res.ResData { obj = "m.ab\n\tm/boss.prefab\n" });
             var mo2 = mgr.GetFreeObj<ModelObject>();

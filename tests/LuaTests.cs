@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class Issue4LuaTests
+    public class LuaTests
     {
         static object[] Lua(string body, params object[] args)
         {
@@ -45,7 +45,7 @@ namespace Tests
             Assert.True(ran);
             Assert.Equal(new object[] { true, true }, Lua("return LuaInit.started, package.loaded['lua1/LuaInit'] ~= nil"));
 
-            string dir = Engine.TempDir("i4");
+            string dir = Engine.TempDir("lua");
             foreach (string f in new[] { "lua/ToLua/list.lua", "lua/lua1_b/LuaInit.lua", "lua/lua2_c/x.lua", "lua/lua2/x.lua" })
             {
                 Engine.Write(dir, f, "return '" + f + "'");
@@ -66,7 +66,7 @@ namespace Tests
         public void LuaCallsWrappedClasses()
         {
             Engine.Boot();
-            // The static f2b / b2f round trip through the wrap is Issue6NetworkTests.FloatCodecFromLua.
+            // The static f2b / b2f round trip through the wrap is NetworkTests.FloatCodecFromLua.
             Assert.Equal(new object[] { 5.0 }, Lua("local m = ... m.rayCastLayerMask = 5 return m.rayCastLayerMask", GI.inputMgr));
             Assert.Equal(5, GI.inputMgr.rayCastLayerMask);
 

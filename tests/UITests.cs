@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class Issue11UITests
+    public class UITests
     {
         static void SetScreen(int w, int h)
         {
@@ -287,11 +287,11 @@ namespace Tests
             Assert.Equal(8, vals.Count);
 
             // Two saves in a row each write their own file.
-            string file = Path.Combine(GI.resMgr.loadCtrl.dataPathBase, "i11.json"), json = "{\"a\":1}", text = null, text2 = null;
+            string file = Path.Combine(GI.resMgr.loadCtrl.dataPathBase, "ui.json"), json = "{\"a\":1}", text = null, text2 = null;
             File.Delete(file);
             File.Delete(file + "2");
-            MyUnity.SaveJson(json, "i11.json");
-            MyUnity.SaveJson("[2]", "i11.json2");
+            MyUnity.SaveJson(json, "ui.json");
+            MyUnity.SaveJson("[2]", "ui.json2");
             for (int i = 0; i < 100 && (text != json || text2 != "[2]"); i++)
             {
                 System.Threading.Thread.Sleep(20);

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class Issue3UnityBaseTests
+    public class UnityBaseTests
     {
         [Fact]
         public void GameStartRunsManagersAndLuaInit()

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class BasicJobsTests
+    public class UtilityTests
     {
         class Item : IAABB
         {

@@ -11,13 +11,13 @@ using Xunit;
 namespace Tests
 {
     // Each test starts the program as the start program does (BootScene: player files, update server, boot scene).
-    public class Issue5BootTests : IDisposable
+    public class BootTests : IDisposable
     {
-        readonly string root = Path.Combine(Path.GetTempPath(), "issue5-" + Guid.NewGuid().ToString("N"));
+        readonly string root = Path.Combine(Path.GetTempPath(), "boot-" + Guid.NewGuid().ToString("N"));
         readonly string dataPath = EngineSettings.dataPath;
         readonly UpdateServer server;
 
-        public Issue5BootTests()
+        public BootTests()
         {
             Engine.Reset();
             ResetStatics();

@@ -6,13 +6,13 @@ using Xunit;
 
 namespace Tests
 {
-    public class Issue9SoundTests
+    public class SoundTests
     {
         // Fresh managers over a temp data folder holding the given files (bundles are asset lists).
         private static void Setup(params string[] files)
         {
             Engine.Reset();
-            string dir = EngineSettings.persistentDataPath = Engine.TempDir("i9");
+            string dir = EngineSettings.persistentDataPath = Engine.TempDir("sound");
             for (int i = 0; i < files.Length; i += 2)
             {
                 Engine.Write(dir, files[i], files[i + 1]);

@@ -9,12 +9,12 @@ using Xunit;
 
 namespace Tests
 {
-    public class Issue10PlatformTests
+    public class PlatformTests
     {
         private static void Setup()
         {
             Engine.Reset();
-            EngineSettings.persistentDataPath = Engine.TempDir("i10");
+            EngineSettings.persistentDataPath = Engine.TempDir("platform");
             Engine.StartManagers();
         }
 

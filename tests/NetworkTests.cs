@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class Issue6NetworkTests
+    public class NetworkTests
     {
         // The program's boot (GameStart.Awake): GI.InstMgrs, GI.Init, StartUpdate; Lua runs in GI.luaMgr's state.
         static LuaState BootLua(string chunk)

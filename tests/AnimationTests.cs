@@ -7,7 +7,7 @@ using AnimationEvent = Game.Scene.Ani.AnimationEvent;
 
 namespace Tests
 {
-    public class Issue8AnimationTests
+    public class AnimationTests
     {
         // A pooled body under url "hero" with an Animation holding clips of the given lengths.
         static GameObject PoolBody(params (string name, float len)[] clips)
