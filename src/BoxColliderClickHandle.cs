@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
+using UnityBase.Event;
 
 public class BoxColliderClickHandle : MonoBehaviour
 {
@@ -9,7 +10,7 @@ public class BoxColliderClickHandle : MonoBehaviour
         // 解决点击盒子的时候，UI被穿透；再点击UI就会消失的问题
         if (!IsPointerOverUIObject ())
         {
-            GI.evtMgr.Event(9999, transform.gameObject);
+            GI.evtMgr.Event(EvtEnum.BOX_COLLIDER_CLICK_HANDLE, transform.gameObject);
         }
     }
 

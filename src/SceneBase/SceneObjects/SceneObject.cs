@@ -391,7 +391,7 @@ namespace SceneBase.SceneObjects
             eulerAngles = eulerAngles;
             scale = scale;
             layer = m_Layer;
-            evtCtrl.Event(1001, this);
+            evtCtrl.Event(SceneEvent.MAIN_BODY_ATTACHED, this);
         }
 
         /// <summary>

@@ -53,7 +53,7 @@ namespace UnityBase.Util
         /// </summary>
         public float Angle2Server(float eulerY)
         {
-            return Angle2Client(eulerY) * 0.017453292f;
+            return Angle2Client(eulerY) * Mathf.Deg2Rad;
         }
 
         public float Angle2Client(float degree)
