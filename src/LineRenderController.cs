@@ -149,12 +149,12 @@ public class LineRenderController : MonoBehaviour {
         {
             float current = i * blockDistance;
             float currentNew = (current - alpha) / alpha;
-            Vector3 vectorBlockmove=directionStartToEnd *(float)i* blockDistance;
+            Vector3 vectorBlockmove=directionStartToEnd * i * blockDistance;
             float z = vectorBlockmove.z;
             // Only the forward z advance is kept. x and y are random in [-10, 10] on every render,
             // so with UpdatePos on the line jitters every frame.
             float x = Random.Range(-10f, 10f);
-            float y = Random.Range(-10f, 10f); ;
+            float y = Random.Range(-10f, 10f);
             Vector3 pos = Head.transform.position + new Vector3(x, y, z);//随机位移量
             m_lineRender.SetPosition(i, pos);
             i++;
