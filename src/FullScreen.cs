@@ -56,13 +56,13 @@ public class FullScreen : MonoBehaviour
 
         CanvasScaler cs = UIRoot.Instance.canvasScaler;
         Vector2 realResolution = cs.referenceResolution;
-        float Ss = realResolution.x / realResolution.y; //参考分辨率比例 『对应你为游戏设定的分辨率』
+        float referenceAspect = realResolution.x / realResolution.y; //参考分辨率比例 『对应你为游戏设定的分辨率』
         //以屏幕宽为依据
-        float Sss = Screen.width / (Screen.height * 1.0f);
+        float screenAspect = Screen.width / (Screen.height * 1.0f);
         float newX = 0.0f;
         float newY = 0.0f;
         // Example: reference 1080x1920 (0.5625) and screen 1080x2400 (0.45) go to the next branch.
-        if (Sss > Ss) //屏幕宽高比大于参考宽高比
+        if (screenAspect > referenceAspect) //屏幕宽高比大于参考宽高比
         {
             //屏幕相对更宽 那么直接可以确定图片宽度
             if (cs.matchWidthOrHeight <= 0.5f)
@@ -73,19 +73,19 @@ public class FullScreen : MonoBehaviour
             else
             {
                 //按照高度适配
-                newX = realResolution.y * Sss;
+                newX = realResolution.y * screenAspect;
             }
 
             // Height follows the native aspect: width 1080 with 1024x2048 gives 2160.
             newY = newX * nativeSizeY / nativeSizeX;
         }
-        else if (Sss < Ss) //屏幕宽高比小于参考宽高比 『ipad 4:3 iphone 16:9』
+        else if (screenAspect < referenceAspect) //屏幕宽高比小于参考宽高比 『ipad 4:3 iphone 16:9』
         {
             // Only an exact match of 0 fits to width; any other value uses the native height.
             if (cs.matchWidthOrHeight == 0.0f)
             {
                 //屏幕相对更长 按照宽度适配 那么高度可以比参考高度大 比如 ipad
-                newY = realResolution.x * (1.0f / Sss); //按照宽度等比例放大后的结果，该结果比参考的高度大
+                newY = realResolution.x * (1.0f / screenAspect); //按照宽度等比例放大后的结果，该结果比参考的高度大
                 // Clamped up so the image is never shorter than native. For example, width 1080 at
                 // aspect 0.75 gives 1440, which is raised to 2048.
                 if (newY < nativeSizeY)

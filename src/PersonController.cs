@@ -161,15 +161,15 @@ public class PersonController : MonoBehaviour {
     {
         Vector3 forward = target - transform.position;
         Quaternion q1 = Quaternion.FromToRotation(Vector3.forward, forward);
-        Vector3 vector3 = q1 * Vector3.forward;
+        Vector3 q1_forward = q1 * Vector3.forward;
         Vector3 currentUp = Vector3.up;
-        float dot = Vector3.Dot(vector3, currentUp);
-        Vector3 actualUp = currentUp - vector3 * dot;
+        float dot = Vector3.Dot(q1_forward, currentUp);
+        Vector3 actualUp = currentUp - q1_forward * dot;
         actualUp.Normalize();
         Vector3 q1_up = q1 * Vector3.up;
         // Rolls around the forward axis so the rotated up matches world up projected off the
         // forward direction.
-        Quaternion q2 = Quaternion.AngleAxis(Mathf.Acos(Vector3.Dot(actualUp, q1_up)) * Mathf.Rad2Deg, vector3);
+        Quaternion q2 = Quaternion.AngleAxis(Mathf.Acos(Vector3.Dot(actualUp, q1_up)) * Mathf.Rad2Deg, q1_forward);
         Quaternion CameraRot = Camera.main.transform.rotation;
         Quaternion finalRot = q2 * q1 * CameraRot;
         transform.eulerAngles = new Vector3(0, finalRot.eulerAngles.y, 0);

@@ -9,17 +9,17 @@ namespace Common
     {
         private float height = 2048;
         private float width = 1024;
-        private float rate1 = 2f;
-        float rate2;
+        private float baseRate = 2f;
+        float screenRate;
         void Start()
         {
             // Cast avoids integer division; a 2400x1080 screen gives about 2.22.
-            rate2 = Screen.height / (float)Screen.width;
+            screenRate = Screen.height / (float)Screen.width;
 
-            if (rate2 >= 2f)
+            if (screenRate >= 2f)
             {
                 // Each 0.1 of ratio above 2 adds 0.52, so 2.2 gives 11.29.
-                gameObject.GetComponent<Camera>().orthographicSize = 10.25f + (rate2 - rate1) * 5.2f;
+                gameObject.GetComponent<Camera>().orthographicSize = 10.25f + (screenRate - baseRate) * 5.2f;
             }
             else
             {

@@ -1009,7 +1009,7 @@ namespace SceneBase.SceneObjects
         protected virtual void UpdateRealSize()
         {
             m_realSize.Set(m_cfgSize.x * scale.x, m_cfgSize.y * scale.y, m_cfgSize.z * scale.z);
-            m_readRadius = radius * scaleXYZ;
+            m_realRadius = radius * scaleXYZ;
         }
 
         /// <summary>
@@ -1040,11 +1040,11 @@ namespace SceneBase.SceneObjects
             }
         }
 
-        private float m_readRadius;
+        private float m_realRadius;
         //物体碰撞半径
         public float realRadius
         {
-            get { return m_readRadius; }
+            get { return m_realRadius; }
         }
 
   

@@ -92,26 +92,26 @@ namespace UnityEngine.UI
 
             // Exactly one flag is true. Without graphicDisable, a non-interactable toggle still
             // shows its on or off graphic.
-            bool isSelected = (!isOn && (interactable || graphicDisable == null)),
-                 isToggle   = (isOn && (interactable || graphicDisable == null)),
-                 isDisable  = (!interactable && graphicDisable != null);
+            bool showOff = (!isOn && (interactable || graphicDisable == null)),
+                 showOn = (isOn && (interactable || graphicDisable == null)),
+                 showDisabled = (!interactable && graphicDisable != null);
 
             // In edit mode, and for instant changes, alpha is set directly instead of cross-faded.
             if (!Application.isPlaying || instant)
             {
                 for (int i = 0; i < selectGraphics.Length;i++)
                 {
-                    selectGraphics[i].canvasRenderer.SetAlpha(isToggle ? (1.0f) : (0.0f));
+                    selectGraphics[i].canvasRenderer.SetAlpha(showOn ? (1.0f) : (0.0f));
                 }
                 for (int i = 0; i < toggleGraphics.Length; i++)
                 {
-                    toggleGraphics[i].canvasRenderer.SetAlpha(isSelected ? (1.0f) : (0.0f));
+                    toggleGraphics[i].canvasRenderer.SetAlpha(showOff ? (1.0f) : (0.0f));
                 }
                 if (disableGraphics != null)
                 {
                     for (int i = 0; i < disableGraphics.Length; i++)
                     {
-                        disableGraphics[i].canvasRenderer.SetAlpha(isDisable ? (1.0f) : (0.0f));
+                        disableGraphics[i].canvasRenderer.SetAlpha(showDisabled ? (1.0f) : (0.0f));
                     }
                 }
             }
@@ -121,17 +121,17 @@ namespace UnityEngine.UI
                 {                    
                     // ignoreTimeScale is true, so the fade also runs while the game is paused at
                     // time scale 0.
-                    selectGraphics[i].CrossFadeAlpha(isToggle ? (1.0f) : (0.0f), duration, true);
+                    selectGraphics[i].CrossFadeAlpha(showOn ? (1.0f) : (0.0f), duration, true);
                 }
                 for (int i = 0; i < toggleGraphics.Length; i++)
                 {
-                    toggleGraphics[i].CrossFadeAlpha(isSelected ? (1.0f) : (0.0f), duration, true);
+                    toggleGraphics[i].CrossFadeAlpha(showOff ? (1.0f) : (0.0f), duration, true);
                 }
                 if(disableGraphics != null)
                 {
                     for (int i = 0; i < disableGraphics.Length; i++)
                     {
-                        disableGraphics[i].CrossFadeAlpha(isDisable ? (1.0f) : (0.0f), duration, true);
+                        disableGraphics[i].CrossFadeAlpha(showDisabled ? (1.0f) : (0.0f), duration, true);
                     }
                 }
             }
@@ -153,10 +153,10 @@ namespace UnityEngine.UI
                 disableGraphics = graphicDisable.GetComponentsInChildren<Graphic>();
             }
 
-            bool isSelected = (!isOn && (interactable || graphicDisable == null)),
-                 isToggle = (isOn && (interactable || graphicDisable == null)),
-                 isDisable = (!interactable && graphicDisable != null);
-            if (isToggle)
+            bool showOff = (!isOn && (interactable || graphicDisable == null)),
+                 showOn = (isOn && (interactable || graphicDisable == null)),
+                 showDisabled = (!interactable && graphicDisable != null);
+            if (showOn)
             {
                 for (int i = 0; i < selectGraphics.Length; i++)
                 {
@@ -164,14 +164,14 @@ namespace UnityEngine.UI
                     selectGraphics[i].CrossFadeColor(targetColor, instant ? 0f : colors.fadeDuration, true, true);
                 }
             }
-            else if(isSelected)
+            else if(showOff)
             {
                 for (int i = 0; i < toggleGraphics.Length; i++)
                 {
                     toggleGraphics[i].CrossFadeColor(targetColor, instant ? 0f : colors.fadeDuration, true, true);
                 }
             }
-            else if(isDisable)
+            else if(showDisabled)
             {
                 if (disableGraphics != null)
                 { 
