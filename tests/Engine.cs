@@ -1,6 +1,5 @@
 using System.Diagnostics;
 using System.IO;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -94,8 +93,27 @@ namespace Tests
         /// <summary>Clears GI's and UB's managers, so the next GI.InstMgrs creates them anew.</summary>
         public static void ClearManagers()
         {
-            foreach (var t in new[] { typeof(GI), typeof(UB) })
-                foreach (var f in t.GetFields(BindingFlags.Public | BindingFlags.Static)) f.SetValue(null, null);
+            GI.timerMgr = null;
+            GI.evtMgr = null;
+            GI.resMgr = null;
+            GI.httpMgr = null;
+            GI.inputMgr = null;
+            GI.util = null;
+            GI.objPool = null;
+            GI.soMgr = null;
+            GI.sceneMgr = null;
+            GI.netMgr = null;
+            GI.soundMgr = null;
+            GI.platformMgr = null;
+            GI.luaMgr = null;
+            GI.adMgr = null;
+            UB.timerMgr = null;
+            UB.evtMgr = null;
+            UB.httpMgr = null;
+            UB.objPool = null;
+            UB.resMgr = null;
+            UB.inputMgr = null;
+            UB.ubUtil = null;
         }
 
         /// <summary>Starts fresh managers as GameStart.Awake does: GI.InstMgrs, GI.Init, then the timer's update.</summary>
