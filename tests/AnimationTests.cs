@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using Game.Scene.Ani;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,3 @@
-using System.Reflection;
 using AnyThinkAds.Api;
 using Game.Platform;
 using Game.ThinkData;

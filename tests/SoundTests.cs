@@ -1,4 +1,3 @@
-using System.Reflection;
 using UnityBase.Res;
 using UnityEngine;
 using UnityEngine.U2D;
