@@ -1,6 +1,5 @@
 using System.Collections.Concurrent;
 using System.IO.Compression;
-using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
 using GameServer;
@@ -21,6 +20,8 @@ namespace Tests
         {
             Engine.Reset();
             ResetStatics();
+            // Loom.Initialize makes its object once a run; an earlier test's Loom went with that test's objects.
+            new GameObject("Loom").AddComponent<Loom>();
             BootScene.Install(root);
             server = BootScene.Serve(Path.Combine(root, "server"));
         }
@@ -45,7 +46,6 @@ namespace Tests
         static void ResetStatics()
         {
             Engine.ClearManagers();
-            typeof(Loom).GetField("sInitialized", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
             GameConst.PartPackageIsDone = GameConst.PartPackageNetError = false;
             AndroidJavaObject.calls.Clear();
         }

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using Game.Comp;
 using SceneBase.Components;
 using SceneBase.SceneObjects;
@@ -31,12 +30,6 @@ namespace Tests
             mo.Init();
             mo.SetModelUrl(url);
             return mo;
-        }
-
-        // The engine's message to a script, e.g. OnTriggerEnter(collider).
-        static void Send(UnityEngine.Component c, string msg, object arg = null)
-        {
-            c.GetType().GetMethod(msg, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(c, arg == null ? null : new[] { arg });
         }
 
         [Fact]
@@ -498,13 +491,13 @@ namespace Tests
             Assert.Equal(3f, gen.GetComponent<SphereCollider>().radius);
             foreach (var c in new MonoBehaviour[] { task, gen })
             {
-                Send(c, "OnTriggerEnter", other);
-                Send(c, "OnTriggerEnter", mainCol);
-                Send(c, "OnTriggerExit", mainCol);
-                Send(c, "OnTriggerEnter", mainCol);
+                EngineLoop.Send(c, "OnTriggerEnter", other);
+                EngineLoop.Send(c, "OnTriggerEnter", mainCol);
+                EngineLoop.Send(c, "OnTriggerExit", mainCol);
+                EngineLoop.Send(c, "OnTriggerEnter", mainCol);
             }
             Engine.Frames(15);
-            Send(task, "OnTriggerExit", mainCol);
+            EngineLoop.Send(task, "OnTriggerExit", mainCol);
             Engine.Frames(20);
             Assert.Equal("2001:7 2002:7 2001:7 2004:8 2005:8 2004:8 2002:7 2006:8", string.Join(" ", got.Select(e => e.id + ":" + e.v)));
             Assert.True(gen == null);
@@ -521,29 +514,29 @@ namespace Tests
             var monCol = monster.mainBody.GetComponent<CapsuleCollider>();
             var trap = new GameObject("trap").AddComponent<TrapTriggerComp>();
             trap.Init(trapOwner, Vector3.zero, 2, 2);
-            Send(trap, "OnTriggerEnter", other);
-            Send(trap, "OnTriggerEnter", monCol);
-            Send(trap, "OnTriggerExit", monCol);
+            EngineLoop.Send(trap, "OnTriggerEnter", other);
+            EngineLoop.Send(trap, "OnTriggerEnter", monCol);
+            EngineLoop.Send(trap, "OnTriggerExit", monCol);
             Assert.Equal(new[] { "in5", "out5" }, trapped);
 
             int touched = 0;
             var col2 = new GameObject("col2").AddComponent<Col2MainRoleComp>();
             col2.Init(Vector3.zero, 2);
             col2.SetCallback(() => touched++);
-            Send(col2, "OnTriggerEnter", other);
-            Send(col2, "OnTriggerEnter", mainCol);
+            EngineLoop.Send(col2, "OnTriggerEnter", other);
+            EngineLoop.Send(col2, "OnTriggerEnter", mainCol);
             Assert.Equal(1, touched);
 
             var bullet = new GameObject("bullet").AddComponent<BulletColliderComp>();
             bullet.Init(0.5f, 0, 1, 0);
             var ground = new GameObject("g") { layer = 8 }.AddComponent<BoxCollider>();
             var hits = new List<string>();
-            Send(bullet, "OnTriggerEnter", monCol);
+            EngineLoop.Send(bullet, "OnTriggerEnter", monCol);
             bullet.SetCallback(id => hits.Add("creature" + id), () => hits.Add("ground"));
-            Send(bullet, "OnTriggerEnter", monCol);
-            Send(bullet, "OnCollisionEnter", new Collision { collider = ground });
+            EngineLoop.Send(bullet, "OnTriggerEnter", monCol);
+            EngineLoop.Send(bullet, "OnCollisionEnter", new Collision { collider = ground });
             bullet.Stop();
-            Send(bullet, "OnTriggerEnter", monCol);
+            EngineLoop.Send(bullet, "OnTriggerEnter", monCol);
             Assert.Equal(new[] { "creature5", "ground" }, hits);
 
             new GameObject("events").AddComponent<EventSystem>();

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using SceneBase.SceneObjects;
 using UnityBase.Res;
 using UnityBase.Timer;
@@ -19,10 +18,8 @@ namespace Tests
             Engine.BootGame(("lua/ToLua/list.lua", "return {}"), ("lua/lua1/LuaInit.lua", "local x = require('lua2/x') function Booted() return x end"),
                 ("lua/lua2/x.lua", "return 'x2'"));
             Engine.Frames(5);
-            foreach (FieldInfo fi in typeof(GI).GetFields(BindingFlags.Public | BindingFlags.Static))
-            {
-                Assert.NotNull(fi.GetValue(null));
-            }
+            Assert.All(new object[] { GI.timerMgr, GI.evtMgr, GI.resMgr, GI.httpMgr, GI.inputMgr, GI.util, GI.objPool, GI.soMgr, GI.sceneMgr,
+                GI.netMgr, GI.soundMgr, GI.platformMgr, GI.luaMgr, GI.adMgr }, Assert.NotNull);
             Assert.Same(GI.resMgr, UB.resMgr);
             Assert.Same(GI.inputMgr, UB.inputMgr);
             Assert.Same(GI.util, UB.ubUtil);

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using Game.Util;
+using UnityEngine;
 using Xunit;
 
 namespace Tests
@@ -69,7 +70,8 @@ namespace Tests
         public void LoomRunsQueuedActionsOnTheFrameLoop()
         {
             Engine.Reset();
-            Loom.Initialize();
+            // A Loom placed in the scene: Loom.Initialize makes its object only once a run.
+            new GameObject("Loom").AddComponent<Loom>();
             Engine.Frames(1);
             var log = new List<string>();
             var t = new Thread(() =>

@@ -265,7 +265,8 @@ namespace UnityEngine
             return m;
         }
 
-        internal static void Send(Component c, string message, params object[] args)
+        // Also how the host hands one component a physics message, e.g. OnTriggerEnter(collider).
+        public static void Send(Component c, string message, params object[] args)
         {
             MethodInfo m = FindMethod(c.GetType(), message, args.Length);
             if (m == null)
