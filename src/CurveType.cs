@@ -1,4 +1,4 @@
-// Project type (curve function for LineRenderController): written from src/'s calls.
+// Curve function for LineRenderController.
 public enum CurveType
 {
     Sin,

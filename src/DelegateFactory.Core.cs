@@ -1,4 +1,4 @@
-// Stand-in for the tolua-generated head of DelegateFactory (dict, Init, X_Event targets, factories defined nowhere else).
+// The head of tolua's DelegateFactory (dict, Init, X_Event targets, factories defined nowhere else).
 using System;
 using System.Collections.Generic;
 using LuaInterface;

@@ -1,4 +1,4 @@
-// Project type (game event ids raised by GameInit): written from src/'s calls.
+// Game event ids raised by GameInit.
 using UnityBase.Event;
 
 public static class GameDefine

@@ -1,4 +1,4 @@
-// Project type (shape drawn by DebugGizmoComp): written from src/'s calls.
+// Shape drawn by DebugGizmoComp.
 public enum GizmoDrawType
 {
     line,

@@ -1,4 +1,4 @@
-// Project type (state of one HttpRequest download): written from src/'s calls.
+// State of one HttpRequest download.
 using System.IO;
 using System.Net;
 

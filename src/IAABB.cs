@@ -1,4 +1,4 @@
-// Project type (what QuadTree indexes: anything with an axis-aligned bounding box): written from src/'s calls.
+// What QuadTree indexes: anything with an axis-aligned bounding box.
 public interface IAABB
 {
     AABB aabb { get; }

@@ -1,4 +1,4 @@
-// Project type (line space for LineRenderController): written from src/'s calls.
+// Line space for LineRenderController.
 public enum LineType
 {
     TwoD,

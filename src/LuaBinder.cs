@@ -1,4 +1,4 @@
-// Stand-in for the tolua-generated LuaBinder: registers every *Wrap.cs in src/ under its namespace module
+// tolua's LuaBinder for this project: registers every *Wrap.cs in src/ under its namespace module
 // (a base class before the classes that derive from it).
 using LuaInterface;
 

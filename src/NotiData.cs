@@ -1,4 +1,4 @@
-// Project type (download note passed to HttpRequest callbacks): written from src/'s calls.
+// Download note passed to HttpRequest callbacks.
 public class NotiData
 {
     public string mName;

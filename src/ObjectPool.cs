@@ -1,4 +1,4 @@
-// Project type (stack pool behind ListPool, and UIObjectPool's base): written from src/'s calls.
+// Stack pool behind ListPool, and UIObjectPool's base.
 using System.Collections.Generic;
 using UnityEngine.Events;
 

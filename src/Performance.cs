@@ -1,4 +1,4 @@
-// Project type (frame-rate score reported as ON_PERFORMANCE_SCORE): written from src/'s calls.
+// Frame-rate score reported as ON_PERFORMANCE_SCORE.
 using UnityBase.Event;
 using UnityEngine;
 

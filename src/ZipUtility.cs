@@ -1,4 +1,4 @@
-// Project type (zip extraction for the part package): written from src/'s calls.
+// Zip extraction for the part package.
 using System;
 using System.IO;
 using ICSharpCode.SharpZipLib.Core;

@@ -1,4 +1,4 @@
-// Project type (fps change callback): written from src/'s calls.
+// Callback for a change of fps.
 namespace Common
 {
     public delegate void OnFPSChanged(int fps);

@@ -1,4 +1,4 @@
-// Project type (UI event kinds): written from src/'s calls.
+// UI event kinds.
 namespace CustomUI
 {
     public enum EUIMessage

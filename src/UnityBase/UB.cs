@@ -1,4 +1,4 @@
-// The project's own framework (UnityBase): the global manager registry, written from src/'s calls.
+// The project's own framework (UnityBase): the global manager registry.
 using UnityBase.Event;
 using UnityBase.Net;
 using UnityBase.ObjPool;

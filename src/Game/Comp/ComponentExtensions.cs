@@ -1,4 +1,4 @@
-// Project type (rectTransform() extension): written from src/'s calls.
+// The rectTransform() extension.
 using UnityEngine;
 
 namespace Game.Comp

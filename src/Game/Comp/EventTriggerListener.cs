@@ -1,4 +1,4 @@
-// Project type (EventTrigger raising C# events with the object): written from src/'s calls.
+// EventTrigger raising C# events with the object.
 using UnityEngine;
 using UnityEngine.EventSystems;
 

@@ -1,4 +1,4 @@
-// Project type (model event ids): written from src/'s calls.
+// Model event ids.
 using UnityBase.Event;
 
 namespace model

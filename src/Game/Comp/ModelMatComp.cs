@@ -1,4 +1,4 @@
-// Project type (per-key material swaps on a scene object's renderers): written from src/'s calls.
+// Per-key material swaps on a scene object's renderers.
 using System.Collections.Generic;
 using SceneBase.SceneObjects;
 using UnityEngine;

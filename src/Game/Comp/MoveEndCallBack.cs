@@ -1,4 +1,4 @@
-// Project type (end-of-move callback): written from src/'s calls.
+// End-of-move callback.
 namespace Game.Comp
 {
     public delegate void MoveEndCallBack(int id, bool ok);

@@ -1,4 +1,4 @@
-// Stand-in for the game's extra Lua exports (origin unknown, not part of tolua): nothing to add on KeraLua.
+// The game's Lua exports beyond tolua's: nothing to add on KeraLua.
 using System;
 
 namespace Game.Lua

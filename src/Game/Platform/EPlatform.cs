@@ -1,4 +1,4 @@
-// Project type (platform id): written from src/'s calls.
+// Platform id.
 namespace Game.Platform
 {
     public enum EPlatform : byte

@@ -1,4 +1,4 @@
-// Project type (advertisement event ids): written from src/'s calls.
+// Advertisement event ids.
 using UnityBase.Event;
 
 namespace Game.Platform

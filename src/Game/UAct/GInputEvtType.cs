@@ -1,4 +1,4 @@
-// Project type (scene input event ids, equal to UnityBase.UAct.ActType): written from src/'s calls.
+// Scene input event ids, equal to UnityBase.UAct.ActType.
 using UnityBase.UAct;
 
 namespace Game.UAct

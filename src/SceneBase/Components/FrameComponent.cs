@@ -1,4 +1,4 @@
-// Project type (per-frame scene component, and the base it shares with the late-frame one): written from src/'s calls.
+// Per-frame scene component, and the base it shares with the late-frame one.
 using UnityBase.Timer;
 
 namespace SceneBase.Components

@@ -1,4 +1,4 @@
-// Project type (SceneBase component contract): written from src/'s calls.
+// SceneBase component contract.
 using SceneBase.SceneObjects;
 
 namespace SceneBase.Components

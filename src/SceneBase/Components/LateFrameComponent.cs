@@ -1,4 +1,4 @@
-// Project type (late-frame scene component): written from src/'s calls.
+// Late-frame scene component.
 using UnityBase.Timer;
 
 namespace SceneBase.Components

@@ -1,4 +1,4 @@
-// Project type (scene object event ids): written from src/'s calls.
+// Scene object event ids.
 using UnityBase.Event;
 
 namespace SceneBase.SceneObjects

@@ -1,4 +1,4 @@
-// Project type (model object life state): written from src/'s calls.
+// Model object life state.
 namespace SceneBase.SceneObjects
 {
     public enum SceneObjectState

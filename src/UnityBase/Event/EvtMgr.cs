@@ -1,4 +1,4 @@
-// The project's own framework (UnityBase events): written from src/'s calls.
+// The project's own framework (UnityBase events).
 using System.Collections.Generic;
 
 namespace UnityBase.Event

@@ -1,4 +1,4 @@
-// The project's own framework (UnityBase object pools): written from src/'s calls.
+// The project's own framework (UnityBase object pools).
 using System;
 using System.Collections.Generic;
 

@@ -1,4 +1,4 @@
-// The project's own framework (UnityBase resources: one loadable resource): written from src/'s calls.
+// The project's own framework (UnityBase resources: one loadable resource).
 using System;
 using System.Collections.Generic;
 using System.IO;

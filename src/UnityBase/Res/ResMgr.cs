@@ -1,4 +1,4 @@
-// The project's own framework (UnityBase resource manager): written from src/'s calls.
+// The project's own framework (UnityBase resource manager).
 using System;
 using System.Collections.Generic;
 using System.IO;

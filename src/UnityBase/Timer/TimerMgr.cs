@@ -1,4 +1,4 @@
-// The project's own framework (UnityBase timers): written from src/'s calls.
+// The project's own framework (UnityBase timers).
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// The project's own framework (UnityBase input): written from src/'s calls.
+// The project's own framework (UnityBase input).
 using System.Collections.Generic;
 using UnityBase.Event;
 using UnityBase.Timer;

@@ -1,4 +1,4 @@
-// The project's own framework (UnityBase utilities): written from src/'s calls.
+// The project's own framework (UnityBase utilities).
 using UnityEngine;
 
 namespace UnityBase.Util

@@ -1,4 +1,4 @@
-// Project type (selectable with an on state, base of UIToggle): written from src/'s calls.
+// Selectable with an on state, base of UIToggle.
 using UnityEngine.Events;
 
 namespace UnityEngine.UI

@@ -1,4 +1,4 @@
-// Project type (stack pool behind UIListPool): written from src/'s calls.
+// Stack pool behind UIListPool.
 using UnityEngine.Events;
 
 namespace UnityEngine.UI

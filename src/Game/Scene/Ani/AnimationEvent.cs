@@ -1,4 +1,4 @@
-// Project type (animation event ids, shadowing UnityEngine.AnimationEvent in Game.Scene.Ani): written from src/'s calls.
+// Animation event ids, shadowing UnityEngine.AnimationEvent in Game.Scene.Ani.
 using UnityBase.Event;
 
 namespace Game.Scene.Ani

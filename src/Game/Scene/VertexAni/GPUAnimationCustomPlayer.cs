@@ -1,4 +1,4 @@
-// Project type (what AnimationObject drives on a GPU vertex-animated body: clip list, current clip, wrap mode, pause): written from src/'s calls.
+// What AnimationObject drives on a GPU vertex-animated body: clip list, current clip, wrap mode, pause.
 using System.Collections.Generic;
 using UnityEngine;
 
