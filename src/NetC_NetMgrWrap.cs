@@ -103,8 +103,8 @@ public class NetC_NetMgrWrap
 		{
 			ToLua.CheckArgsCount(L, 2);
 			NetC.NetMgr obj = (NetC.NetMgr)ToLua.CheckObject<NetC.NetMgr>(L, 1);
-			bool isBreakThread = LuaDLL.luaL_checkboolean(L, 2);
-			obj.Close(isBreakThread);
+			bool forceClose = LuaDLL.luaL_checkboolean(L, 2);
+			obj.Close(forceClose);
 			return 0;
 		}
 		catch (Exception e)
