@@ -592,6 +592,15 @@ namespace NetC
             }
         }
 
+        // A callback from a socket closed since then leaves the current one alone.
+        void CloseLaterIfCurrent(IAsyncResult ar)
+        {
+            if (ar.AsyncState == _socket)
+            {
+                _isClosing = true;
+            }
+        }
+
         /// <summary>
         /// Runs on a socket thread. Removes the returned byte count from the front of the buffer
         /// under _sendLock, since Send may be appending. A zero count or a socket error sets
@@ -632,17 +641,11 @@ namespace NetC
             }
             catch (ObjectDisposedException)
             {
-                if (ar.AsyncState == _socket)
-                {
-                    _isClosing = true;
-                }
+                CloseLaterIfCurrent(ar);
             }
             catch (SocketException socketException)
             {
-                if (ar.AsyncState == _socket)
-                {
-                    _isClosing = true;
-                }
+                CloseLaterIfCurrent(ar);
 
                 GI.LogError(socketException.ToString());
             }
@@ -682,17 +685,11 @@ namespace NetC
             }
             catch (ObjectDisposedException)
             {
-                if (ar.AsyncState == _socket)
-                {
-                    _isClosing = true;
-                }
+                CloseLaterIfCurrent(ar);
             }
             catch (SocketException socketException)
             {
-                if (ar.AsyncState == _socket)
-                {
-                    _isClosing = true;
-                }
+                CloseLaterIfCurrent(ar);
 
                 GI.LogError(socketException.ToString());
             }
